@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DontDestroyCanvas : MonoBehaviour {
+
+		public static DontDestroyCanvas instance;
+		
+		void Start () {
+				if (instance == null) {
+						instance = this;
+						DontDestroyOnLoad (this);
+				} else {
+						DestroyObject (gameObject);
+				}
+		}
+	}
