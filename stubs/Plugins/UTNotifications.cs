@@ -56,8 +56,8 @@ namespace UTNotifications {
 			return true;
 		}
 
-		public void SetBadge(int bandgeNumber) {
-			badge = bandgeNumber;
+		public void SetBadge(int badgeNumber) {
+			badge = badgeNumber;
 		}
 
 		public int GetBadge() {

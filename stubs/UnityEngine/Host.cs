@@ -39,7 +39,10 @@ namespace UnityEngine {
 
 		/// Forgets every object, coroutine and setting of a run (for a new run in the same process).
 		public static void Reset() {
-			lock (Lock) { objects.Clear(); toDestroy.Clear(); fromOtherThreads.Clear(); }
+			lock (Lock) {
+				foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
+				objects.Clear(); toDestroy.Clear(); fromOtherThreads.Clear();
+			}
 			touching.Clear(); Errors.Clear(); building = 0; pendingScene = null; pendingOperation = null; activeScene = -1;
 			Time.Reset(); PlayerPrefs.Reload(); Resources.Clear();
 			mainThread = Thread.CurrentThread.ManagedThreadId;

@@ -77,7 +77,7 @@ public class ConnectDB : MonoBehaviour {
 		
 	}
 
-	public IDataReader fetchFromDatabase(string tablename,string[]arryofFields,string field_condition)
+	public IDataReader fetchFromDatabase(string tablename,string[]arryofFields,string field_condition=null)
 	{
 		string sqlQuery=null;
 		

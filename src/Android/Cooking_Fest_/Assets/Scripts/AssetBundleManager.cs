@@ -26,6 +26,7 @@ public class AssetBundleManager : MonoBehaviour {
 	private string beachPath;
 	private string icecreamPath;
 
+	public enum bundleCategory { Items = 4 }
 	public static AssetBundleManager bundleManagerInstance;
 	public static bool downloadingInterruptStatus = false;
 
