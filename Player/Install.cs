@@ -13,7 +13,7 @@ namespace Player {
 			Directory.CreateDirectory(shipped);
 			foreach (string bundle in new[] { "uiasset.unity3d", "fastfood.unity3d" })
 				if (!File.Exists(Path.Combine(shipped, bundle))) File.WriteAllText(Path.Combine(shipped, bundle), "placeholder bundle\n");
-			string scripts = Path.Combine(Path.GetDirectoryName(typeof(Install).Assembly.Location), "Databases");
+			string scripts = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Databases");
 			if (!Directory.Exists(scripts)) return;
 			foreach (string script in Directory.GetFiles(scripts, "*.sql")) {
 				string file = Path.Combine(Application.dataPath, Path.GetFileNameWithoutExtension(script));

@@ -51,7 +51,7 @@ namespace Player {
 				case "drag": return Drag(Find(words[1]), Find(words[2]));
 				case "call": return Call(Find(words[1]), words[2], words.Skip(3).ToArray());
 				case "pref": return Pref(words[1]);
-				case "show": return string.Join("\n", Host.Named(words[1]).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
+				case "show": return string.Join("\n", (words[1].Contains("/") ? new[] { Find(words[1]) } : Host.Named(words[1])).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
 				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, pref, show, quit)";
 				}
 			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {

@@ -19,6 +19,11 @@ namespace Player {
 		public static void Build(int index) {
 			made.Clear();
 			placeholders = new GameObject("(placeholders)");
+			GameObject camera = Obj("Main Camera", null);
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.AddComponent<AudioSource>();
+			Obj("EventSystem", null).AddComponent<UnityEngine.EventSystems.EventSystem>();
 			if (index == 0) Menu();
 			foreach (GameObject go in made.ToArray()) Fill(go);
 		}
@@ -29,7 +34,6 @@ namespace Player {
 			offers.AddComponent<Canvas>();
 			Text("coinText", offers, PlayerPrefs.GetInt("CFTotalCoins").ToString());
 			Text("diamondText", offers, PlayerPrefs.GetInt("CFTotalDiamonds").ToString());
-			Link(offers, "coinText", "coinText"); Link(offers, "diamondText", "diamondText");
 			Obj("AssetDownloader", null, "AssetBundleManager").AddComponent<AudioSource>();
 			Obj("GlobalAudioSource", null, "GlobalAudioSource").AddComponent<AudioSource>();
 			Obj("Notification", null, "Notification");
@@ -44,7 +48,10 @@ namespace Player {
 				Set(language, "_Language", i, Placeholder(languages[i], typeof(GameObject)));
 				Set(language, "rightMark", i, Placeholder("rightMark" + i, typeof(GameObject)));
 			}
+			Obj("AssetPanelRef", null, "AssetPanelRef");
+			Shape(Obj("dailyRewardsPanel", null), "1(8(2(5,4)))").SetActive(false);
 			Obj("MainUIScript", null, "MainUIScript");
+			Obj("tapHelp", Obj("tapHelpPanel", null));
 			Obj("Map", null, "ShopController");
 			Obj("DBMS", null, "ConnectDB", "DatabaseUI").SetActive(false);
 		}
@@ -60,21 +67,29 @@ namespace Player {
 			made.Add(go);
 			return go;
 		}
+		/// Blank children, named by their index, by a shape: "3" three children, "2(4)" two with four each,
+		/// "2(5,4)" two, the first with five and the second with four.
+		static GameObject Shape(GameObject go, string shape) {
+			int open = shape.IndexOf('(');
+			int count = int.Parse(open < 0 ? shape : shape.Substring(0, open));
+			var inner = new List<string>();
+			if (open >= 0)
+				for (int i = open + 1, depth = 0, from = i; i < shape.Length; i++) {
+					if (shape[i] == '(') depth++;
+					else if (shape[i] == ')' && depth-- == 0 || shape[i] == ',' && depth == 0) { inner.Add(shape.Substring(from, i - from)); from = i + 1; }
+				}
+			for (int k = 0; k < count; k++) {
+				GameObject child = Obj(k.ToString(), go);
+				if (inner.Count > 0 && (inner.Count == 1 || k < inner.Count)) Shape(child, inner[inner.Count == 1 ? 0 : k]);
+			}
+			return go;
+		}
 		static GameObject Text(string name, GameObject parent, string text) {
 			GameObject go = Obj(name, parent);
 			go.AddComponent<Text>().text = text;
 			return go;
 		}
 
-		/// Points the field of a script on the object at another object of the scene (or its component).
-		static void Link(GameObject go, string field, string target) {
-			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {
-				FieldInfo f = script.GetType().GetField(field);
-				if (f == null) continue;
-				GameObject other = made.First(g => g.name == target);
-				f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)other : other.GetComponent(f.FieldType));
-			}
-		}
 		static void Set(GameObject go, string field, int index, UnityEngine.Object value) {
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {
 				FieldInfo f = script.GetType().GetField(field);
@@ -97,9 +112,9 @@ namespace Player {
 				if (script.GetType().Assembly != game) continue;
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 					Type type = f.FieldType, element = type.IsArray ? type.GetElementType() : type;
-					if (!Fillable(element)) continue;
+					if (!Fillable(element) || f.IsDefined(typeof(HideInInspector), false)) continue;
 					if (!type.IsArray) {
-						if ((UnityEngine.Object)f.GetValue(script) == null) f.SetValue(script, Placeholder(f.Name, type));
+						if ((UnityEngine.Object)f.GetValue(script) == null) f.SetValue(script, Named(f.Name, type) ?? Placeholder(f.Name, type));
 						continue;
 					}
 					var array = (Array)f.GetValue(script);
@@ -115,6 +130,12 @@ namespace Player {
 				}
 			}
 		}
+		/// The object of the scene that has the field's name, or its component of the field's type.
+		static UnityEngine.Object Named(string name, Type type) {
+			GameObject go = made.FirstOrDefault(g => g.name == name);
+			if (go == null || type == typeof(GameObject)) return go;
+			return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
+		}
 		static bool Fillable(Type type) {
 			return typeof(UnityEngine.Object).IsAssignableFrom(type) && type != typeof(AssetBundle) && type != typeof(UnityEngine.Object)
 				&& !type.IsAbstract && (type.Assembly != game || !typeof(MonoBehaviour).IsAssignableFrom(type));
@@ -125,7 +146,7 @@ namespace Player {
 				go.transform.SetParent(placeholders.transform, false);
 				if (type == typeof(GameObject)) { go.SetActive(false); return go; }
 				Component c = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
-				if (c is Text) ((Text)c).text = "0";
+				if (c is Text) { ((Text)c).text = "0"; go.AddComponent<I2.Loc.Localize>(); }
 				return c;
 			}
 			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);

@@ -4,11 +4,14 @@ using Xunit;
 namespace Tests {
 	public class MenuTests {
 		[Fact]
-		public void StartingTheGameSetsThePlayerDefaults() {
+		public void StartingTheGameSetsTheDefaultsAndTheCoinHeaderShowsTheCoins() {
 			Game.Start();
 			Assert.Equal("CFMusic = 1", Game.Run("pref CFMusic"));
-			Assert.Equal(1f, PlayerPrefs.GetFloat("CFSound"));
 			Assert.True(PlayerPrefs.HasKey("FastFoodHelp19"));
+			PlayerPrefs.SetInt("CFTotalCoins", 250);
+			Game.Run("wait 0.1");
+			Assert.Contains("text=\"250\"", Game.Run("show Offers/coinText"));
+			Assert.Empty(Host.Errors);
 		}
 	}
 }

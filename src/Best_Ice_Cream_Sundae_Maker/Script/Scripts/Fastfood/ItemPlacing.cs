@@ -343,7 +343,7 @@ public class ItemPlacing : MonoBehaviour
 		{
 			if (NewHelpFastFood.instance.LevelUnlocked(1) && PlayerPrefs.GetInt("FastFoodBMServed") != 1)
 			{
-				NewHelpFastFood.instance.ShowHelp(NewHelpFastFood.instance.bmpMsg1, (UILabel)null, 1, 1, 1, -1);
+				NewHelpFastFood.instance.ShowHelp(NewHelpFastFood.instance.bmpMsg1, null, 1, 1, 1, -1);
 			}
 			string item = null;
 			if (db.getBurgerMeat() == "M0")
@@ -412,7 +412,7 @@ public class ItemPlacing : MonoBehaviour
 			}
 			if (NewHelpFastFood.instance.LevelUnlocked(8) && PlayerPrefs.GetInt("FastFoodLevel8") != 1)
 			{
-				NewHelpFastFood.instance.ShowHelp((UILabel)null, NewHelpFastFood.instance.sauceNMsg, 15, 15, 8, -1);
+				NewHelpFastFood.instance.ShowHelp(null, NewHelpFastFood.instance.sauceNMsg, 15, 15, 8, -1);
 				PlayerPrefs.SetInt("SauceNMsgShown", 1);
 			}
 			for (int k = 0; k < db.getNoodlesTable(); k++)
