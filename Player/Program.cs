@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using Firebase.Messaging;
+using UTNotifications;
 
 namespace Player {
 	public static class Program {
@@ -51,10 +53,20 @@ namespace Player {
 				case "drag": return Drag(Find(words[1]), Find(words[2]));
 				case "call": return Call(Find(words[1]), words[2], words.Skip(3).ToArray());
 				case "pref": return Pref(words[1]);
+				case "set": int number; string value = string.Join(" ", words.Skip(2));
+					if (int.TryParse(value, out number)) PlayerPrefs.SetInt(words[1], number); else PlayerPrefs.SetString(words[1], value);
+					return Pref(words[1]);
+				case "slide": return Slide(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture));
+				case "notification": return Manager.Instance.Open(int.Parse(words[1])) ? Frame("opened notification " + words[1]) : "no notification " + words[1] + " is scheduled";
+				case "push": FirebaseMessaging.Deliver(words.Skip(1).Select(w => w.Split('=')).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : ""), "Cooking Fest", "message"); return Frame("pushed " + string.Join(" ", words.Skip(1)));
+				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); return Frame("key " + words[1]);
 				case "show": return string.Join("\n", (words[1].Contains("/") ? new[] { Find(words[1]) } : Host.Named(words[1])).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
-				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, pref, show, quit)";
+				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, slide, key, notification, push, pref, set, show, quit)";
 				}
 			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
+				return "error: " + e.Message;
+			} catch (Exception e) {
+				Host.Report(e, null);
 				return "error: " + e.Message;
 			}
 		}
@@ -64,18 +76,31 @@ namespace Player {
 			string[] path = name.Split('/');
 			GameObject go = Host.Named(path[0]).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
 			for (int i = 1; go != null && i < path.Length; i++) {
-				Transform child = go.transform.Find(path[i]);
+				int index;
+				Transform child = go.transform.Find(path[i]) ?? (int.TryParse(path[i], out index) && index < go.transform.childCount ? go.transform.GetChild(index) : null);
 				go = child == null ? null : child.gameObject;
 			}
 			if (go == null) throw new ArgumentException("no such object: " + name);
 			return go;
 		}
 
+		static string Frame(string answer) { Host.Frame(); return answer; }
+
+		/// Moves a slider to a value, which calls what the scene wired to its change.
+		static string Slide(GameObject go, float value) {
+			Slider slider = go.GetComponent<Slider>();
+			Action changed;
+			if (slider == null || !Scenes.sliders.TryGetValue(go, out changed)) return go.name + " is not a slider";
+			slider.value = value;
+			changed();
+			return Frame(go.name + " = " + slider.value.ToString(CultureInfo.InvariantCulture));
+		}
+
 		static string Press(string name) {
 			GameObject go = Find(name);
 			Button button = go.GetComponent<Button>();
 			if (button == null) return name + " is not a button";
-			if (!go.activeInHierarchy || !button.interactable) return name + " cannot be pressed now";
+			if (!button.isActiveAndEnabled || !button.interactable) return name + " cannot be pressed now";
 			button.onClick.Invoke();
 			Host.Frame();
 			return "pressed " + name;
@@ -98,7 +123,8 @@ namespace Player {
 					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 				if (m == null) continue;
 				object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-				object result = m.Invoke(script, values);
+				object result;
+				try { result = m.Invoke(script, values); } catch (TargetInvocationException e) { Host.Report(e.InnerException, script); result = null; }
 				if (result is System.Collections.IEnumerator) script.StartCoroutine((System.Collections.IEnumerator)result);
 				Host.Frame();
 				return "called " + script.GetType().Name + "." + method + (result == null || result is System.Collections.IEnumerator ? "" : " = " + result);

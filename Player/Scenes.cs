@@ -9,15 +9,19 @@ using UnityEngine;
 using UnityEngine.UI;
 
 namespace Player {
-	public static class Scenes {
+	public static partial class Scenes {
 		static readonly Assembly game = typeof(PlayerPrf).Assembly;
 		static readonly List<GameObject> made = new List<GameObject>();
 		static GameObject placeholders;
 		/// Array lengths that a scene set, by "Class.field"; other arrays keep the length that the code gives them.
 		static readonly Dictionary<string, int> lengths = new Dictionary<string, int>();
+		/// The children (see Shape) and parts that a scene gave the objects of some fields, by field name.
+		static readonly Dictionary<string, string> shapes = new Dictionary<string, string>();
 
 		public static void Build(int index) {
 			made.Clear();
+			shared.Clear();
+			sliders.Clear();
 			placeholders = new GameObject("(placeholders)");
 			GameObject camera = Obj("Main Camera", null);
 			camera.tag = "MainCamera";
@@ -26,34 +30,6 @@ namespace Player {
 			Obj("EventSystem", null).AddComponent<UnityEngine.EventSystems.EventSystem>();
 			if (index == 0) Menu();
 			foreach (GameObject go in made.ToArray()) Fill(go);
-		}
-
-		/// Scene 0: the main menu and map, with the objects that live on through every scene.
-		static void Menu() {
-			GameObject offers = Obj("Offers", null, "Offers");
-			offers.AddComponent<Canvas>();
-			Text("coinText", offers, PlayerPrefs.GetInt("CFTotalCoins").ToString());
-			Text("diamondText", offers, PlayerPrefs.GetInt("CFTotalDiamonds").ToString());
-			Obj("AssetDownloader", null, "AssetBundleManager").AddComponent<AudioSource>();
-			Obj("GlobalAudioSource", null, "GlobalAudioSource").AddComponent<AudioSource>();
-			Obj("Notification", null, "Notification");
-			Obj("InApp_NoAds", null, "InApp_NoAds");
-			Obj("FBholder", null, "FBholder");
-			Obj("FirebaseMessageTracker", null, "FirebaseMessageTracker");
-			Obj("PlayerPrf", null, "PlayerPrf");
-			GameObject language = Obj("SelectedLanguage", null, "SelectedLanguage");
-			string[] languages = { "English", "French", "German", "Spanish", "Italian", "Portuguese", "Russian", "Turkish",
-				"Japanese", "Korean", "Chinese", "Arabic", "Hindi", "Indonesian", "Thai", "Vietnamese" };
-			for (int i = 0; i < languages.Length; i++) {
-				Set(language, "_Language", i, Placeholder(languages[i], typeof(GameObject)));
-				Set(language, "rightMark", i, Placeholder("rightMark" + i, typeof(GameObject)));
-			}
-			Obj("AssetPanelRef", null, "AssetPanelRef");
-			Shape(Obj("dailyRewardsPanel", null), "1(8(2(5,4)))").SetActive(false);
-			Obj("MainUIScript", null, "MainUIScript");
-			Obj("tapHelp", Obj("tapHelpPanel", null));
-			Obj("Map", null, "ShopController");
-			Obj("DBMS", null, "ConnectDB", "DatabaseUI").SetActive(false);
 		}
 
 		/// An object of the scene with those scripts (the ones that are in the build).
@@ -67,27 +43,78 @@ namespace Player {
 			made.Add(go);
 			return go;
 		}
-		/// Blank children, named by their index, by a shape: "3" three children, "2(4)" two with four each,
-		/// "2(5,4)" two, the first with five and the second with four.
+		/// Blank children, named by their index, by a shape: groups "N[parts][(inner)]" separated by commas, each
+		/// N children with those parts (T text, I image, B button, G grid layout, H horizontal layout, L layout element) and children
+		/// of their own. "3" three children; "2T(1I)" two texts with an image each; "1(3I),1I(1T)" two children.
 		static GameObject Shape(GameObject go, string shape) {
-			int open = shape.IndexOf('(');
-			int count = int.Parse(open < 0 ? shape : shape.Substring(0, open));
-			var inner = new List<string>();
-			if (open >= 0)
-				for (int i = open + 1, depth = 0, from = i; i < shape.Length; i++) {
-					if (shape[i] == '(') depth++;
-					else if (shape[i] == ')' && depth-- == 0 || shape[i] == ',' && depth == 0) { inner.Add(shape.Substring(from, i - from)); from = i + 1; }
+			var groups = new List<string>();
+			for (int i = 0, depth = 0, from = 0; i <= shape.Length; i++) {
+				if (i == shape.Length || shape[i] == ',' && depth == 0) { groups.Add(shape.Substring(from, i - from)); from = i + 1; }
+				else if (shape[i] == '(') depth++;
+				else if (shape[i] == ')') depth--;
+			}
+			foreach (string group in groups.Where(g => g != "")) {
+				int digits = group.TakeWhile(char.IsDigit).Count(), open = group.IndexOf('(');
+				string parts = group.Substring(digits, (open < 0 ? group.Length : open) - digits);
+				for (int k = int.Parse(group.Substring(0, digits)); k > 0; k--) {
+					GameObject child = Obj(go.transform.childCount.ToString(), go);
+					foreach (char part in parts) Part(child, part);
+					if (open >= 0) Shape(child, group.Substring(open + 1, group.Length - open - 2));
 				}
-			for (int k = 0; k < count; k++) {
-				GameObject child = Obj(k.ToString(), go);
-				if (inner.Count > 0 && (inner.Count == 1 || k < inner.Count)) Shape(child, inner[inner.Count == 1 ? 0 : k]);
 			}
 			return go;
+		}
+		static void Part(GameObject go, char part) {
+			switch (part) {
+			case 'T': go.AddComponent<Text>().text = "0"; go.AddComponent<I2.Loc.Localize>(); break;
+			case 'I': go.AddComponent<Image>(); break;
+			case 'B': go.AddComponent<Button>(); break;
+			case 'G': go.AddComponent<GridLayoutGroup>(); break;
+			case 'H': go.AddComponent<HorizontalLayoutGroup>(); break;
+			case 'L': go.AddComponent<LayoutElement>(); break;
+			}
 		}
 		static GameObject Text(string name, GameObject parent, string text) {
 			GameObject go = Obj(name, parent);
 			go.AddComponent<Text>().text = text;
+			go.AddComponent<I2.Loc.Localize>();
 			return go;
+		}
+
+		/// Sets a field of the scripts on the object, as the scene assigned it.
+		static void Set(GameObject go, string field, object value) {
+			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {
+				FieldInfo f = script.GetType().GetField(field);
+				if (f != null) f.SetValue(script, value is GameObject && f.FieldType != typeof(GameObject) ? ((GameObject)value).GetComponent(f.FieldType) : value);
+			}
+		}
+
+		/// A button (made, or the existing object of that name) whose click calls a script's method, as a scene's
+		/// persistent onClick listener does.
+		static GameObject Wire(string name, GameObject parent, GameObject target, string method, params object[] args) {
+			return Wire(made.FirstOrDefault(g => g.name == name && g.transform.parent == (parent == null ? null : parent.transform)) ?? Obj(name, parent), target, method, args);
+		}
+		static GameObject Wire(GameObject go, GameObject target, string method, params object[] args) {
+			Button button = go.GetComponent<Button>() ?? go.AddComponent<Button>();
+			button.onClick.AddPersistentListener(() => Invoke(target, method, args));
+			return go;
+		}
+		/// A slider whose value change calls a script's method, with the slider as its argument.
+		static GameObject Slide(string name, GameObject parent, GameObject target, string method) {
+			GameObject go = Obj(name, parent);
+			go.AddComponent<Slider>();
+			sliders[go] = () => Invoke(target, method, go);
+			return go;
+		}
+		public static readonly Dictionary<GameObject, Action> sliders = new Dictionary<GameObject, Action>();
+		static void Invoke(GameObject target, string method, params object[] args) {
+			foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>()) {
+				MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+				if (m == null) continue;
+				try { m.Invoke(script, args); } catch (TargetInvocationException e) { Host.Report(e.InnerException, script); }
+				return;
+			}
+			throw new MissingMethodException(target.name, method);
 		}
 
 		static void Set(GameObject go, string field, int index, UnityEngine.Object value) {
@@ -112,9 +139,10 @@ namespace Player {
 				if (script.GetType().Assembly != game) continue;
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 					Type type = f.FieldType, element = type.IsArray ? type.GetElementType() : type;
-					if (!Fillable(element) || f.IsDefined(typeof(HideInInspector), false)) continue;
+					if (!typeof(UnityEngine.Object).IsAssignableFrom(element) || f.IsDefined(typeof(HideInInspector), false)) continue;
 					if (!type.IsArray) {
-						if ((UnityEngine.Object)f.GetValue(script) == null) f.SetValue(script, Named(f.Name, type) ?? Placeholder(f.Name, type));
+						if (!Fillable(type)) continue;
+						if ((UnityEngine.Object)f.GetValue(script) == null) f.SetValue(script, Named(f.Name, type) ?? Placeholder(f.Name, type, f.Name));
 						continue;
 					}
 					var array = (Array)f.GetValue(script);
@@ -125,14 +153,17 @@ namespace Player {
 						f.SetValue(script, array = sized);
 					}
 					if (array == null) f.SetValue(script, array = Array.CreateInstance(element, 0));
-					for (int i = 0; i < array.Length; i++)
-						if ((UnityEngine.Object)array.GetValue(i) == null) array.SetValue(Placeholder(f.Name + i, element), i);
+					for (int i = 0; i < array.Length && Fillable(element); i++)
+						if ((UnityEngine.Object)array.GetValue(i) == null) array.SetValue(Placeholder(f.Name + i, element, f.Name), i);
 				}
 			}
 		}
+		/// An object that the scene assigned to every script's field of its name (any case).
+		static GameObject Shared(GameObject go) { shared.Add(go); return go; }
+		static readonly List<GameObject> shared = new List<GameObject>();
 		/// The object of the scene that has the field's name, or its component of the field's type.
 		static UnityEngine.Object Named(string name, Type type) {
-			GameObject go = made.FirstOrDefault(g => g.name == name);
+			GameObject go = shared.FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase));
 			if (go == null || type == typeof(GameObject)) return go;
 			return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
 		}
@@ -140,16 +171,22 @@ namespace Player {
 			return typeof(UnityEngine.Object).IsAssignableFrom(type) && type != typeof(AssetBundle) && type != typeof(UnityEngine.Object)
 				&& !type.IsAbstract && (type.Assembly != game || !typeof(MonoBehaviour).IsAssignableFrom(type));
 		}
-		static UnityEngine.Object Placeholder(string name, Type type) {
+		static UnityEngine.Object Placeholder(string name, Type type, string field = null) {
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) {
 				var go = new GameObject(name, typeof(RectTransform));
 				go.transform.SetParent(placeholders.transform, false);
+				string shape;
+				if (field != null && shapes.TryGetValue(field, out shape)) {
+					int open = shape.IndexOf('(');
+					foreach (char part in open < 0 ? shape : shape.Substring(0, open)) if (!char.IsDigit(part)) Part(go, part);
+					if (open >= 0) Shape(go, shape.Substring(open + 1, shape.Length - open - 2));
+				}
 				if (type == typeof(GameObject)) { go.SetActive(false); return go; }
 				Component c = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
 				if (c is Text) { ((Text)c).text = "0"; go.AddComponent<I2.Loc.Localize>(); }
 				return c;
 			}
-			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+			var asset = type == typeof(Texture2D) ? new Texture2D(2, 2, TextureFormat.ARGB32, false) : (UnityEngine.Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;
 		}

@@ -308,6 +308,7 @@ namespace UnityEngine {
 		internal IEnumerator Root;
 		internal object waitingFor;
 		internal float resumeAt;
+		internal long waitOrder;
 		internal bool done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; Root = routine; stack.Push(routine); }
@@ -340,6 +341,7 @@ namespace UnityEngine {
 				object current = top.Current;
 				if (current is IEnumerator) { stack.Push((IEnumerator)current); continue; }
 				waitingFor = current;
+				waitOrder = ++Host.waits;
 				if (current is WaitForSeconds) resumeAt = Time.time + ((WaitForSeconds)current).seconds;
 				return;
 			}

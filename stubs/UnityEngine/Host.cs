@@ -36,6 +36,8 @@ namespace UnityEngine {
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static float FrameTime = 0.05f;
 		internal static int activeScene = -1;
+		/// Coroutines resume in the order in which they began to wait, as Unity's scheduler does.
+		internal static long waits;
 
 		/// Forgets every object, coroutine and setting of a run (for a new run in the same process).
 		public static void Reset() {
@@ -112,7 +114,7 @@ namespace UnityEngine {
 			}
 			return true;
 		}
-		internal static void Report(Exception e, Object where) {
+		public static void Report(Exception e, Object where) {
 			lock (Errors) Errors.Add(e);
 			Log(e.GetType().Name + ": " + e.Message + " (in " + (where == null ? "?" : where.GetType().Name + " on " + where.name) + ")\n" + e.StackTrace);
 		}
@@ -257,7 +259,7 @@ namespace UnityEngine {
 		}
 		static void RunCoroutines(bool endOfFrame) {
 			Coroutine[] running;
-			lock (Lock) running = SceneObjects().SelectMany(g => g.components).OfType<MonoBehaviour>().SelectMany(m => m.coroutines).ToArray();
+			lock (Lock) running = SceneObjects().SelectMany(g => g.components).OfType<MonoBehaviour>().SelectMany(m => m.coroutines).OrderBy(c => c.waitOrder).ToArray();
 			foreach (Coroutine c in running) if (c.Ready(endOfFrame)) c.Step();
 		}
 

@@ -43,9 +43,11 @@ namespace UnityEngine {
 		}
 		internal static void Reload() { values = null; }
 		public static void Save() {
+			lock (Host.Lock) {
 			Directory.CreateDirectory(Host.DataPath);
 			System.IO.File.WriteAllLines(File, Values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t"
 				+ Uri.EscapeDataString(kv.Value is float ? ((float)kv.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString())));
+			}
 		}
 		static T Get<T>(string key, T fallback) { object v; lock (Host.Lock) return Values.TryGetValue(key, out v) && v is T ? (T)v : fallback; }
 		static void Set(string key, object value) { lock (Host.Lock) { Values[key] = value; Save(); } }
@@ -59,8 +61,8 @@ namespace UnityEngine {
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static bool HasKey(string key) { lock (Host.Lock) return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static void DeleteKey(string key) { lock (Host.Lock) { Values.Remove(key); Save(); } }
+		public static void DeleteAll() { lock (Host.Lock) { Values.Clear(); Save(); } }
 	}
 
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer, WindowsEditor, OSXEditor }
