@@ -18,6 +18,7 @@ namespace Player {
 			"purchaseSuperSaleOffer", "purchaseShopOffer", "purchaseBigOffer", "moreGames" };
 
 		static void Menu() {
+			panel = true;
 			// The persistent objects (their scripts keep them with DontDestroyOnLoad).
 			GameObject offers = Obj("Offers", null, "Offers");
 			offers.AddComponent<Canvas>();

@@ -12,9 +12,15 @@ namespace Player {
 	public static partial class Scenes {
 		static readonly Assembly game = typeof(PlayerPrf).Assembly;
 		static readonly List<GameObject> made = new List<GameObject>();
+		/// The placeholders live on with the scripts that they were made for (the persistent ones outlive the scene).
 		static GameObject placeholders;
+		static readonly Dictionary<GameObject, MonoBehaviour> owners = new Dictionary<GameObject, MonoBehaviour>();
+		static MonoBehaviour filling;
 		/// Array lengths that a scene set, by "Class.field"; other arrays keep the length that the code gives them.
 		static readonly Dictionary<string, int> lengths = new Dictionary<string, int>();
+		/// Whether a GameObject field is a panel (scene 0: an inactive blank object) or, in a kitchen, a thing
+		/// on the counter (null: active, with a sprite, a collider and a child; arrays of them have 6).
+		static bool? panel;
 		/// The children (see Shape) and parts that a scene gave the objects of some fields, by field name.
 		static readonly Dictionary<string, string> shapes = new Dictionary<string, string>();
 
@@ -22,14 +28,28 @@ namespace Player {
 			made.Clear();
 			shared.Clear();
 			sliders.Clear();
-			placeholders = new GameObject("(placeholders)");
+			if (placeholders == null) {
+				placeholders = new GameObject("(placeholders)");
+				placeholders.transform.position = new Vector3(100000, 100000, 0);
+				UnityEngine.Object.DontDestroyOnLoad(placeholders);
+			}
+			foreach (var kept in owners.Where(o => o.Value == null).ToArray()) {
+				UnityEngine.Object.DestroyImmediate(kept.Key);
+				owners.Remove(kept.Key);
+			}
 			GameObject camera = Obj("Main Camera", null);
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<AudioSource>();
 			Obj("EventSystem", null).AddComponent<UnityEngine.EventSystems.EventSystem>();
+			shapes.Clear();
+			lengths.Clear();
+			panel = null;
 			if (index == 0) Menu();
+			else if (index == 1) Obj("SceneChanger", null, "SceneChanger");
+			else if (index >= 2) Kitchen(index - 1);
 			foreach (GameObject go in made.ToArray()) Fill(go);
+			filling = null;
 		}
 
 		/// An object of the scene with those scripts (the ones that are in the build).
@@ -44,7 +64,7 @@ namespace Player {
 			return go;
 		}
 		/// Blank children, named by their index, by a shape: groups "N[parts][(inner)]" separated by commas, each
-		/// N children with those parts (T text, I image, B button, G grid layout, H horizontal layout, L layout element) and children
+		/// N children with those parts (T text, I image, B button, G grid layout, H horizontal layout, L layout element, S sprite, C box collider) and children
 		/// of their own. "3" three children; "2T(1I)" two texts with an image each; "1(3I),1I(1T)" two children.
 		static GameObject Shape(GameObject go, string shape) {
 			var groups = new List<string>();
@@ -64,7 +84,7 @@ namespace Player {
 			}
 			return go;
 		}
-		static void Part(GameObject go, char part) {
+		static GameObject Part(GameObject go, char part) {
 			switch (part) {
 			case 'T': go.AddComponent<Text>().text = "0"; go.AddComponent<I2.Loc.Localize>(); break;
 			case 'I': go.AddComponent<Image>(); break;
@@ -72,7 +92,10 @@ namespace Player {
 			case 'G': go.AddComponent<GridLayoutGroup>(); break;
 			case 'H': go.AddComponent<HorizontalLayoutGroup>(); break;
 			case 'L': go.AddComponent<LayoutElement>(); break;
+			case 'S': go.AddComponent<SpriteRenderer>(); break;
+			case 'C': go.AddComponent<BoxCollider>(); break;
 			}
+			return go;
 		}
 		static GameObject Text(string name, GameObject parent, string text) {
 			GameObject go = Obj(name, parent);
@@ -137,11 +160,13 @@ namespace Player {
 		static void Fill(GameObject go) {
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {
 				if (script.GetType().Assembly != game) continue;
+				filling = script;
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 					Type type = f.FieldType, element = type.IsArray ? type.GetElementType() : type;
-					if (!typeof(UnityEngine.Object).IsAssignableFrom(element) || f.IsDefined(typeof(HideInInspector), false)) continue;
+					if (!typeof(UnityEngine.Object).IsAssignableFrom(element)) continue;
 					if (!type.IsArray) {
-						if (!Fillable(type)) continue;
+						// a hidden single reference is the script's own state (what it detected), not scene data
+						if (!Fillable(type) || f.IsDefined(typeof(HideInInspector), false)) continue;
 						if ((UnityEngine.Object)f.GetValue(script) == null) f.SetValue(script, Named(f.Name, type) ?? Placeholder(f.Name, type, f.Name));
 						continue;
 					}
@@ -152,7 +177,7 @@ namespace Player {
 						if (array != null) Array.Copy(array, sized, Math.Min(length, array.Length));
 						f.SetValue(script, array = sized);
 					}
-					if (array == null) f.SetValue(script, array = Array.CreateInstance(element, 0));
+					if (array == null || array.Length == 0 && panel == null) f.SetValue(script, array = Array.CreateInstance(element, panel == null ? 6 : 0));
 					for (int i = 0; i < array.Length && Fillable(element); i++)
 						if ((UnityEngine.Object)array.GetValue(i) == null) array.SetValue(Placeholder(f.Name + i, element, f.Name), i);
 				}
@@ -175,13 +200,15 @@ namespace Player {
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) {
 				var go = new GameObject(name, typeof(RectTransform));
 				go.transform.SetParent(placeholders.transform, false);
+				owners[go] = filling;
 				string shape;
 				if (field != null && shapes.TryGetValue(field, out shape)) {
 					int open = shape.IndexOf('(');
 					foreach (char part in open < 0 ? shape : shape.Substring(0, open)) if (!char.IsDigit(part)) Part(go, part);
 					if (open >= 0) Shape(go, shape.Substring(open + 1, shape.Length - open - 2));
 				}
-				if (type == typeof(GameObject)) { go.SetActive(false); return go; }
+				else if (panel == null && type == typeof(GameObject)) Shape(Part(Part(go, 'S'), 'C'), "1S");
+				if (type == typeof(GameObject)) { go.SetActive(panel != true); return go; }
 				Component c = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
 				if (c is Text) { ((Text)c).text = "0"; go.AddComponent<I2.Loc.Localize>(); }
 				return c;
