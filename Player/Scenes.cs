@@ -119,14 +119,14 @@ namespace Player {
 		}
 		static GameObject Wire(GameObject go, GameObject target, string method, params object[] args) {
 			Button button = go.GetComponent<Button>() ?? go.AddComponent<Button>();
-			button.onClick.AddPersistentListener(() => Invoke(target, method, args));
+			button.onClick.AddPersistentListener(target, method, args);
 			return go;
 		}
-		/// A slider whose value change calls a script's method, with the slider as its argument.
+		/// A volume slider whose value change calls a script's method, with the slider as its argument, and saves.
 		static GameObject Slide(string name, GameObject parent, GameObject target, string method) {
 			GameObject go = Obj(name, parent);
 			go.AddComponent<Slider>();
-			sliders[go] = () => Invoke(target, method, go);
+			sliders[go] = () => { Invoke(target, method, go); Invoke(target, "updatingMusic_Sound"); };
 			return go;
 		}
 		public static readonly Dictionary<GameObject, Action> sliders = new Dictionary<GameObject, Action>();

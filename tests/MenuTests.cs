@@ -1,17 +1,197 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
 namespace Tests {
+	/// The menu's jobs (scene 0), as a player does them from the Player's start.
 	public class MenuTests {
+		static string Web { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"); } }
+		static string Bundles { get { return Path.Combine(Web, "assets.example/media/mobile-apps/cookingfest/assetbundles/v1.20"); } }
+
+		static void Rich() { PlayerPrefs.SetInt("CFTotalCoins", 30000); PlayerPrefs.SetInt("CFTotalDiamonds", 40); }
+
 		[Fact]
-		public void StartingTheGameSetsTheDefaultsAndTheCoinHeaderShowsTheCoins() {
+		public void StartingTheGameSetsTheDefaultsShowsTheCoinsTheLocksAndTheLanguage() {
 			Game.Start();
 			Assert.Equal("CFMusic = 1", Game.Run("pref CFMusic"));
 			Assert.True(PlayerPrefs.HasKey("FastFoodHelp19"));
 			PlayerPrefs.SetInt("CFTotalCoins", 250);
-			Game.Run("wait 0.1");
+			PlayerPrefs.SetInt("CFSeaFoodUnlocked", 1);
+			Game.Run("scene 0");
+			Game.Run("wait 1");
 			Assert.Contains("text=\"250\"", Game.Run("show Offers/coinText"));
+			Assert.Contains("active", Game.Run("show seaFoodLock/0"));
+			Assert.Contains("inactive", Game.Run("show chineseFoodLock/0"));
+			Assert.StartsWith("rightMark0: active", Game.Run("show rightMark0"));
 			Assert.Empty(Host.Errors);
+		}
+
+		[Fact]
+		public void UnlockingARestaurantTakesCoinsAndDiamondsOrSaysThereAreTooFew() {
+			Game.Start();
+			Game.Run("press seaFoodLock");
+			Game.Run("press unlockBtn");
+			Assert.StartsWith("insufficientCoinDiamond: active", Game.Run("show insufficientCoinDiamond"));
+			Assert.Equal(0, PlayerPrefs.GetInt("CFSeaFoodUnlocked"));
+			Rich();
+			Game.Run("press unlockBtn");
+			Assert.Equal(5000, PlayerPrefs.GetInt("CFTotalCoins"));
+			Assert.Equal(5, PlayerPrefs.GetInt("CFTotalDiamonds"));
+			Assert.Equal(1, PlayerPrefs.GetInt("CFSeaFoodUnlocked"));
+		}
+
+		[Fact]
+		public void ADownloadedRestaurantOpensItsLevelsAndAFailedOneSaysSo() {
+			Game.Start();
+			Rich();
+			Game.Run("press seaFoodLock");
+			Game.Run("press unlockBtn");
+			Game.Run("wait 2");
+			Assert.StartsWith("noInternetConnection: active", Game.Run("show noInternetConnection"));
+			Assert.Equal(0, PlayerPrefs.GetInt("CFSeaFoodalreadyDownloaded"));
+
+			Game.Start(Web);
+			Rich();
+			Game.Run("press barbequeLock");
+			Game.Run("press unlockBtn");
+			Game.Run("wait 3");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFBarbequealreadyDownloaded"));
+			Assert.True(File.Exists(Application.persistentDataPath + "/Resources/_BarbecueFood.unity3d"));
+			Assert.StartsWith("levelScreen: active", Game.Run("show levelScreen"));
+		}
+
+		[Fact]
+		public void TheLevelPanelOpensLevelOneOnlyAndMarksTheGiftLevels() {
+			Game.Start();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Assert.Contains("text=\"1\"", Game.Run("show levels/0/1/0"));
+			Assert.Contains("image=lb-gift-coin", Game.Run("show levels/4/2"));
+			Assert.Equal("levels/1 cannot be pressed now", Game.Run("press levels/1"));
+			Game.Run("press levels/0");
+			Assert.Equal(1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+		}
+
+		[Fact]
+		public void AKitchenUpgradeCostsCoinsOrAsksForMore() {
+			Game.Start();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Game.Run("press kitchenButton");
+			Game.Run("press kitchenItems/0");
+			Game.Run("press Upgrade");
+			Assert.StartsWith("insufficientCoinsOrDiamonds: active", Game.Run("show insufficientCoinsOrDiamonds"));
+			Rich();
+			int price = int.Parse(Game.Run("show coins").Split('"')[1]);
+			Game.Run("press Upgrade");
+			Assert.Equal(30000 - price, PlayerPrefs.GetInt("CFTotalCoins"));
+			Assert.True(price > 0);
+		}
+
+		[Fact]
+		public void BillingAnswersUnpaidAndAPaidPurchaseGivesItsReward() {
+			Game.Start();
+			Game.Run("press purchaseDiamond750");
+			Assert.Equal(0, PlayerPrefs.GetInt("CFTotalDiamonds"));
+			Prime31.GoogleIAB.SetPaidForTest("com.jaltedex.cookinggame.750diamonds");
+			Game.Run("press purchaseDiamond750");
+			Assert.Equal(750, PlayerPrefs.GetInt("CFTotalDiamonds"));
+			Assert.Equal(0, PlayerPrefs.GetInt("CFTotalCoins"));
+		}
+
+		[Fact]
+		public void OffersComeFromTheWebFolderAndTipsRotate() {
+			Game.Start();
+			Game.Run("wait 1");
+			Assert.Contains("check your internet connection", Game.Run("show noInternetText"));
+			Game.Start(Web);
+			Game.Run("wait 2");
+			Assert.Matches("text=\"\\d+d \\d+h", Game.Run("show timeText"));
+			Assert.True(File.Exists(Application.persistentDataPath + "/supersaleoffer/supersale.png"));
+			Offers.instance.ShowTips();
+			Game.Run("wait 0.1");
+			Assert.Contains("Tips", Game.Run("show tipText"));
+		}
+
+		[Fact]
+		public void FacebookAndTwitterGiveTheirRewardsOnce() {
+			Game.Start();
+			Game.Run("press FBLogin1");
+			Game.Run("press FBLogin1");
+			Assert.Equal(100, PlayerPrefs.GetInt("CFTotalCoins"));
+			Game.Run("press FBShare2");
+			Game.Run("press Twitter");
+			Assert.Equal(2, PlayerPrefs.GetInt("CFTotalDiamonds"));
+		}
+
+		[Fact]
+		public void AnAchievementDoneCanBeClaimedForItsCoins() {
+			Game.Start();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Achievement_Table'", new[] { "Item_Served=Item_Count_To_Achieve" }, "Achievement_Id=1");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			Assert.Contains("text=\"1\"", Game.Run("show achievementNotification/0"));
+			int coins = int.Parse(Game.Run("show achievements/0/2/0").Split('"')[1]);
+			Assert.Equal("achievements/1/2/2 cannot be pressed now", Game.Run("press achievements/1/2/2"));
+			Game.Run("press achievements/0/2/2");
+			Assert.Equal(coins, PlayerPrefs.GetInt("CFTotalCoins"));
+			Assert.StartsWith("3: active", Game.Run("show achievements/0/3"));
+		}
+
+		[Fact]
+		public void ShareRateAndMailOpenWhatTheyAsk() {
+			Game.Start();
+			Game.Run("wait 1");
+			Assert.Equal("EmailUs cannot be pressed now", Game.Run("press EmailUs"));
+			Game.Run("press OnShareTextWithImage");
+			Assert.True(File.Exists(Application.persistentDataPath + "/MyImage.png"));
+			Game.Run("push rateus=true");
+			Game.Run("wait 1");
+			Game.Run("press GiveStar");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFRateUs"));
+		}
+
+		[Fact]
+		public void OpeningTheDailyNotificationPaysTheDayAndTheToggleTurnsThemOff() {
+			Game.Start(Web);
+			Game.Run("wait 1");
+			Assert.Equal("no notification 3 is scheduled", Game.Run("notification 3"));
+			PlayerPrefs.SetString("CFOldServerDateTime", DateTime.Now.AddDays(-1).ToString());
+			Game.Run("notification 2");
+			Game.Run("wait 1");
+			Assert.Equal(200, PlayerPrefs.GetInt("CFTotalCoins"));
+			Assert.Equal(1, PlayerPrefs.GetInt("CFDaysCount"));
+			Game.Run("press ChangeNotificationStatus");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFNotificationStatus"));
+			Assert.Empty(UTNotifications.Manager.Instance.Scheduled);
+		}
+
+		[Fact]
+		public void PushMessagesOpenTheOffersOrRateUs() {
+			Game.Start();
+			Game.Run("wait 1");
+			Game.Run("push offers=true");
+			Game.Run("wait 1");
+			Assert.StartsWith("OfferScreen: active", Game.Run("show OfferScreen"));
+			Assert.StartsWith("rateusPanel: inactive", Game.Run("show rateusPanel"));
+			Game.Run("push rateus=true");
+			Game.Run("wait 1");
+			Assert.StartsWith("rateusPanel: active", Game.Run("show rateusPanel"));
+		}
+
+		[Fact]
+		public void TheVolumeSlidersSetMusicAndSound() {
+			Game.Start();
+			Game.Run("wait 1");
+			Game.Run("slide musicSlider 0.25");
+			Assert.Equal(0.25f, GameObject.Find("AssetDownloader").GetComponent<AudioSource>().volume);
+			Game.Run("slide soundSlider 0");
+			Game.Run("press updatingMusic_Sound");
+			Assert.Equal(0.25f, PlayerPrefs.GetFloat("CFMusic"));
+			Assert.Equal(0f, PlayerPrefs.GetFloat("CFSound"));
 		}
 	}
 }

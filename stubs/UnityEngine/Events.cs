@@ -3,12 +3,30 @@
 // UnityEngine.EventSystems (UIBehaviour, the base of the UI components, and EventSystem).
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine.Events {
 	public delegate void UnityAction();
 
 	public class UnityEvent {
-		readonly List<UnityAction> persistent = new List<UnityAction>();
+		/// A listener wired in a scene: a public method of a script on the target, with fixed arguments.
+		class PersistentCall {
+			public Object target;
+			public string method;
+			public object[] args;
+			public void Run() {
+				Component[] scripts = target is GameObject ? ((GameObject)target).GetComponents<MonoBehaviour>() : new[] { (Component)target };
+				foreach (Component script in scripts) {
+					MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+					if (m == null) continue;
+					try { m.Invoke(script, args); } catch (TargetInvocationException e) { Host.Report(e.InnerException, script); }
+					return;
+				}
+				Debug.LogError("No method " + method + " on " + target.name);
+			}
+		}
+		readonly List<PersistentCall> persistent = new List<PersistentCall>();
 		readonly List<UnityAction> runtime = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { runtime.Add(call); }
@@ -18,18 +36,24 @@ namespace UnityEngine.Events {
 
 		/// The scene-wired listeners, then those added from code, as the lists stood when Invoke began.
 		public void Invoke() {
-			List<UnityAction> calls = new List<UnityAction>(persistent);
-			calls.AddRange(runtime);
+			List<PersistentCall> wired = new List<PersistentCall>(persistent);
+			List<UnityAction> calls = new List<UnityAction>(runtime);
+			foreach (PersistentCall call in wired) call.Run();
 			foreach (UnityAction call in calls) call();
 		}
 
 		/// Stand-in: wires a listener as a scene does (a persistent listener, which RemoveAllListeners keeps).
-		public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
+		public void AddPersistentListener(Object target, string method, params object[] args) {
+			persistent.Add(new PersistentCall { target = target, method = method, args = args });
+		}
 
-		/// What Instantiate gives a copy: a new event of the same type with the scene-wired listeners only.
-		internal UnityEvent CopyPersistent() {
+		/// What Instantiate gives a copy: a new event of the same type with the scene-wired listeners only,
+		/// their targets and object arguments moved into the copy.
+		internal UnityEvent CopyPersistent(Func<object, object> map = null) {
+			map = map ?? (o => o);
 			UnityEvent copy = (UnityEvent)Activator.CreateInstance(GetType());
-			copy.persistent.AddRange(persistent);
+			foreach (PersistentCall call in persistent)
+				copy.persistent.Add(new PersistentCall { target = (Object)map(call.target), method = call.method, args = call.args.Select(map).ToArray() });
 			return copy;
 		}
 	}

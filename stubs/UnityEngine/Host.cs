@@ -39,8 +39,9 @@ namespace UnityEngine {
 		/// Coroutines resume in the order in which they began to wait, as Unity's scheduler does.
 		internal static long waits;
 
-		/// Forgets every object, coroutine and setting of a run (for a new run in the same process).
+		/// Ends a run as quitting does (OnDisable, OnDestroy) and forgets its objects, coroutines and settings.
 		public static void Reset() {
+			foreach (GameObject go in SceneObjects().Where(g => g.transform.parent == null)) Destroy(go, true);
 			lock (Lock) {
 				foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 				objects.Clear(); toDestroy.Clear(); fromOtherThreads.Clear();
@@ -208,6 +209,8 @@ namespace UnityEngine {
 					object v = f.GetValue(c);
 					Object mapped;
 					if (v is Object && map.TryGetValue((Object)v, out mapped)) f.SetValue(c, mapped);
+					else if (v is Events.UnityEvent)
+						f.SetValue(c, ((Events.UnityEvent)v).CopyPersistent(o => o is Object && map.TryGetValue((Object)o, out mapped) ? mapped : o));
 					else if (v is Object[] && !f.IsInitOnly) {
 						var array = (Object[])((Object[])v).Clone();
 						for (int i = 0; i < array.Length; i++) if ((object)array[i] != null && map.TryGetValue(array[i], out mapped)) array[i] = mapped;

@@ -719,8 +719,7 @@ public class InApp_NoAds : MonoBehaviour
                 AddCoinDiamonds("Diamond", 300, 5);
                 break;
             case "com.jaltedex.cookinggame.750diamonds":
-                AddCoinDiamonds("Coin", 600000, 6);
-                AddCoinDiamonds("Diamond", 1250, 6);
+                AddCoinDiamonds("Diamond", 750, 6);
                 break;
             case "com.jaltedex.cookinggame.5000diamonds":
                 AddCoinDiamonds("Diamond", 5000, 7);
