@@ -27,6 +27,8 @@ namespace Player {
 		public static void Build(int index) {
 			made.Clear();
 			shared.Clear();
+			aliases.Clear();
+			hidden.Clear();
 			sliders.Clear();
 			if (placeholders == null) {
 				placeholders = new GameObject("(placeholders)");
@@ -64,7 +66,8 @@ namespace Player {
 			return go;
 		}
 		/// Blank children, named by their index, by a shape: groups "N[parts][(inner)]" separated by commas, each
-		/// N children with those parts (T text, I image, B button, G grid layout, H horizontal layout, L layout element, S sprite, C box collider) and children
+		/// N children with those parts (T text, I image, B button, G grid layout, H horizontal layout, L layout element, S sprite,
+		/// C box collider, M text mesh, A animator, W scale tween, E position tween, P particles, V vertical layout, U audio, F Movement) and children
 		/// of their own. "3" three children; "2T(1I)" two texts with an image each; "1(3I),1I(1T)" two children.
 		static GameObject Shape(GameObject go, string shape) {
 			var groups = new List<string>();
@@ -94,6 +97,14 @@ namespace Player {
 			case 'L': go.AddComponent<LayoutElement>(); break;
 			case 'S': go.AddComponent<SpriteRenderer>(); break;
 			case 'C': go.AddComponent<BoxCollider>(); break;
+			case 'M': go.AddComponent<TextMesh>(); break;
+			case 'A': go.AddComponent<Animator>(); break;
+			case 'W': go.AddComponent<TweenScale>(); break;
+			case 'E': go.AddComponent<TweenPosition>(); break;
+			case 'P': go.AddComponent<ParticleSystem>(); break;
+			case 'V': go.AddComponent<VerticalLayoutGroup>(); break;
+			case 'U': go.AddComponent<AudioSource>(); break;
+			case 'F': go.AddComponent<Movement>(); break;
 			}
 			return go;
 		}
@@ -184,11 +195,19 @@ namespace Player {
 			}
 		}
 		/// An object that the scene assigned to every script's field of its name (any case).
-		static GameObject Shared(GameObject go) { shared.Add(go); return go; }
+		static GameObject Shared(GameObject go, params string[] names) {
+			shared.Add(go);
+			foreach (string alias in names) aliases[alias] = go;
+			return go;
+		}
 		static readonly List<GameObject> shared = new List<GameObject>();
+		static readonly Dictionary<string, GameObject> aliases = new Dictionary<string, GameObject>();
+		/// Fields whose objects the scene kept hidden until the game shows them (blank and inactive).
+		static readonly HashSet<string> hidden = new HashSet<string>();
 		/// The object of the scene that has the field's name, or its component of the field's type.
 		static UnityEngine.Object Named(string name, Type type) {
 			GameObject go = shared.FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase));
+			if (go == null) aliases.TryGetValue(name, out go);
 			if (go == null || type == typeof(GameObject)) return go;
 			return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
 		}
@@ -207,8 +226,9 @@ namespace Player {
 					foreach (char part in open < 0 ? shape : shape.Substring(0, open)) if (!char.IsDigit(part)) Part(go, part);
 					if (open >= 0) Shape(go, shape.Substring(open + 1, shape.Length - open - 2));
 				}
-				else if (panel == null && type == typeof(GameObject)) Shape(Part(Part(go, 'S'), 'C'), "1S");
-				if (type == typeof(GameObject)) { go.SetActive(panel != true); return go; }
+				bool hide = panel == true || field != null && hidden.Contains(field);
+				if (!hide && type == typeof(GameObject) && go.transform.childCount == 0) Shape(Part(Part(go, 'S'), 'C'), "1S");
+				if (type == typeof(GameObject)) { go.SetActive(!hide); return go; }
 				Component c = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
 				if (c is Text) { ((Text)c).text = "0"; go.AddComponent<I2.Loc.Localize>(); }
 				return c;
