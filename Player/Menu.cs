@@ -117,6 +117,7 @@ namespace Player {
 			Resources.Register("KitchenUpgradeButton", upgradeButton);
 			kitchen.SetActive(false);
 			Wire("kitchenButton", levels, mainUI, "OnClickShowFunction", kitchen);
+			Wire("levelsButton", kitchen, mainUI, "OnClickShowFunction", levels);
 
 			GameObject achievements = Shared(Obj("AchievementButton", mainUI, "New_Achievement_Script"));
 			Set(mainUI, "achievementButton", achievements);

@@ -34,6 +34,7 @@ namespace Player {
 
 		/// Installs the game in Host.DataPath (as a device has it) and loads scene 0.
 		public static void Start() {
+			UnityEngine.Random.InitState(1);
 			Install.Files();
 			Host.SceneBuilder = Scenes.Build;
 			Host.LoadScene(0);
@@ -60,8 +61,9 @@ namespace Player {
 				case "notification": return Manager.Instance.Open(int.Parse(words[1])) ? Frame("opened notification " + words[1]) : "no notification " + words[1] + " is scheduled";
 				case "push": FirebaseMessaging.Deliver(words.Skip(1).Select(w => w.Split('=')).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : ""), "Cooking Fest", "message"); return Frame("pushed " + string.Join(" ", words.Skip(1)));
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); return Frame("key " + words[1]);
+				case "find": return string.Join("\n", Host.All().Where(g => g.activeInHierarchy && g.GetComponent(words[1]) != null).Select(Show).DefaultIfEmpty("no active " + words[1]));
 				case "show": return string.Join("\n", (words[1].Contains("/") ? new[] { Find(words[1]) } : Host.Named(words[1])).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
-				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, slide, key, notification, push, pref, set, show, quit)";
+				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, slide, key, notification, push, pref, set, show, find, quit)";
 				}
 			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
 				return "error: " + e.Message;
@@ -163,6 +165,8 @@ namespace Player {
 			string scripts = string.Join(",", go.GetComponents<MonoBehaviour>().Where(m => !m.GetType().Namespace?.StartsWith("UnityEngine") ?? true).Select(m => m.GetType().Name));
 			if (scripts != "") text += " scripts=" + scripts;
 			if (go.transform.childCount > 0) text += " children=" + go.transform.childCount;
+			string orders = string.Join(",", Host.All().Where(g => g.activeInHierarchy && g.GetComponent("OrderChecking") != null && g.transform.IsChildOf(go.transform)).Select(g => g.tag));
+			if (orders != "") text += " orders=" + orders;
 			return text;
 		}
 	}

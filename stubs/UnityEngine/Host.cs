@@ -274,19 +274,22 @@ namespace UnityEngine {
 				Vector3 s = b.transform.lossyScale, c = b.transform.position + Vector3.Scale(s, b.center), half = Vector3.Scale(s, b.size) * 0.5f;
 				return new[] { c.x - Math.Abs(half.x), c.x + Math.Abs(half.x), c.y - Math.Abs(half.y), c.y + Math.Abs(half.y) };
 			}).ToArray();
+			bool[] body = boxes.Select(HasBody).ToArray();
 			var now = new Dictionary<long, bool>();
 			var messages = new List<Action>();
-			for (int i = 0; i < boxes.Length; i++)
-				for (int j = i + 1; j < boxes.Length; j++) {
+			for (int i = 0; i < boxes.Length; i++) {
+				if (!body[i]) continue;
+				for (int j = 0; j < boxes.Length; j++) {
+					if (j == i || body[j] && j < i) continue;
 					BoxCollider a = boxes[i], b = boxes[j];
-					if (a.gameObject == b.gameObject || !(HasBody(a) || HasBody(b))) continue;
 					float[] p = bounds[i], q = bounds[j];
-					if (p[0] > q[1] || q[0] > p[1] || p[2] > q[3] || q[2] > p[3]) continue;
+					if (p[0] > q[1] || q[0] > p[1] || p[2] > q[3] || q[2] > p[3] || a.gameObject == b.gameObject) continue;
 					long key = Key(a, b);
 					now[key] = true;
 					string message = touching.ContainsKey(key) ? "OnTriggerStay" : "OnTriggerEnter";
 					messages.Add(() => { Touch(a, b, message); Touch(b, a, message); });
 				}
+			}
 			foreach (long key in touching.Keys.Where(k => !now.ContainsKey(k)).ToArray()) {
 				BoxCollider a = boxes.FirstOrDefault(x => x.id == (int)(key >> 32)), b = boxes.FirstOrDefault(x => x.id == (int)(key & 0xffffffff));
 				if (a != null && b != null) messages.Add(() => { Touch(a, b, "OnTriggerExit"); Touch(b, a, "OnTriggerExit"); });
