@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -55,26 +56,151 @@ namespace Tests {
 			}
 		}
 
+		static string Scene() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex.ToString(); }
+		static GameObject Item(string name, string tag) { return Host.Named(name).FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
+
 		[Fact]
-		public void LevelsOneAndTwoAreWonWithTheirDishesSavedAndLevelTwoOpens() {
+		public void TheLoadingSceneShowsTipsAndOpensTheKitchen() {
+			Game.Start();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Game.Run("press levels/0");
+			Assert.Equal("1", Scene());
+			Game.Run("wait 0.5");
+			Assert.Contains("text=\"Tips", Game.Run("show tipText"));
+			Game.Run("wait 4.5");
+			Assert.Equal("2", Scene());
+			Assert.Equal("called DatabaseManagement.getLevelNo = 1", Game.Run("call DBMS getLevelNo"));
+		}
+
+		[Fact]
+		public void LevelsOneAndTwoAreServedDishByDishAndWon() {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
-			Assert.True(Until(() => Orders().Length > 0, 20));
 			PlayToTheEnd();
 			Game.Run("wait 2");
-			Assert.True(PlayerPrefs.GetInt("CFTotalCoins") >= 30);
+			Assert.True(PlayerPrefs.GetInt("Earnings") >= 30);
+			Game.Run("press Reload");
+			Game.Run("wait 5");
+			Game.Run("call DBMS setLevel 2 1");
+			Game.Run("scene 2");
+			Game.Run("wait 0.5");
+			Assert.Equal("called DatabaseManagement.getLevelNo = 2", Game.Run("call DBMS getLevelNo"));
+			Assert.True(Until(() => Orders().Contains("HD"), 120));
+			PlayToTheEnd();
+			Game.Run("wait 2");
+			Assert.True(PlayerPrefs.GetInt("Earnings") >= 40);
+			Assert.Empty(Host.Errors);
+		}
+
+		[Fact]
+		public void TheResultSavesCoinsStarsAndTheScoreUnlocksLevelTwoAndOffersAnUpgrade() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			PlayToTheEnd();
+			Game.Run("wait 3");
+			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
+			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+			Assert.Contains("text=\"Cola Dispenser\"", Game.Run("show UpgradeItemName"));
+			PlayerPrefs.SetInt("CFTotalCoins", 5000);
+			Game.Run("press UpgradeButton");
+			Assert.True(PlayerPrefs.GetInt("CFTotalCoins") < 5000);
 			Game.Run("press MenuClick");
 			Game.Run("wait 2");
+			Assert.Equal("0", Scene());
+			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
 			Game.Run("press fastFoodLock");
 			Game.Run("wait 1");
 			Game.Run("press levelsButton");
 			Game.Run("wait 1");
-			Assert.Contains("text=\"2\"", Game.Run("show levels/1/1/0"));
 			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+		}
+
+		[Fact]
+		public void AnItemThrownInTheDustbinCostsItsPrice() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			Assert.True(Until(() => Orders().Length > 0, 30));
+			ServeAll();
+			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 0, 10));
+			int before = PlayerPrefs.GetInt("Earnings");
+			Game.Run("tap BunTray");
+			Game.Run("call B0 ThrowBurgerToDustbin");
+			Game.Run("wait 2");
+			Assert.Equal(before - 5, PlayerPrefs.GetInt("Earnings"));
+		}
+
+		[Fact]
+		public void APattyLeftOnThePanBurnsUnlessProtected() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			Game.Run("tap MeatTray");
+			Assert.True(Until(() => Item("FreshFill", "Fill") != null, 10));
+			Assert.True(Until(() => Item("FreshFill", "LastFill") != null, 12));
+			Game.Run("call FreshFill ThrowMeatToDustbin");
+			Game.Run("wait 2");
+			Assert.Null(Item("FreshFill", "LastFill"));
+		}
+
+		[Fact]
+		public void BoostersCookAtOnceAndMoreTimeContinuesTheLevel() {
+			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
+			SkipTutorials();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=3" }, "1=1");
+			db.updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=1");
+			Game.Run("scene 0");
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Game.Run("press levelsButton");
+			Game.Run("wait 1");
+			Game.Run("press levels/0");
+			Game.Run("wait 8");
+			Assert.Equal("pressed InstantCookButton", Game.Run("press InstantCookButton"));
+			Assert.Equal(4, PlayerPrefs.GetInt("CFInstantCook"));
+			Game.Run("tap MeatTray");
+			Game.Run("wait 0.5");
+			Assert.NotNull(Item("FreshFill", "Fill"));
+			Assert.True(Until(() => GameObject.Find("continueGame") != null, 60));
+			Game.Run("press IncreaseGameTime");
+			Assert.Equal(4, PlayerPrefs.GetInt("CFOutOfTimeCount"));
 			Game.Run("wait 5");
-			PlayToTheEnd();
-			Assert.Empty(Host.Errors);
+			Assert.Null(GameObject.Find("continueGame"));
+			Assert.Null(GameObject.Find("gameCompletionWindow"));
+		}
+
+		[Fact]
+		public void PauseResumeRestartAndHome() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			Game.Run("press pauseGame");
+			Assert.Equal(0f, Time.timeScale);
+			Game.Run("press resume");
+			Assert.Equal(1f, Time.timeScale);
+			Game.Run("press restart");
+			Assert.Equal("1", Scene());
+			Game.Run("wait 5");
+			Game.Run("press mainScreen");
+			Game.Run("wait 2");
+			Assert.Equal("0", Scene());
+		}
+
+		[Fact]
+		public void TheTutorialShowsOnTheFirstPlayOnly() {
+			Game.Start();
+			Play(1);
+			Assert.True(Until(() => GameObject.Find("burgerPlateMsg") != null, 30));
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			Assert.False(Until(() => GameObject.Find("burgerPlateMsg") != null, 30));
 		}
 	}
 }
