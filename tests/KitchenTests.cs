@@ -83,9 +83,6 @@ namespace Tests {
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 30);
 			Game.Run("press Reload");
 			Game.Run("wait 5");
-			Game.Run("call DBMS setLevel 2 1");
-			Game.Run("scene 2");
-			Game.Run("wait 0.5");
 			Assert.Equal("called DatabaseManagement.getLevelNo = 2", Game.Run("call DBMS getLevelNo"));
 			Assert.True(Until(() => Orders().Contains("HD"), 120));
 			PlayToTheEnd();

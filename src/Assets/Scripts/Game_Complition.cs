@@ -916,46 +916,46 @@ public class Game_Complition : MonoBehaviour
 			switch (index) 
 			{
 			case 2:
-				dbff.setLevel (ln, ln + 1);
+				dbff.setLevel (ln + 1, ln);
 				break;
 			case 3:
-				dbsf.setLevel (ln, ln + 1);
+				dbsf.setLevel (ln + 1, ln);
 				break;
 			case 4:
-				dbcf.setLevel (ln, ln + 1);
+				dbcf.setLevel (ln + 1, ln);
 				break;
 			case 5:
-				dbbf.setLevel (ln, ln + 1);
+				dbbf.setLevel (ln + 1, ln);
 				break;
 			case 6:
-				dbpf.setLevel (ln, ln + 1);
+				dbpf.setLevel (ln + 1, ln);
 				break;
 			case 7:
-				dbif.setLevel (ln, ln + 1);
+				dbif.setLevel (ln + 1, ln);
 				break;
 			case 8:
-				dbuf.setLevel (ln, ln + 1);
+				dbuf.setLevel (ln + 1, ln);
 				break;
 			case 9:
-				dbsuf.setLevel (ln, ln + 1);
+				dbsuf.setLevel (ln + 1, ln);
 				break;
 			case 10:
-				dbchf.setLevel (ln, ln + 1);
+				dbchf.setLevel (ln + 1, ln);
 				break;
 			case 11:
-				dbtf.setLevel (ln, ln + 1);
+				dbtf.setLevel (ln + 1, ln);
 				break;
 			case 12:
-				dbsaf.setLevel (ln, ln + 1);
+				dbsaf.setLevel (ln + 1, ln);
 				break;
 			case 13:
-				dbsnf.setLevel (ln, ln + 1);
+				dbsnf.setLevel (ln + 1, ln);
 				break;
 			case 14:
-				dbbef.setLevel (ln, ln + 1);
+				dbbef.setLevel (ln + 1, ln);
 				break;
 			case 15:
-				dbicf.setLevel (ln, ln + 1);
+				dbicf.setLevel (ln + 1, ln);
 				break;
 			}
 			StopAllCoroutines ();
