@@ -1,6 +1,6 @@
 // What the scenes hold, as blank placeholders: the objects that the scripts look up (names, tags, children,
 // layers) and their scripts, and for every public field that the scene assigned an object of its type.
-// No art, no scene files. A script whose class is not in the build yet is left out of its object.
+// No art, no scene files.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +30,9 @@ namespace Player {
 			aliases.Clear();
 			hidden.Clear();
 			sliders.Clear();
+			shapes.Clear();
+			lengths.Clear();
+			panel = null;
 			if (placeholders == null) {
 				placeholders = new GameObject("(placeholders)");
 				placeholders.transform.position = new Vector3(100000, 100000, 0);
@@ -44,9 +47,6 @@ namespace Player {
 			camera.AddComponent<Camera>();
 			camera.AddComponent<AudioSource>();
 			Obj("EventSystem", null).AddComponent<UnityEngine.EventSystems.EventSystem>();
-			shapes.Clear();
-			lengths.Clear();
-			panel = null;
 			if (index == 0) Menu();
 			else if (index == 1) Obj("SceneChanger", null, "SceneChanger");
 			else if (index >= 2) Kitchen(index - 1);
@@ -54,14 +54,11 @@ namespace Player {
 			filling = null;
 		}
 
-		/// An object of the scene with those scripts (the ones that are in the build).
+		/// An object of the scene with those scripts of the game.
 		static GameObject Obj(string name, GameObject parent, params string[] scripts) {
 			var go = new GameObject(name, typeof(RectTransform));
 			if (parent != null) go.transform.SetParent(parent.transform, false);
-			foreach (string script in scripts) {
-				Type type = game.GetType(script);
-				if (type != null) go.AddComponent(type);
-			}
+			foreach (string script in scripts) go.AddComponent(game.GetType(script, true));
 			made.Add(go);
 			return go;
 		}
