@@ -102,10 +102,7 @@ namespace Player {
 			GameObject go = Find(name);
 			Button button = go.GetComponent<Button>();
 			if (button == null) return name + " is not a button";
-			if (!button.isActiveAndEnabled || !button.interactable) return name + " cannot be pressed now";
-			button.onClick.Invoke();
-			Host.Frame();
-			return "pressed " + name;
+			return button.Click() ? Frame("pressed " + name) : name + " cannot be pressed now";
 		}
 
 		/// Carries an object onto another, lets the triggers fire, then releases it (OnMouseUp).

@@ -134,19 +134,13 @@ namespace Player {
 		static GameObject Slide(string name, GameObject parent, GameObject target, string method) {
 			GameObject go = Obj(name, parent);
 			go.AddComponent<Slider>();
-			sliders[go] = () => { Invoke(target, method, go); Invoke(target, "updatingMusic_Sound"); };
+			var changed = new UnityEngine.Events.UnityEvent();
+			changed.AddPersistentListener(target, method, go);
+			changed.AddPersistentListener(target, "updatingMusic_Sound");
+			sliders[go] = changed.Invoke;
 			return go;
 		}
 		public static readonly Dictionary<GameObject, Action> sliders = new Dictionary<GameObject, Action>();
-		static void Invoke(GameObject target, string method, params object[] args) {
-			foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>()) {
-				MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-				if (m == null) continue;
-				try { m.Invoke(script, args); } catch (TargetInvocationException e) { Host.Report(e.InnerException, script); }
-				return;
-			}
-			throw new MissingMethodException(target.name, method);
-		}
 
 		static void Set(GameObject go, string field, int index, UnityEngine.Object value) {
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {

@@ -49,8 +49,7 @@ namespace UnityEngine.Events {
 
 		/// What Instantiate gives a copy: a new event of the same type with the scene-wired listeners only,
 		/// their targets and object arguments moved into the copy.
-		internal UnityEvent CopyPersistent(Func<object, object> map = null) {
-			map = map ?? (o => o);
+		internal UnityEvent CopyPersistent(Func<object, object> map) {
 			UnityEvent copy = (UnityEvent)Activator.CreateInstance(GetType());
 			foreach (PersistentCall call in persistent)
 				copy.persistent.Add(new PersistentCall { target = (Object)map(call.target), method = call.method, args = call.args.Select(map).ToArray() });

@@ -38,23 +38,10 @@ namespace UnityEngine.UI {
 	public class Button : Selectable {
 		public class ButtonClickedEvent : UnityEvent { }
 
-		// Instantiate copies the fields but not the readonly ones: a copy finds the original's event, whose
-		// scene-wired listeners it takes into an event of its own, as Unity's Instantiate does.
-		readonly object self = new object();
-		object eventOf;
+		// Instantiate gives a copy its own event with the scene-wired listeners moved into the copy (Host.Remap).
 		ButtonClickedEvent clicked = new ButtonClickedEvent();
 
-		public Button() { eventOf = self; }
-
-		public ButtonClickedEvent onClick {
-			get {
-				if (eventOf != self) {
-					clicked = (ButtonClickedEvent)clicked.CopyPersistent();
-					eventOf = self;
-				}
-				return clicked;
-			}
-		}
+		public ButtonClickedEvent onClick { get { return clicked; } }
 
 		/// Stand-in: a tap on the button. As Unity, it clicks only when active, enabled and interactable.
 		public bool Click() {
