@@ -148,9 +148,9 @@ namespace Player {
 			Resources.Register("_FastFood/fullGlass", full);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
-		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0) {
+		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {
 			return Enumerable.Range(0, count).Select(i => {
-				GameObject item = Shape(Part(Part(Part(Part(Part(Obj(name, parent, "Movement"), 'S'), 'C'), 'E'), 'W'), 'U'), children);
+				GameObject item = Shape(Part(Part(Part(Part(Part(Obj(name, parent, script), 'S'), 'C'), 'E'), 'W'), 'U'), children);
 				item.tag = name;
 				item.layer = layer;
 				item.SetActive(false);
@@ -158,8 +158,8 @@ namespace Player {
 			}).ToArray();
 		}
 		/// A tray that a tap takes items from (ItemPlacing, in the role that its tag gives), inactive until its level.
-		static GameObject Tray(string name, string tag, GameObject uiRoot) {
-			GameObject tray = Part(Part(Part(Obj(name, uiRoot, "ItemPlacing"), 'S'), 'C'), 'U');
+		static GameObject Tray(string name, string tag, GameObject uiRoot, string script = "ItemPlacing") {
+			GameObject tray = Part(Part(Part(Obj(name, uiRoot, script), 'S'), 'C'), 'U');
 			tray.tag = tag;
 			Set(tray, "databaseObject", Named("DBMS", typeof(GameObject)));
 			tray.SetActive(false);

@@ -49,7 +49,7 @@ namespace Player {
 				switch (words[0]) {
 				case "scene": Host.LoadScene(int.Parse(words[1])); Host.Frame(); return "scene " + words[1];
 				case "wait": Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); return "time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture);
-				case "tap": Host.Tap(Find(words[1])); Host.Frame(); return "tapped " + words[1];
+				case "tap": return Frame(Host.Tap(Find(words[1])) ? "tapped " + words[1] : words[1] + " cannot be tapped now (its collider is off)");
 				case "press": return Press(words[1]);
 				case "drag": return Drag(Find(words[1]), Find(words[2]));
 				case "call": return Call(Find(words[1]), words[2], words.Skip(3).ToArray());

@@ -21,6 +21,11 @@ namespace Tests {
 			Assert.Equal(5, beach.juicePreparationTim);
 			Assert.Equal(2, beach.getTablePortionAtOnce());
 			Assert.Equal(15, beach.getLobsterPrice());
+			foreach (int level in new[] { 4, 40 }) {
+				int[] read = Game.ReadLevel(dbms, level);
+				Assert.Equal(level, read[0]);
+				Assert.DoesNotContain(read, n => n <= 0);
+			}
 		}
 	}
 }

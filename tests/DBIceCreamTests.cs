@@ -20,6 +20,11 @@ namespace Tests {
 			Assert.Equal(new[] { 1, 1, 3 }, new[] { db.getCoffeePortionAtOnce(), db.getPaperCupTablePortionAtOnce(), db.getIceCreamPortion() });
 			Assert.Equal(new[] { 10, 8 }, new[] { db.getPinkCreamPrice(), db.getWhiteIceCreamPrice() });
 			Assert.Equal("P0F0S0H0", db.getPFSHImage());
+			foreach (int level in new[] { 4, 40 }) {
+				int[] read = Game.ReadLevel(dbms, level);
+				Assert.Equal(level, read[0]);
+				Assert.DoesNotContain(read, n => n <= 0);
+			}
 		}
 	}
 }

@@ -27,6 +27,11 @@ namespace Tests {
 			Assert.Equal("M0L0T0N0", snow.getMLTNImage());
 			Assert.Equal(1, snow.getTeaCupIndex(new Vector3(2961, -836, 0)));
 			Assert.Equal(4, ItemPlacingSnow.plateSelected.Length);
+			foreach (int level in new[] { 4, 40 }) {
+				int[] read = Game.ReadLevel(dbms, level);
+				Assert.Equal(level, read[0]);
+				Assert.DoesNotContain(read, n => n <= 0);
+			}
 		}
 	}
 }

@@ -19,6 +19,11 @@ namespace Tests {
 			Assert.Equal(6, db.fishGrillPrearationTime);
 			Assert.Equal(new[] { "F", "B", "F,B", "F" }, db.products);
 			Assert.Equal("F0,B0", db.productList[2]);
+			foreach (int level in new[] { 4, 40 }) {
+				int[] read = Game.ReadLevel(dbms, level);
+				Assert.Equal(level, read[0]);
+				Assert.DoesNotContain(read, n => n <= 0);
+			}
 		}
 	}
 }

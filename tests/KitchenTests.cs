@@ -3,27 +3,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Game;
 
 namespace Tests {
 	/// A FastFood level played from the menu, as a player does it through the Player's commands.
 	public class KitchenTests {
-		/// Runs frames until the condition holds (or the time is up) and says whether it held.
-		static bool Until(Func<bool> condition, float seconds = 60) {
-			for (float t = 0; t < seconds && !condition(); t += Host.FrameTime) Host.Frame();
-			return condition();
-		}
-		static string[] Orders() { return MainGameController.activeProd.Where(p => p != null && p.activeInHierarchy).Select(p => p.tag).ToArray(); }
-		static bool Ended() { return GameObject.Find("gameCompletionWindow") != null; }
-
-		/// From the menu to the kitchen of that FastFood level (scene 1 then scene 2).
-		static void Play(int level) {
-			Game.Run("press fastFoodLock");
-			Game.Run("wait 1");
-			Game.Run("press levels/" + (level - 1));
-			Assert.Equal(1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
-			Game.Run("wait 5");
-			Assert.Equal(2, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
-		}
 		static void SkipTutorials() { PlayerPrefs.SetInt("FastFoodLevel1", 1); PlayerPrefs.SetInt("FastFoodLevel2", 1); }
 
 		/// Makes a dish on its plate: a burger (bun + cooked patty) or a bread omelette (bread + cooked egg).
@@ -55,9 +39,6 @@ namespace Tests {
 				ServeAll();
 			}
 		}
-
-		static string Scene() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex.ToString(); }
-		static GameObject Item(string name, string tag) { return Host.Named(name).FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
 		[Fact]
 		public void TheLoadingSceneShowsTipsAndOpensTheKitchen() {

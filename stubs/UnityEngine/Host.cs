@@ -309,7 +309,13 @@ namespace UnityEngine {
 		}
 
 		/// A tap on an object: OnMouseDown, then OnMouseUp, to its scripts.
-		public static void Tap(GameObject go) { Send(go, "OnMouseDown"); Send(go, "OnMouseUp"); Send(go, "OnMouseUpAsButton"); }
+		/// A tap reaches an object only through an enabled collider, as in Unity; says whether it did.
+		public static bool Tap(GameObject go) {
+			Collider collider = go.GetComponent<Collider>();
+			if (collider != null && !collider.enabled) return false;
+			Send(go, "OnMouseDown"); Send(go, "OnMouseUp"); Send(go, "OnMouseUpAsButton");
+			return true;
+		}
 		public static void Send(GameObject go, string message) {
 			foreach (Component c in go.components.ToArray()) if (c is MonoBehaviour && !c.destroyed && ((MonoBehaviour)c).isActiveAndEnabled) Call(c, message, null);
 		}
