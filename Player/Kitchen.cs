@@ -146,6 +146,10 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+			GameObject boostersHelp = Obj("boostersHelpPanel", uiRoot);
+			Set(db, "boostersHelpPanel", boostersHelp);
+			Wire("BoosterHelpCloseButton", boostersHelp, db, "BoosterHelpCloseButton");
+			boostersHelp.SetActive(false);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

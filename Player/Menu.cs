@@ -43,10 +43,14 @@ namespace Player {
 			GameObject inApp = Obj("InApp_NoAds", null, "InApp_NoAds");
 			foreach (string purchase in purchases) Wire(purchase, inApp, inApp, purchase);
 			GameObject fb = Obj("FBholder", null, "FBholder");
-			shapes["FbConnect"] = shapes["FbLike"] = shapes["fbConnectDiamond"] = shapes["fbLikeDiamond"] = shapes["fbInviteDiamond"] = shapes["twitterDiamond"] = "(2)";
 			foreach (string reward in new[] { "FBLogin", "FBShare", "FBInvite", "FBLike" })
 				for (int kind = 1; kind <= 2; kind++) Wire(reward + kind, fb, fb, reward, kind);
 			Wire("Twitter", fb, fb, "Twitter");
+			// FBholder's own button fields are the wired buttons (it turns them off once paid): each with its two
+			// children, the active and the done look.
+			string[] fields = { "FbConnect", "fbConnectDiamond", "FbLike", "fbLikeDiamond", "fbInviteDiamond", "twitterDiamond" };
+			string[] buttons = { "FBLogin1", "FBLogin2", "FBLike1", "FBLike2", "FBInvite2", "Twitter" };
+			for (int i = 0; i < fields.Length; i++) Set(fb, fields[i], Shape(made.Last(g => g.name == buttons[i]), "2"));
 			Wire("InstallApp", fb, fb, "InstallApp");
 			Obj("FirebaseMessageTracker", null, "FirebaseMessageTracker");
 			Obj("Ads", null, "Ads");
@@ -104,12 +108,17 @@ namespace Player {
 			Set(upgrade, "parentForItemSelect", items);
 			lengths["Kitchen_Upgrade.disablingUpgrade"] = 5;
 			shapes["hirarchyPanelImage"] = "I";
-			shapes["hirarchyCoins"] = shapes["hirarchyDiamonds"] = shapes["hirarchyItemName"] = "T";
 			GameObject coins = Text("coins", upgrade, "0"), diamonds = Text("diamonds", upgrade, "0"), itemName = Text("itemName", upgrade, "");
 			Set(upgrade, "coins", coins); Set(upgrade, "diamonds", diamonds); Set(upgrade, "itemName", itemName);
-			GameObject buy = Wire("Upgrade", upgrade, upgrade, "totalCoinsCheck", coins);
-			Wire("Upgrade", upgrade, upgrade, "totalDiamondsCheck", diamonds);
-			Wire("Upgrade", upgrade, upgrade, "toggle", itemName);
+			// The upgrade button is the shown panel's (hirarchyButton): UpdateUI copies the price and the name's term to
+			// its texts, toggle reads that term, and upgradee (public, called by nothing) shows the next upgrade's price.
+			GameObject shownCoins = Text("hirarchyCoins", upgrade, "0"), shownDiamonds = Text("hirarchyDiamonds", upgrade, "0"), shownName = Text("hirarchyItemName", upgrade, "");
+			Set(upgrade, "hirarchyCoins", shownCoins); Set(upgrade, "hirarchyDiamonds", shownDiamonds); Set(upgrade, "hirarchyItemName", shownName);
+			GameObject buy = Wire("Upgrade", upgrade, upgrade, "totalCoinsCheck", shownCoins);
+			Wire("Upgrade", upgrade, upgrade, "totalDiamondsCheck", shownDiamonds);
+			Wire("Upgrade", upgrade, upgrade, "toggle", shownName);
+			Wire("Upgrade", upgrade, upgrade, "upgradee", shownName);
+			Set(upgrade, "hirarchyButton", buy);
 			Wire("InsufficientCoinsDiamondsCheck", upgrade, upgrade, "InsufficientCoinsDiamondsCheck");
 			GameObject upgradeButton = Prefab("KitchenUpgradeButton", "1T,3I,1,1", "IBL");
 			upgradeButton.transform.GetChild(4).gameObject.SetActive(false);

@@ -45,6 +45,8 @@ namespace Player {
 		public static string Run(string line) {
 			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0 || words[0].StartsWith("#")) return "";
+			// a player's input comes after the Start of what was turned on in the last frame, as in Unity
+			if (new[] { "tap", "press", "drag", "call", "slide" }.Contains(words[0])) Host.Starts();
 			try {
 				switch (words[0]) {
 				case "scene": Host.LoadScene(int.Parse(words[1])); Host.Frame(); return "scene " + words[1];
@@ -93,6 +95,7 @@ namespace Player {
 			Slider slider = go.GetComponent<Slider>();
 			Action changed;
 			if (slider == null || !Scenes.sliders.TryGetValue(go, out changed)) return go.name + " is not a slider";
+			if (!slider.isActiveAndEnabled || !slider.interactable) return go.name + " cannot be moved now";
 			slider.value = value;
 			changed();
 			return Frame(go.name + " = " + slider.value.ToString(CultureInfo.InvariantCulture));

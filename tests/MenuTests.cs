@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Tests.Game;
 
 namespace Tests {
 	/// The menu's jobs (scene 0), as a player does them from the Player's start.
@@ -87,6 +88,7 @@ namespace Tests {
 			Game.Run("press Upgrade");
 			Assert.Equal(30000 - price, PlayerPrefs.GetInt("CFTotalCoins"));
 			Assert.True(price > 0);
+			Assert.True(int.Parse(Game.Run("show hirarchyCoins").Split('"')[1]) > price);
 		}
 
 		[Fact]
@@ -122,6 +124,7 @@ namespace Tests {
 			Assert.Equal(100, PlayerPrefs.GetInt("CFTotalCoins"));
 			Game.Run("press FBShare2");
 			Game.Run("press Twitter");
+			Assert.Equal("Twitter cannot be pressed now", Game.Run("press Twitter"));
 			Assert.Equal(2, PlayerPrefs.GetInt("CFTotalDiamonds"));
 		}
 
@@ -157,9 +160,10 @@ namespace Tests {
 		[Fact]
 		public void OpeningTheDailyNotificationPaysTheDayAndTheToggleTurnsThemOff() {
 			Game.Start(Web);
-			Game.Run("wait 1");
+			// Notification starts its set-up from a thread of its own: let it schedule before the clock is set back.
+			Assert.True(Until(() => { System.Threading.Thread.Sleep(10); return UTNotifications.Manager.Instance.Scheduled.Count > 0; }, 5));
 			Assert.Equal("no notification 3 is scheduled", Game.Run("notification 3"));
-			PlayerPrefs.SetString("CFOldServerDateTime", DateTime.Now.AddDays(-1).ToString());
+			PlayerPrefs.SetString("CFOldServerDateTime", DateTime.Now.AddHours(-30).ToString());
 			Game.Run("notification 2");
 			Game.Run("wait 1");
 			Assert.Equal(200, PlayerPrefs.GetInt("CFTotalCoins"));

@@ -239,7 +239,7 @@ namespace UnityEngine {
 			lock (Lock) { late = fromOtherThreads.ToList(); fromOtherThreads.Clear(); }
 			foreach (Coroutine c in late) if (c.owner.gameObject.activeInHierarchy) { lock (Lock) c.owner.coroutines.Add(c); c.Step(); }
 			Component[] all = SceneObjects().SelectMany(g => g.components).ToArray();
-			foreach (Component c in all) if (c.on && !c.started && !c.destroyed && c is MonoBehaviour) { c.started = true; Call(c, "Start", null); }
+			Starts(all);
 			Triggers();
 			foreach (Component c in all) if (c.on && c.started && !c.destroyed && c is MonoBehaviour) Call(c, "Update", null);
 			RunCoroutines(false);
@@ -255,6 +255,11 @@ namespace UnityEngine {
 				LoadScene(index);
 				operation.isDone = true; operation.progress = 1;
 			}
+		}
+		/// Start of the scripts enabled since the last frame: Unity runs them before a frame's input events and Updates.
+		public static void Starts() { Starts(SceneObjects().SelectMany(g => g.components).ToArray()); }
+		static void Starts(Component[] all) {
+			foreach (Component c in all) if (c.on && !c.started && !c.destroyed && c is MonoBehaviour) { c.started = true; Call(c, "Start", null); }
 		}
 		/// Runs frames for this many seconds of real time (game time follows Time.timeScale).
 		public static void Run(float seconds) {
