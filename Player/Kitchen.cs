@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 3) ChineseCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,59 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// Chinese's counter: the Plates tray (on from the start) and the FreshChicken, FreshSpringroll and FreshMomos
+		/// trays that DBChinese turns on by level, with their pools (Plate: layer 10, served; the fresh items with the
+		/// detection child that a plate's trigger looks for); the leaf, onion and sauce plates, each holding its topping
+		/// (L, O, A); the soup stove (PopCornMachine) and the tea glasses. Positions of slots come from ItemPlacingChinese.
+		static void ChineseCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementChinese");
+			GameObject[] chickens = Pool("FreshChicken", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
+			GameObject[] springrolls = Pool("FreshSpringroll", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
+			GameObject[] momos = Pool("FreshMomos", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
+			foreach (GameObject item in chickens.Concat(springrolls).Concat(momos)) {
+				item.transform.GetChild(4).tag = "Detection";
+				item.transform.GetChild(4).name = item.name.Substring(5) + "Detection";
+			}
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingChinese"), chickenTray = Tray("ChickenTray", "FreshChicken", uiRoot, "ItemPlacingChinese");
+			GameObject springrollTray = Tray("SpringrollTray", "FreshSpringroll", uiRoot, "ItemPlacingChinese"), momosTray = Tray("MomosTray", "FreshMomos", uiRoot, "ItemPlacingChinese");
+			Set(plateTray, "plate", plates); Set(chickenTray, "freshChicken", chickens);
+			Set(springrollTray, "freshSpringroll", springrolls); Set(momosTray, "freshMomos", momos);
+			plateTray.SetActive(true);
+			Set(db, "plates", plates);
+			Set(db, "chickenPlateObj", chickenTray); Set(db, "springrollPlateObj", springrollTray); Set(db, "momosPlateObj", momosTray);
+			// A topping plate shows its topping (child 0, named and tagged as the topping) with the detection child that a
+			// plate's trigger looks for; placed apart from the plates (guess).
+			string[] toppings = { "leafPlate", "L", "Leaf", "onionPlate", "O", "Onion", "saucePlate", "A", "Sauce" };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject plate = Part(Obj(toppings[i], null), 'S');
+				plate.transform.position = new Vector3(-6 + i, 3, 0);
+				GameObject topping = Part(Part(Part(Obj(toppings[i + 1], plate, "MovementChinese"), 'S'), 'C'), 'E');
+				topping.tag = toppings[i + 1];
+				Part(Obj(toppings[i + 2] + "Detection", topping), 'C').tag = "Detection";
+				Set(db, toppings[i], plate);
+				plate.SetActive(false);
+			}
+			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			stove.transform.position = new Vector3(6, 3, 0);
+			Set(stove, "popCornMachine", stove);
+			Set(db, "soupStoveObj", stove);
+			stove.SetActive(false);
+			var soup = Prefab("Soup", "", "SCUEW");
+			soup.AddComponent<MovementChinese>();
+			soup.tag = "U";
+			soup.layer = 10;
+			Resources.Register("_ChineseFood/Soup", soup);
+			Resources.Register("_ChineseFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
+			var full = Prefab("fullGlass", "", "SCUE");
+			full.AddComponent<MovementChinese>();
+			full.tag = "T";
+			full.layer = 10;
+			Resources.Register("_ChineseFood/fullGlass", full);
+			// Guess: the scene wired each item's TweenPosition On Finished to EnablingBoxCollider, the counterpart of RR
+			// (which turns the colliders off for the tween back), called nowhere in src/.
+			foreach (GameObject item in plates.Concat(chickens).Concat(springrolls).Concat(momos).Concat(new[] { soup, full }))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

@@ -1,6 +1,7 @@
 -- ChineseDB: the Chinese restaurant (StateSelected 3, scene 4), read by DBChinese, PopCornMachine (soup stove),
 -- Kitchen_Upgrade, GameOverUpdate, Game_Complition, MainGameController and DatabaseUI. IDs are TEXT, numbers INTEGER;
--- no NULL in a read column. Levels 1-3 are playable: 1 chicken and tea, 2 adds leaf, 3 adds the vegetable salad (onion).
+-- no NULL in a read column. Levels 1-3 are playable: 1 chicken and tea, 2 adds leaf, 3 adds the vegetable salad (onion);
+-- levels 4-40 bring the other dishes as their items unlock.
 -- Sauce 4, soup 9 (guesses); springroll 6 and momos 16 are the levels from which DBChinese shows their pans (DBChinese.cs:206, 222).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
@@ -12,18 +13,38 @@ CREATE TABLE Current_Items_Table (TeaMachine TEXT NOT NULL, Tea TEXT NOT NULL, C
 INSERT INTO Current_Items_Table VALUES ('TM0','T0','C0','CP0','L0','O0','TT0','S0','SP0','A0','M0','MP0','U0','SS0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,30,120),(2,5,45,130),(3,6,60,150);
+-- Levels 4-40: one customer more every third level, target +4 and time +5 s a level.
+INSERT INTO Level_Info VALUES (1,4,30,120),(2,5,45,130),(3,6,60,150),
+	(4,6,64,155),(5,6,68,160),(6,7,72,165),(7,7,76,170),(8,7,80,175),(9,8,84,180),(10,8,88,185),(11,8,92,190),(12,9,96,195),(13,9,100,200),
+	(14,9,104,205),(15,10,108,210),(16,10,112,215),(17,10,116,220),(18,11,120,225),(19,11,124,230),(20,11,128,235),(21,12,132,240),(22,12,136,245),(23,12,140,250),
+	(24,13,144,255),(25,13,148,260),(26,13,152,265),(27,14,156,270),(28,14,160,275),(29,14,164,280),(30,15,168,285),(31,15,172,290),(32,15,176,295),(33,16,180,300),
+	(34,16,184,305),(35,16,188,310),(36,17,192,315),(37,17,196,320),(38,17,200,325),(39,18,204,330),(40,18,208,335);
 
 -- Tags (MovementChinese): C chicken, S springroll, M momos, each + L leaf, O onion, A sauce in that order (CLOA...);
 -- T tea (the _ChineseFood/fullGlass prefab), U soup (the soup stove's prefab).
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('C','CL','CO'),
-	('T','T','CLO,T'),
-	('C,T','C,T','T'),
-	('C','CL,T','CL'),
-	(NULL,'C','C,T'),
-	(NULL,NULL,'CO,T');
+-- One row per customer, one column per level. From level 4 a level first brings the dishes unlocked by then that
+-- were never ordered (sauce 4, springroll 6, momos 16), then goes round all its dishes; every second customer adds tea,
+-- from level 9 tea or soup.
+INSERT INTO Order_Management VALUES
+	('C','CL','CO','CA','CLOA','S','SLOA','S','SA','SOA','CL','CLO','CLOA','SO','SLA','M','CA','COA','SL','SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO','SLOA','MO','MLA','C'),
+	('T','T','CLO,T','CLA,T','C,T','SL,T','CLA,T','SL,T','SLO,T','SLOA,T','CO,T','CLA,T','S,T','SA,T','SOA,T','ML,T','CLO,T','CLOA,T','SO,T','SLA,T','M,T','MA,T','MOA,T','CL,T','CLO,T','CLOA,T','SO,T','SLA,T','M,T','MA,T','MOA,T','CL,T','CLO,T','CLOA,T','SO,T','SLA,T','M,T','MA,T','MOA,T','CL,T'),
+	('C,T','C,T','T','COA','CL','SO','COA','SO','SLA','C','CA','COA','SL','SLO','SLOA','MO','CLA','S','SA','SOA','ML','MLO','MLOA','CO','CLA','S','SA','SOA','ML','MLO','MLOA','CO','CLA','S','SA','SOA','ML','MLO','MLOA','CO'),
+	('C','CL,T','CL','CLOA,T','CO,T','SA,T','CLOA,T','SA,T','SOA,U','CL,U','CLO,U','CLOA,U','SO,U','SLA,U','C,U','MA,U','COA,U','SL,U','SLO,U','SLOA,U','MO,U','MLA,U','C,U','CA,U','COA,U','SL,U','SLO,U','SLOA,U','MO,U','MLA,U','C,U','CA,U','COA,U','SL,U','SLO,U','SLOA,U','MO,U','MLA,U','C,U','CA,U'),
+	(NULL,'C','C,T','CLO','CA','SLO','S','SLO','SLOA','CO','CLA','S','SA','SOA','CL','MLO','CLOA','SO','SLA','M','MA','MOA','CL','CLO','CLOA','SO','SLA','M','MA','MOA','CL','CLO','CLOA','SO','SLA','M','MA','MOA','CL','CLO'),
+	(NULL,NULL,'CO,T','CLA,T','CLO,T','SLA,T','SL,T','SLA,T','C,T','CA,T','COA,T','SL,T','SLO,T','SLOA,T','CO,T','MLA,T','S,T','SA,T','SOA,T','ML,T','MLO,T','MLOA,T','CO,T','CLA,T','S,T','SA,T','SOA,T','ML,T','MLO,T','MLOA,T','CO,T','CLA,T','S,T','SA,T','SOA,T','ML,T','MLO,T','MLOA,T','CO,T','CLA,T'),
+	(NULL,NULL,NULL,NULL,NULL,'SOA','SO','SOA','CL','CLO','CLOA','SO','SLA','C','CA','MOA','SL','SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO','SLOA','MO','MLA','C','CA','COA'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CO,U','CLA,U','S,U','SA,U','SOA,U','CL,U','CLO,U','MLOA,U','SO,U','SLA,U','M,U','MA,U','MOA,U','CL,U','CLO,U','CLOA,U','SO,U','SLA,U','M,U','MA,U','MOA,U','CL,U','CLO,U','CLOA,U','SO,U','SLA,U','M,U','MA,U','MOA,U','CL,U','CLO,U','CLOA,U'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'SLO','SLOA','CO','CLA','C','SA','SOA','ML','MLO','MLOA','CO','CLA','S','SA','SOA','ML','MLO','MLOA','CO','CLA','S','SA','SOA','ML','MLO','MLOA','CO','CLA','S'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'COA,T','CL,T','SLO,T','SLOA,T','MO,T','MLA,T','C,T','CA,T','COA,T','SL,T','SLO,T','SLOA,T','MO,T','MLA,T','C,T','CA,T','COA,T','SL,T','SLO,T','SLOA,T','MO,T','MLA,T','C,T','CA,T','COA,T','SL,T'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'M','MA','MOA','CL','CLO','CLOA','SO','SLA','M','MA','MOA','CL','CLO','CLOA','SO','SLA','M','MA','MOA','CL','CLO','CLOA','SO'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CO,U','CLA,U','S,U','SA,U','SOA,U','ML,U','MLO,U','MLOA,U','CO,U','CLA,U','S,U','SA,U','SOA,U','ML,U','MLO,U','MLOA,U','CO,U','CLA,U','S,U','SA,U'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO','SLOA','MO','MLA','C','CA','COA','SL','SLO'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MOA,T','CL,T','CLO,T','CLOA,T','SO,T','SLA,T','M,T','MA,T','MOA,T','CL,T','CLO,T','CLOA,T','SO,T','SLA,T'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'S','SA','SOA','ML','MLO','MLOA','CO','CLA','S','SA','SOA'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MO,U','MLA,U','C,U','CA,U','COA,U','SL,U','SLO,U','SLOA,U'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CLO','CLOA','SO','SLA','M'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'SOA,T','ML,T');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble
 -- sprite, as DBChinese's getXImage() build it).
