@@ -169,11 +169,11 @@ namespace Player {
 			Set(db, "plates", plates);
 			Set(db, "chickenPlateObj", chickenTray); Set(db, "springrollPlateObj", springrollTray); Set(db, "momosPlateObj", momosTray);
 			// A topping plate shows its topping (child 0, named and tagged as the topping) with the detection child that a
-			// plate's trigger looks for; placed apart from the plates (guess).
+			// plate's trigger looks for; they and the soup stove stand apart from the plates and the customers (guess).
 			string[] toppings = { "leafPlate", "L", "Leaf", "onionPlate", "O", "Onion", "saucePlate", "A", "Sauce" };
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject plate = Part(Obj(toppings[i], null), 'S');
-				plate.transform.position = new Vector3(-6 + i, 3, 0);
+				plate.transform.position = new Vector3(-2 + i, -6, 0);
 				GameObject topping = Part(Part(Part(Obj(toppings[i + 1], plate, "MovementChinese"), 'S'), 'C'), 'E');
 				topping.tag = toppings[i + 1];
 				Part(Obj(toppings[i + 2] + "Detection", topping), 'C').tag = "Detection";
@@ -181,7 +181,7 @@ namespace Player {
 				plate.SetActive(false);
 			}
 			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			stove.transform.position = new Vector3(6, 3, 0);
+			stove.transform.position = new Vector3(6, -6, 0);
 			Set(stove, "popCornMachine", stove);
 			Set(db, "soupStoveObj", stove);
 			stove.SetActive(false);
