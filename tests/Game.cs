@@ -30,15 +30,14 @@ namespace Tests {
 		public static GameObject Item(string name, string tag) { return Host.Named(name).FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
 		/// Sets the level in the restaurant's database that the loader on dbms reads (as the loaders' setLevel does), has
-		/// a new loader of its type read it, and returns what it read: level, customers, target coins and time.
+		/// the loader read it again (it reads when enabled), and returns what it read: level, customers, target coins and time.
 		public static int[] ReadLevel(GameObject dbms, int level) {
-			MonoBehaviour loader = dbms.GetComponents<MonoBehaviour>().First(m => m.GetType().GetMethod("getLevelNo") != null);
+			MonoBehaviour loader = dbms.GetComponents<MonoBehaviour>().First(m => m.GetType().GetMethod("getCustomers") != null);
 			dbms.GetComponent<ConnectDB>().updateFieldstoDatabse("'Current_Items_Table'", new[] { "Level=" + level }, "1=1");
-			Type type = loader.GetType();
-			UnityEngine.Object.DestroyImmediate(loader);
-			loader = (MonoBehaviour)dbms.AddComponent(type);
+			loader.enabled = false;
+			loader.enabled = true;
 			Host.Run(1);
-			return new[] { "getLevelNo", "getCustomers", "getTargetCoins", "getGameTime" }.Select(m => (int)type.GetMethod(m).Invoke(loader, null)).ToArray();
+			return new[] { "getLevelNo", "getCustomers", "getTargetCoins", "getGameTime" }.Select(m => (int)loader.GetType().GetMethod(m).Invoke(loader, null)).ToArray();
 		}
 
 		/// From the map to the kitchen of that level of an unlocked (and downloaded) restaurant: its lock on the map,
