@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 2) SeaFoodCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,55 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// SeaFood's counter: the trays that ItemPlacingSeaFood serves by tag (PlateTray always out; the fish, prawn
+		/// and crab trays DBSeaFood turns on by level), their pools (Plate: layer 10, served; FreshFish/Prawn/Crab:
+		/// child 2 the burnt look, child 4 the detection that a plate reacts to), the lemon, parsley and sauce
+		/// (L, K, U on their plates), the soup stove (PopCornMachine, with its particle as child 0) and the juice glasses.
+		static void SeaFoodCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementSeaFood");
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSeaFood");
+			plateTray.SetActive(true);
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
+				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
+				foreach (GameObject item in items) {
+					item.transform.GetChild(4).tag = "Detection";
+					item.transform.GetChild(4).name = kind + "Detection";
+				}
+				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
+				Set(tray, "fresh" + kind, items);
+				Set(db, kind.ToLower() + "PlateObj", tray);
+				hidden.Add(kind.ToLower() + "PotPosition");
+				shapes[kind.ToLower() + "PotPosition"] = "S";
+			}
+			string[] toppings = { "lemonPlate", "L", "Lemon", "parsleyplate", "K", "Parsley", "saucePlate", "U", "Sauce" };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject plate = Part(Obj(toppings[i], uiRoot), 'S');
+				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementSeaFood")[0];
+				topping.transform.GetChild(0).tag = "Detection";
+				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
+				topping.SetActive(true);
+				Set(db, toppings[i], plate);
+				plate.SetActive(false);
+			}
+			// Guess: PopCornMachine sits on the soup stove itself, which is its popCornMachine.
+			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(stove, "popCornMachine", stove);
+			Set(db, "soupStoveObj", stove);
+			stove.SetActive(false);
+			Resources.Register("_SeaFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
+			foreach (string[] ready in new[] { new[] { "Soup", "S" }, new[] { "fullGlass", "J" } }) {
+				GameObject prefab = Prefab(ready[0], "", "SCUEW");
+				prefab.AddComponent<MovementSeaFood>();
+				prefab.tag = ready[1];
+				prefab.layer = 10;
+				Resources.Register("_SeaFood/" + ready[0], prefab);
+			}
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

@@ -2,12 +2,14 @@
 // (transform.localPosition) and TweenScale (transform.localScale) through UITweener's duration,
 // ResetToBeginning, PlayForward, PlayReverse and enabled; and UILabel, which the scripts only name.
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
-// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse) and then disables itself.
+// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse), then disables itself and calls what the
+// scene wired to its On Finished list (onFinished: persistent listeners, as a scene holds them).
 // As with NGUI, a component added at run time starts enabled, with from and to at their defaults.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
+	public UnityEngine.Events.UnityEvent onFinished = new UnityEngine.Events.UnityEvent();
 
 	float factor;
 	bool forward = true;
@@ -38,6 +40,7 @@ public abstract class UITweener : MonoBehaviour {
 			factor = forward ? 1f : 0f;
 			OnUpdate(factor);
 			enabled = false;
+			onFinished.Invoke();
 		} else {
 			OnUpdate(factor);
 		}
