@@ -2,6 +2,10 @@
 -- Kitchen_Upgrade, GameOverUpdate, Game_Complition, MainGameController and DatabaseUI. IDs are TEXT, numbers INTEGER;
 -- no NULL in a read column. Levels 1-3 are playable: 1 fish (F) and mango juice (J), 2 adds lemon (L), 3 adds parsley (K).
 -- Prawn 4 and crab 16 (the pots DBSeaFood.cs:174,194 shows only from those levels); soup 6 and sauce 9 are guesses.
+-- Levels 4-40: one more customer every third level, the target about 4 coins and the time 5 s more a level; each level's
+-- orders come from the dishes unlocked by then, each dish first at its last item's level or the next (prawn 4, soup 6,
+-- sauce 9-10, crab 16). The toppings alone (L, K, U, LK ...) are never ordered: OrdersChecking
+-- (MovementSeaFood.cs:1311-1324) delivers only fish, prawn and crab plates, juice and soup.
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -12,18 +16,91 @@ CREATE TABLE Current_Items_Table (JuiceDispenser TEXT NOT NULL, Juice TEXT NOT N
 INSERT INTO Current_Items_Table VALUES ('JD0','J0','FP0','F0','TT0','L0','K0','PP0','P0','SS0','S0','CP0','C0','U0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,45,130),(3,6,65,150);
+INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,45,130),(3,6,65,150),
+	(4,6,65,155),(5,6,70,160),(6,7,75,165),(7,7,80,170),(8,7,85,175),(9,8,85,180),
+	(10,8,90,185),(11,8,95,190),(12,9,100,195),(13,9,105,200),(14,9,105,205),(15,10,110,210),
+	(16,10,115,215),(17,10,120,220),(18,11,125,225),(19,11,125,230),(20,11,130,235),(21,12,135,240),
+	(22,12,140,245),(23,12,145,250),(24,13,145,255),(25,13,150,260),(26,13,155,265),(27,14,160,270),
+	(28,14,165,275),(29,14,165,280),(30,15,170,285),(31,15,175,290),(32,15,180,295),(33,16,185,300),
+	(34,16,185,305),(35,16,190,310),(36,17,195,315),(37,17,200,320),(38,17,205,325),(39,18,205,330),
+	(40,18,210,335);
 
 -- Tags as MovementSeaFood sets them on a plate: fish F, prawn P or crab C, then L (lemon), K (parsley), U (sauce);
--- J (juice glass) and S (soup bowl) come on their prefabs.
+-- J (juice glass) and S (soup bowl) come on their prefabs. One row per customer, Level1..Level40 in order, ten a line.
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('F','F','FK'),
-	('J','FL','FL'),
-	('F,J','J','FLK,J'),
-	('F','FL,J','J'),
-	(NULL,'F','F'),
-	(NULL,NULL,'FK,J');
+INSERT INTO Order_Management VALUES
+	('F','F','FK','P','FL','PK','P','FK','FU','PKU',
+		'PU','FK','FLU','F','PLK','C','PLKU','CLKU','FU','CL',
+		'FK','FLKU','CU','PL','PLKU','FL','FLKU','CKU','FLU','CU',
+		'FU','CU','FU','CU','FU','CU','FLU','CKU','FLKU','FL'),
+	('J','FL','FL','PL','FK','PLK','PL','FLK','FLU','PLKU',
+		'PLU','FLK','FKU','FL','FU','CL','C','F','FLU','CK',
+		'FLK','PU','CLU','PK','C','FK','PU','CLKU','FKU','CLU',
+		'FLU','CLU','FLU','CLU','FLU','CLU','FKU','CLKU','PU','FK'),
+	('F,J','J','FLK,J','PK,J','FLK,J','F,S','PK,J','P,S','FKU,J','FU,S',
+		'PKU,J','P,S','FLKU,J','FK,S','FLU,J','CK,S','CL,J','FL,S','FKU,J','CLK,S',
+		'P,J','PLU,S','CKU,J','PLK,S','CL,J','FLK,S','PLU,J','F,S','FLKU,J','CKU,S',
+		'FKU,J','CKU,S','FKU,J','CKU,S','FKU,J','CKU,S','FLKU,J','F,S','PLU,J','FLK,S'),
+	('F','FL,J','J','J','J','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J'),
+	(NULL,'F','F','PLK','P','FL','PLK','PL','FLKU','FLU',
+		'PLKU','PL','PU','FLK','FKU','CLK','CK','FK','FLKU','CU',
+		'PL','PKU','CLKU','FU','CK','P','PKU','FL','PU','CLKU',
+		'FLKU','CLKU','FLKU','CLKU','FLKU','CLKU','PU','FL','PKU','P'),
+	(NULL,NULL,'FK,J','F,J','PL,J','FK,S','F,J','PK,S','PU,J','FKU,S',
+		'F,J','PK,S','PLU,J','P,S','FLKU,J','CU,S','CLK,J','FLK,S','PU,J','CLU,S',
+		'PK,J','PLKU,S','F,J','FLU,S','CLK,J','PL,S','PLKU,J','FK,S','PLU,J','F,S',
+		'PU,J','F,S','PU,J','F,S','PU,J','F,S','PLU,J','FK,S','PLKU,J','PL,S'),
+	(NULL,NULL,NULL,NULL,NULL,'FLK','FL','PLK','PLU','FLKU',
+		'FL','PLK','PKU','PL','PU','CLU','CU','P','PLU','CKU',
+		'PLK','C','FL','FKU','CU','PK','C','FLK','PKU','FL',
+		'PLU','FL','PLU','FL','PLU','FL','PKU','FLK','C','PK'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'S','J',
+		'S','J','S','J','S','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,'FU,S','PLKU,J','PK,S','PLU,J','CKU,S','CLU,J','PL,S','PKU,J','CLKU,S',
+		'FU,J','CL,S','FK,J','FLKU,S','CLU,J','PLK,S','CL,J','P,S','PLKU,J','FK,S',
+		'PKU,J','FK,S','PKU,J','FK,S','PKU,J','FK,S','PLKU,J','P,S','CL,J','PLK,S'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,'PKU','CLKU','CKU','PK','PLKU','F',
+		'FLU','CK','FLK','PU','CKU','FU','CK','PL','C','FLK',
+		'PLKU','FLK','PLKU','FLK','PLKU','FLK','C','PL','CK','FU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,'PLK','C','FL',
+		'FKU','CLK','P','PLU','CLKU','FLU','CLK','PK','CL','P',
+		'C','P','C','P','C','P','CL','PK','CLK','FLU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		'S','J','S','J','S','J','S','J','S','J',
+		'S','J','S','J','S','J','S','J','S','J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,'PKU','F','FKU','CU','PLK','CK','PL',
+		'CL','PL','CL','PL','CL','PL','CK','PLK','CU','FKU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,'CLU','FU','CLK','PK',
+		'CK','PK','CK','PK','CK','PK','CLK','FU','CLU','FLKU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'PLK,S',
+		'CLK,J','PLK,S','CLK,J','PLK,S','CLK,J','PLK,S','CU,J','FLU,S','CKU,J','PU,S'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,'S','J','S','J','S','J','S','J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,'FU','CLU','FKU','CLKU','PLU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'F,J','PKU,S');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble sprite,
 -- as DBSeaFood's getXImage() builds it: main + lemon + parsley + sauce).
