@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 5) PizzaCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,72 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// Pizza's counter: the Plates tray (ItemPlacingPizza) with its pool of bases ("Base": white and black smoke,
+		/// layer 10, served), the topping trays that DBPizza turns on by level (inactive until then), each with its
+		/// topping as child 0 (named and tagged by its letter, with the detection collider that a base feels), the
+		/// oven's four burners, its firewood, the cola glasses and the French fryer (PopCornMachine) with its fries.
+		/// Positions (UI Root's units) keep the trays off the table top; slots and burners place items themselves.
+		static void PizzaCounter(GameObject db, GameObject uiRoot) {
+			hidden.Add("pizzaHelp1");
+			hidden.Add("pizzaHelp2");
+			GameObject[] bases = Pool("Base", 6, uiRoot, "2P", 10, "MovementPizza");
+			// Guess: a base's collider, which MovementPizza.RR turns off, is on again when it is back in place (the
+			// end of its position tween), so that the toppings reach it.
+			foreach (GameObject pizza in bases) pizza.GetComponent<TweenPosition>().onFinished.AddPersistentListener(pizza, "EnablingBoxCollider");
+			foreach (GameObject smoke in bases.SelectMany(b => new[] { b.transform.GetChild(0).gameObject, b.transform.GetChild(1).gameObject })) {
+				smoke.AddComponent<ParticlesController>();
+				smoke.SetActive(false);
+			}
+			GameObject plates = Tray("Plates", "Plates", uiRoot, "ItemPlacingPizza");
+			plates.transform.localPosition = new Vector3(240, -1800, 0);
+			Set(plates, "pizzaBase", bases);
+			Set(db, "plates", bases);
+			plates.SetActive(true);
+			string[] toppings = { "chocolateCheeseObj H Chocolate", "strawberryPlateObj S Strawberry", "olivesPlateObj O Olives", "yellowCheeseObj Y Yellow",
+				"mushroomPlateObj M Mushroom", "whiteCheeseObj W White", "pepperoniPlateObj P Pepperoni" };
+			for (int i = 0; i < toppings.Length; i++) {
+				string[] t = toppings[i].Split(' ');
+				GameObject tray = Part(Obj(t[0], uiRoot), 'S');
+				tray.transform.localPosition = new Vector3(-2600 + 400 * i, -1800, 0);
+				GameObject topping = Shape(Part(Part(Part(Obj(t[1], tray, "MovementPizza"), 'S'), 'C'), 'E'), "1C");
+				topping.tag = t[1];
+				Transform detection = topping.transform.GetChild(0);
+				detection.name = t[2] + "Detection";
+				detection.tag = "Detection";
+				detection.GetComponent<BoxCollider>().enabled = false;
+				Set(db, t[0], tray);
+				tray.SetActive(false);
+			}
+			// Guess: the burners that take a raw pizza are the grill's burner positions, which DBPizza turns on
+			// as many as the grill's portion (the rest stay off), at MovementPizza.burnerPosition.
+			Vector3[] oven = { new Vector3(-2315, -992, 0), new Vector3(-1830, -364, 0), new Vector3(-3048, -914, 0), new Vector3(-2500, -337, 0) };
+			GameObject[] burners = oven.Select((p, i) => Part(Obj("Burner" + i, uiRoot), 'C')).ToArray();
+			for (int i = 0; i < burners.Length; i++) {
+				burners[i].transform.localPosition = oven[i];
+				burners[i].tag = "Burner";
+				burners[i].SetActive(false);
+			}
+			Set(db, "burners", burners);
+			Set(db, "pizzaGrillBurnerPosition", burners);
+			GameObject wood = Shape(Part(Part(Obj("Cutted_Woods", uiRoot, "MovementPizza"), 'S'), 'C'), "1(1A)");
+			wood.transform.localPosition = new Vector3(-2400, 0, 0);
+			wood.transform.GetChild(0).gameObject.SetActive(false);
+			Resources.Register("_PizzaFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
+			GameObject full = Prefab("fullGlass", "", "SCUE"), fries = Prefab("FrenchFries", "", "SCUE");
+			full.tag = "C";
+			fries.tag = "F";
+			foreach (GameObject item in new[] { full, fries }) {
+				item.layer = 10;
+				item.AddComponent<MovementPizza>();
+			}
+			Resources.Register("_PizzaFood/fullGlass", full);
+			Resources.Register("_PizzaFood/FrenchFries", fries);
+			GameObject fryer = Shape(Part(Part(Part(Obj("FrenchFryer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			fryer.transform.localPosition = new Vector3(1650, -1700, 0);
+			Set(fryer, "popCornMachine", fryer);
+			Set(db, "frenchFryerObj", fryer);
+			fryer.SetActive(false);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

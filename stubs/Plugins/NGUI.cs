@@ -1,13 +1,16 @@
 // Stand-in for the NGUI plug-in, written from what the game's scripts use: the tweens TweenPosition
 // (transform.localPosition) and TweenScale (transform.localScale) through UITweener's duration,
-// ResetToBeginning, PlayForward, PlayReverse and enabled; and UILabel, which the scripts only name.
+// ResetToBeginning, PlayForward, PlayReverse and enabled, and onFinished, which only a scene wires; and UILabel,
+// which the scripts only name.
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
-// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse) and then disables itself.
+// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse), then disables itself and runs onFinished.
 // As with NGUI, a component added at run time starts enabled, with from and to at their defaults.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
+	/// NGUI's list of EventDelegates, as the scene wired them (the only use): a UnityEvent's persistent calls.
+	public UnityEngine.Events.UnityEvent onFinished = new UnityEngine.Events.UnityEvent();
 
 	float factor;
 	bool forward = true;
@@ -38,6 +41,7 @@ public abstract class UITweener : MonoBehaviour {
 			factor = forward ? 1f : 0f;
 			OnUpdate(factor);
 			enabled = false;
+			onFinished.Invoke();
 		} else {
 			OnUpdate(factor);
 		}
