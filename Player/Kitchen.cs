@@ -185,14 +185,15 @@ namespace Player {
 				tray.SetActive(false);
 			}
 			// Guess: the burners that take a raw pizza are the grill's burner positions, which DBPizza turns on
-			// as many as the grill's portion (the rest stay off), at MovementPizza.burnerPosition.
+			// as many as the grill's portion (the rest stay off), where MovementPizza.burnerPosition puts a pizza.
 			Vector3[] oven = { new Vector3(-2315, -992, 0), new Vector3(-1830, -364, 0), new Vector3(-3048, -914, 0), new Vector3(-2500, -337, 0) };
-			GameObject[] burners = oven.Select((p, i) => Part(Obj("Burner" + i, uiRoot), 'C')).ToArray();
-			for (int i = 0; i < burners.Length; i++) {
-				burners[i].transform.localPosition = oven[i];
-				burners[i].tag = "Burner";
-				burners[i].SetActive(false);
-			}
+			GameObject[] burners = oven.Select((position, i) => {
+				GameObject burner = Part(Obj("Burner" + i, uiRoot), 'C');
+				burner.transform.localPosition = position;
+				burner.tag = "Burner";
+				burner.SetActive(false);
+				return burner;
+			}).ToArray();
 			Set(db, "burners", burners);
 			Set(db, "pizzaGrillBurnerPosition", burners);
 			GameObject wood = Shape(Part(Part(Obj("Cutted_Woods", uiRoot, "MovementPizza"), 'S'), 'C'), "1(1A)");
@@ -208,6 +209,7 @@ namespace Player {
 			}
 			Resources.Register("_PizzaFood/fullGlass", full);
 			Resources.Register("_PizzaFood/FrenchFries", fries);
+			// Guess: the fryer is its own popCornMachine (the sprite that it swaps, its particles as child 0).
 			GameObject fryer = Shape(Part(Part(Part(Obj("FrenchFryer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
 			fryer.transform.localPosition = new Vector3(1650, -1700, 0);
 			Set(fryer, "popCornMachine", fryer);
