@@ -37,12 +37,14 @@ namespace UTNotifications {
 		public delegate void OnNotificationClickHandler(ReceivedNotification notification);
 		public delegate void OnNotificationsReceivedHandler(IList<ReceivedNotification> receivedNotifications);
 
-		static readonly Manager instance = new Manager();
+		static Manager instance = new Manager();
 		int badge;
 
 		public static Manager Instance {
 			get { return instance; }
 		}
+		/// A new run of the game (Host.Reset) starts with a new manager, as a new process does.
+		internal static void Reset() { instance = new Manager(); }
 
 		public readonly List<ScheduledNotification> Scheduled = new List<ScheduledNotification>();
 		public readonly List<ScheduledNotification> Cancelled = new List<ScheduledNotification>();

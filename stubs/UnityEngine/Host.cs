@@ -47,7 +47,7 @@ namespace UnityEngine {
 				objects.Clear(); toDestroy.Clear(); fromOtherThreads.Clear();
 			}
 			touching.Clear(); Errors.Clear(); building = 0; pendingScene = null; pendingOperation = null; activeScene = -1;
-			Time.Reset(); PlayerPrefs.Reload(); Resources.Clear();
+			Time.Reset(); PlayerPrefs.Reload(); Resources.Clear(); UTNotifications.Manager.Reset();
 			mainThread = Thread.CurrentThread.ManagedThreadId;
 		}
 
@@ -142,6 +142,7 @@ namespace UnityEngine {
 			if (!now) { lock (Lock) if (!toDestroy.Contains(o)) toDestroy.Add(o); return; }
 			GameObject go = o as GameObject;
 			if (go != null) {
+				Disable(go);
 				foreach (Transform t in go.transform.children.ToArray()) Destroy(t.gameObject, true);
 				foreach (Component c in go.components.ToArray()) Destroy(c, true);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
@@ -154,6 +155,11 @@ namespace UnityEngine {
 			if (comp is MonoBehaviour) { ((MonoBehaviour)comp).StopAllCoroutines(); if (comp.awoken) Call(comp, "OnDestroy", null); }
 			comp.destroyed = true;
 			if (!(comp is Transform)) comp.owner.components.Remove(comp);
+		}
+		/// As Unity: a destroyed object's scripts are all disabled (OnDisable) before any of its components is gone.
+		static void Disable(GameObject go) {
+			foreach (Transform t in go.transform.children.ToArray()) Disable(t.gameObject);
+			foreach (Component c in go.components.ToArray()) if (c.on) { c.on = false; if (c is MonoBehaviour) Call(c, "OnDisable", null); }
 		}
 		internal static void DestroyLater(Object o, float delay) {
 			GameObject carrier = new GameObject("Destroy timer");
