@@ -3,8 +3,14 @@
 -- level 1 tutorial has them (customer 1 a burger, customer 2 a cola); 2 adds the bread omlette (HD), its tutorial's
 -- first customer; 3 mixes them. Later unlocks follow the levels of the tutorial keys (PlayerPrf.cs): noodles 4,
 -- sauce 8, leaf 11, tomato 12, popcorn 18. Prices, times, portions and upgrade costs are guesses.
+-- Levels 4-40: 6 customers, growing by one every 6 levels (12 at level 40); target 55 + 2 per level; time 180 s + 5 s
+-- per level. Orders come from the dishes that the code makes and serves, once their items are unlocked: N from 4,
+-- NS from 8, BML from 11, BMT and BMLT from 12, P from 18 (customer 1 of that level orders it first, as the tutorials
+-- of 4 and 18 have it); BL, BT and BLT are never ordered (Movement adds leaf and tomato only to a burger with patty, and
+-- OrdersChecking delivers none of them). Customer k: the level's dishes in turn, a cola with every second one, and
+-- from level 20 a second dish with every third one.
 -- The seed is already in the form DatabaseManagement's one-time migrations (CFDbUpdated, CFDbFastfood1) leave:
--- the Omlette/Bread names, no 'HDS' in orders, nothing in Level18; so they change nothing.
+-- the Omlette/Bread names, no 'HDS' in orders, no 'BM,C' in Level18 (that order reads 'P'); so they change nothing.
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -18,17 +24,28 @@ CREATE TABLE Current_Items_Table (ColaMachine TEXT NOT NULL, Cola TEXT NOT NULL,
 INSERT INTO Current_Items_Table VALUES ('CM0','C0','BP0','M0','BT0','B0','NT0','N0','HP0','HT0','H0','D0','S0','L0','T0','PM0','P0',1,'LP0','TP0');
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,30,180),(2,5,40,180),(3,6,55,180);
+INSERT INTO Level_Info VALUES (1,4,30,180),(2,5,40,180),(3,6,55,180),(4,6,57,185),(5,6,59,190),(6,6,61,195),(7,6,63,200),(8,6,65,205),
+	(9,6,67,210),(10,7,69,215),(11,7,71,220),(12,7,73,225),(13,7,75,230),(14,7,77,235),(15,7,79,240),(16,8,81,245),
+	(17,8,83,250),(18,8,85,255),(19,8,87,260),(20,8,89,265),(21,8,91,270),(22,9,93,275),(23,9,95,280),(24,9,97,285),
+	(25,9,99,290),(26,9,101,295),(27,9,103,300),(28,10,105,305),(29,10,107,310),(30,10,109,315),(31,10,111,320),(32,10,113,325),
+	(33,10,115,330),(34,11,117,335),(35,11,119,340),(36,11,121,345),(37,11,123,350),(38,11,125,355),(39,11,127,360),(40,12,129,365);
 
--- Customer k gets row k. Level 1: BM then C first (the tutorial's two customers); level 2: HD first (its tutorial).
+-- Customer k gets row k (NULL past the level's customers). Level 1: BM then C first (the tutorial's two customers);
+-- level 2: HD first (its tutorial); levels 4-40 as in the header.
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('BM','HD','BM'),
-	('C','BM','HD'),
-	('BM','C','BM,C'),
-	('BM,C','HD,C','HD,C'),
-	(NULL,'BM','C'),
-	(NULL,NULL,'BM,HD');
+INSERT INTO Order_Management (Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, Level11, Level12, Level13, Level14, Level15, Level16, Level17, Level18, Level19, Level20, Level21, Level22, Level23, Level24, Level25, Level26, Level27, Level28, Level29, Level30, Level31, Level32, Level33, Level34, Level35, Level36, Level37, Level38, Level39, Level40) VALUES
+	('BM','HD','BM','N','BM','N','HD','NS','N','HD','BML','BMT','BM','BMLT','BMT','BML','NS','P','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS','N','HD','BM','P'),
+	('C','BM','HD','BM,C','N,C','HD,C','BM,C','N,C','HD,C','BM,C','N,C','BMLT,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C'),
+	('BM','C','BM,C','N','HD','BM','N','HD','BM','NS','HD','BMLT','BMT','BML','NS','N','HD','NS','N','HD,BM','BM,P','P,BMLT','BMLT,BMT','BMT,BML','BML,NS','NS,N','N,HD','HD,BM','BM,P','P,BMLT','BMLT,BMT','BMT,BML','BML,NS','NS,N','N,HD','HD,BM','BM,P','P,BMLT','BMLT,BMT','BMT,BML'),
+	('BM,C','HD,C','HD,C','HD,C','BM,C','N,C','HD,C','BM,C','NS,C','N,C','BM,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C'),
+	(NULL,'BM','C','BM','N','HD','BM','NS','N','HD','BML','BML','NS','N','HD','BM','BMLT','HD','BM','P','BMLT','BMT','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS'),
+	(NULL,NULL,'BM,HD','N,C','HD,C','BM,C','N,C','N,C','HD,C','BM,C','NS,C','NS,C','N,C','HD,C','BM,C','BMLT,C','BMT,C','P','P,C','BMLT,BMT,C','BMT,BML,C','BML,NS,C','NS,N,C','N,HD,C','HD,BM,C','BM,P,C','P,BMLT,C','BMLT,BMT,C','BMT,BML,C','BML,NS,C','NS,N,C','N,HD,C','HD,BM,C','BM,P,C','P,BMLT,C','BMLT,BMT,C','BMT,BML,C','BML,NS,C','NS,N,C','N,HD,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'NS','N','N','HD','BM','BMLT','BMT','BML','P','BMLT','BMT','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS','N','HD','BM','P','BMLT','BMT','BML','NS','N','HD'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'BML,C','NS,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'HD,BM','BM,P','P,BMLT','BMLT,BMT','BMT,BML','BML,NS','NS,N','N,HD','HD,BM','BM,P','P,BMLT','BMLT,BMT','BMT,BML','BML,NS','NS,N','N,HD','HD,BM','BM,P','P,BMLT'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'N,C','HD,C','BM,C','P,C','BMLT,C','BMT,C','BML,C','NS,C','N,C','HD,C','BM,C','P,C','BMLT,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'NS','N','HD','BM','P','BMLT','BMT'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'BML,NS,C');
 
 -- Item_Id = product tag (the tags Movement and Sauce give a finished item; C and P come from their prefabs);
 -- Item1..Item4 = the current item ids in the order of the loader's get*Image() (their concatenation is the bubble sprite).
