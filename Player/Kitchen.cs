@@ -118,8 +118,9 @@ namespace Player {
 		}
 
 		/// FastFood's counter: the trays that DatabaseManagement turns on by level (inactive until then), their
-		/// pools of plates (B0 burger buns, H0 breads: layer 10, served), patties and eggs, and the cola glasses.
-		/// A tray's tag gives ItemPlacing its role. Positions of slots come from ItemPlacing itself.
+		/// pools of plates (B0 burger buns, H0 breads, N0 noodle plates: layer 10, served), patties and eggs, the
+		/// sauce bottle, the leaf and tomato trays, the popcorn machine, and the cola glasses and popcorn that come
+		/// from Resources. A tray's tag gives ItemPlacing its role. Positions of slots come from the scripts themselves.
 		static void FastFoodCounter(GameObject db, GameObject uiRoot) {
 			var fastFood = Obj("FastFoodAudios", null, "FastFoodAudios");
 			fastFood.AddComponent<AudioSource>();
@@ -137,6 +138,35 @@ namespace Player {
 			Set(breadTray, "hotdogBunPlate", breads); Set(eggTray, "freshHotdogMeat", eggs);
 			Set(db, "burgerPlate", bunTray); Set(db, "meatPlate", meatTray); Set(db, "hotDogPlate", breadTray); Set(db, "hotdogMeatPlate", eggTray);
 			Set(db, "burgerPlates", buns); Set(db, "omlettePlates", breads);
+			// Noodle plates: child 0 is the fire's particles (with their renderer, which Movement sorts).
+			GameObject[] noodles = Pool("N0", 3, uiRoot, "1P", 10);
+			foreach (GameObject plate in noodles) plate.transform.GetChild(0).gameObject.AddComponent<Renderer>();
+			GameObject noodlesTray = Tray("NoodlesTray", "NoodlesPlate", uiRoot);
+			Set(noodlesTray, "noodlesPlate", noodles);
+			Set(db, "NoodlesPlate", noodlesTray); Set(db, "noodlesPlates", noodles);
+			// The sauce bottle (Sauce: tapped, it pours on the first noodle plate without sauce); its capsule collider
+			// touches the plate when the bottle is tilted over it. Place and size are guesses.
+			GameObject sauce = Part(Part(Obj("Sauce", uiRoot, "Sauce"), 'S'), 'U');
+			sauce.AddComponent<CapsuleCollider>();
+			sauce.tag = "Sauce";
+			sauce.transform.localPosition = new Vector3(2400, -300, 0);
+			sauce.transform.localScale = new Vector3(500, 500, 1);
+			sauce.SetActive(false);
+			Set(db, "sauce", sauce);
+			GameObject leaf = Topping("LeafTray", "L", "Leafs", "LeafDetection", uiRoot, -900), tomato = Topping("TomatoTray", "T", "Tomato", "TomatoDetection", uiRoot, -1200);
+			Set(db, "leafPlate", leaf.transform.parent.gameObject); Set(db, "tomatoPlate", tomato.transform.parent.gameObject);
+			// The popcorn machine is its own sprite (popCornMachine) with its particles as child 0; a tap fills it.
+			GameObject popcorn = Shape(Part(Part(Part(Obj("PopCornMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(popcorn, "popCornMachine", popcorn);
+			popcorn.SetActive(false);
+			Set(db, "popcornMach", popcorn);
+			var popcornBox = Prefab("PopCorn", "", "SCUEF");
+			popcornBox.tag = "P";
+			popcornBox.layer = 10;
+			Resources.Register("_FastFood/PopCorn", popcornBox);
+			// NewHelpFastFood's colliders, by its ShowHelp calls: 0 buns, 1 patties (level 1), 2 bread, 3 eggs (level 2),
+			// 4 noodles (level 4), 7 the popcorn machine (level 18); 5 and 6, by the order of unlocking, leaf and tomato (guess).
+			Set(db, "colliders", new[] { bunTray, meatTray, breadTray, eggTray, noodlesTray, leaf, tomato, popcorn }.Select(g => g.GetComponent<BoxCollider>()).ToArray());
 			GameObject[] pans = Enumerable.Range(0, 4).Select(i => Shape(Part(Obj("HotDogPan" + i, uiRoot), 'S'), "1SA")).ToArray();
 			Set(db, "hotDogPanPosition", pans);
 			foreach (GameObject pan in pans) pan.SetActive(false);
@@ -156,6 +186,19 @@ namespace Player {
 				item.SetActive(false);
 				return item;
 			}).ToArray();
+		}
+		/// A tray of leaf or tomato (inactive until its level): child 0 is the item that Movement carries onto a burger
+		/// (its sprite shows while it is carried; its child 0 is the detection that a plate's trigger finds), child 1
+		/// the one that Movement looks up on waking. Returns the item.
+		static GameObject Topping(string name, string item, string tag, string detection, GameObject uiRoot, float x) {
+			GameObject tray = Part(Obj(name, uiRoot), 'S');
+			tray.transform.localPosition = new Vector3(x, 0, 0);
+			GameObject topping = Part(Part(Part(Part(Obj(item, tray, "Movement"), 'S'), 'C'), 'E'), 'U');
+			topping.tag = tag;
+			Part(Obj(detection, topping), 'C').tag = "Detection";
+			Obj("1", tray);
+			tray.SetActive(false);
+			return topping;
 		}
 		/// A tray that a tap takes items from (ItemPlacing, in the role that its tag gives), inactive until its level.
 		static GameObject Tray(string name, string tag, GameObject uiRoot, string script = "ItemPlacing") {

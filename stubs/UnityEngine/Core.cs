@@ -264,7 +264,7 @@ namespace UnityEngine {
 		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 	}
 
-	/// Triggers are computed by Host each frame from the enabled box colliders of active objects.
+	/// Triggers are computed by Host each frame from the enabled box and capsule colliders of active objects.
 	public class Collider : Component {
 		public bool enabled = true;
 		public bool isTrigger = true;

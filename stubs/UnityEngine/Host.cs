@@ -266,13 +266,25 @@ namespace UnityEngine {
 			foreach (Coroutine c in running) if (c.Ready(endOfFrame)) c.Step();
 		}
 
-		/// OnTriggerEnter/Stay/Exit between enabled box colliders of active objects whose bounds overlap, when
-		/// one of the two has a Rigidbody. The game is 2D: only x and y are compared.
+		/// OnTriggerEnter/Stay/Exit between enabled box and capsule colliders of active objects whose bounds overlap,
+		/// when one of the two has a Rigidbody. The game is 2D: only x and y are compared, and a collider turns with
+		/// its object about z (Sauce tilts its bottle to pour).
 		static void Triggers() {
-			var boxes = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b.enabled && !b.destroyed).ToArray();
+			var boxes = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(b => (b is BoxCollider || b is CapsuleCollider) && b.enabled && !b.destroyed).ToArray();
 			var bounds = boxes.Select(b => {
-				Vector3 s = b.transform.lossyScale, c = b.transform.position + Vector3.Scale(s, b.center), half = Vector3.Scale(s, b.size) * 0.5f;
-				return new[] { c.x - Math.Abs(half.x), c.x + Math.Abs(half.x), c.y - Math.Abs(half.y), c.y + Math.Abs(half.y) };
+				var box = b as BoxCollider;
+				var capsule = b as CapsuleCollider;
+				Vector3 size = box != null ? box.size : Vector3.zero;
+				if (capsule != null) {
+					float length = Math.Max(capsule.height, 2 * capsule.radius), width = 2 * capsule.radius;
+					size = new Vector3(capsule.direction == 0 ? length : width, capsule.direction == 1 ? length : width, 0);
+				}
+				Vector3 s = b.transform.lossyScale, offset = Vector3.Scale(s, box != null ? box.center : capsule.center), half = Vector3.Scale(s, size) * 0.5f;
+				double angle = b.transform.eulerAngles.z * Math.PI / 180;
+				float cos = (float)Math.Cos(angle), sin = (float)Math.Sin(angle), x = Math.Abs(half.x), y = Math.Abs(half.y);
+				Vector3 c = b.transform.position + new Vector3(offset.x * cos - offset.y * sin, offset.x * sin + offset.y * cos, 0);
+				float hx = Math.Abs(cos) * x + Math.Abs(sin) * y, hy = Math.Abs(sin) * x + Math.Abs(cos) * y;
+				return new[] { c.x - hx, c.x + hx, c.y - hy, c.y + hy };
 			}).ToArray();
 			bool[] body = boxes.Select(HasBody).ToArray();
 			var now = new Dictionary<long, bool>();
@@ -281,7 +293,7 @@ namespace UnityEngine {
 				if (!body[i]) continue;
 				for (int j = 0; j < boxes.Length; j++) {
 					if (j == i || body[j] && j < i) continue;
-					BoxCollider a = boxes[i], b = boxes[j];
+					Collider a = boxes[i], b = boxes[j];
 					float[] p = bounds[i], q = bounds[j];
 					if (p[0] > q[1] || q[0] > p[1] || p[2] > q[3] || q[2] > p[3] || a.gameObject == b.gameObject) continue;
 					long key = Key(a, b);
@@ -291,7 +303,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (long key in touching.Keys.Where(k => !now.ContainsKey(k)).ToArray()) {
-				BoxCollider a = boxes.FirstOrDefault(x => x.id == (int)(key >> 32)), b = boxes.FirstOrDefault(x => x.id == (int)(key & 0xffffffff));
+				Collider a = boxes.FirstOrDefault(x => x.id == (int)(key >> 32)), b = boxes.FirstOrDefault(x => x.id == (int)(key & 0xffffffff));
 				if (a != null && b != null) messages.Add(() => { Touch(a, b, "OnTriggerExit"); Touch(b, a, "OnTriggerExit"); });
 			}
 			touching.Clear();
