@@ -10,15 +10,31 @@ namespace Tests {
 	public class KitchenTests {
 		static void SkipTutorials() { PlayerPrefs.SetInt("FastFoodLevel1", 1); PlayerPrefs.SetInt("FastFoodLevel2", 1); }
 
-		/// Makes a dish on its plate: a burger (bun + cooked patty) or a bread omelette (bread + cooked egg).
-		static void Make(string dish) {
-			bool burger = dish == "BM";
+		/// Makes a dish on its plate and returns the plate: a burger (bun + cooked patty, then leaf L and tomato T), a
+		/// bread omelette (bread + cooked egg), noodles (N, with sauce NS) or popcorn (P, from the machine).
+		static string Make(string dish) {
+			if (dish.StartsWith("N")) {
+				Game.Run("tap NoodlesTray");
+				if (dish == "NS") Game.Run("tap Sauce");
+				Game.Run("wait 1.5");
+				return "N0";
+			}
+			if (dish == "P") {
+				if (GameObject.Find("PopCorn(Clone)") == null) Game.Run("tap PopCornMachine");
+				Assert.True(Until(() => GameObject.Find("PopCorn(Clone)") != null, 15));
+				return "PopCorn(Clone)";
+			}
+			bool burger = dish.StartsWith("BM");
 			Game.Run(burger ? "tap BunTray" : "tap BreadTray");
 			Game.Run(burger ? "tap MeatTray" : "tap EggTray");
 			string raw = burger ? "FreshFill" : "HotDogMeat", cooked = burger ? "Fill" : "HotDog";
 			Assert.True(Until(() => Host.Named(raw).Any(g => g.activeInHierarchy && g.tag == cooked), 15));
 			Game.Run("call " + raw + (burger ? " CheckMeatPlacement" : " CheckOmlettePlacement"));
 			Game.Run("wait 0.5");
+			if (dish.Contains("L")) Game.Run("call L AddLeafToBurger");
+			if (dish.Contains("T")) Game.Run("call T AddTomatoToBurger");
+			Game.Run("wait 0.5");
+			return burger ? "B0" : "H0";
 		}
 		/// Serves every order of the seated customers that the level's dishes answer.
 		static void ServeAll() {
@@ -27,8 +43,7 @@ namespace Tests {
 					Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
 					Game.Run("call fullGlass(Clone) ServeItem");
 				} else {
-					Make(order);
-					Game.Run("call " + (order == "BM" ? "B0" : "H0") + " ServeItem");
+					Game.Run("call " + Make(order) + " ServeItem");
 				}
 				Game.Run("wait 0.5");
 			}
@@ -112,6 +127,36 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void NoodlesWithAndWithoutSauceBurgersWithLeafAndTomatoAndPopcornAreServedForCoins() {
+			Game.Start();
+			SkipTutorials();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=19" }, "1=1");
+			Game.Run("scene 0");
+			Play(19);
+			Assert.True(Until(() => Orders().Length > 0, 30));
+			ServeAll();
+			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 10, 10));
+			int before = PlayerPrefs.GetInt("Earnings");
+			Game.Run("tap NoodlesTray");
+			Game.Run("call N0 ThrowNoodlesToDustbin");
+			Game.Run("wait 2");
+			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
+			PlayToTheEnd();
+			Game.Run("wait 2");
+			// the level's end counts each served dish into the achievements
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			foreach (string dish in new[] { "N", "NS", "BML", "BMT", "BMLT", "P" }) {
+				var served = db.fetchFromDatabase("'Achievement_Table'", new[] { "Item_Served" }, "Item_Name='" + dish + "'");
+				Assert.True(served.Read() && int.Parse(served.GetString(0)) > 0, dish + " was not served");
+				served.Close();
+			}
+			Assert.True(PlayerPrefs.GetInt("Earnings") >= 87);
+			Assert.Empty(Host.Errors);
+		}
+
+		[Fact]
 		public void APattyLeftOnThePanBurnsUnlessProtected() {
 			Game.Start();
 			SkipTutorials();
@@ -168,6 +213,21 @@ namespace Tests {
 			Game.Run("press mainScreen");
 			Game.Run("wait 2");
 			Assert.Equal("0", Scene());
+		}
+
+		/// The level-1 tutorial turns off the colliders of the trays that it does not point at: a tap there does nothing.
+		[Fact]
+		public void TheTutorialLetsOnlyItsHighlightedTrayBeTapped() {
+			Game.Start();
+			Play(1);
+			Assert.True(Until(() => GameObject.Find("burgerPlateMsg") != null, 30));
+			Assert.Equal("MeatTray cannot be tapped now (its collider is off)", Game.Run("tap MeatTray"));
+			Assert.Null(Item("FreshFill", "FreshFill"));
+			Assert.Equal("tapped BunTray", Game.Run("tap BunTray"));
+			Assert.NotNull(Item("B0", "Burger"));
+			Assert.Equal("BunTray cannot be tapped now (its collider is off)", Game.Run("tap BunTray"));
+			Assert.Equal("tapped MeatTray", Game.Run("tap MeatTray"));
+			Assert.NotNull(Item("FreshFill", "FreshFill"));
 		}
 
 		[Fact]
