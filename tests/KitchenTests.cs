@@ -15,8 +15,11 @@ namespace Tests {
 		static string Make(string dish) {
 			if (dish.StartsWith("N")) {
 				Game.Run("tap NoodlesTray");
-				if (dish == "NS") Game.Run("tap Sauce");
-				Game.Run("wait 1.5");
+				Game.Run("wait 1");
+				if (dish == "NS") {
+					Game.Run("tap Sauce");
+					Game.Run("wait 1.5");
+				}
 				return "N0";
 			}
 			if (dish == "P") {
@@ -139,6 +142,7 @@ namespace Tests {
 			ServeAll();
 			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 10, 10));
 			int before = PlayerPrefs.GetInt("Earnings");
+			Assert.DoesNotContain("N", Orders());
 			Game.Run("tap NoodlesTray");
 			Game.Run("call N0 ThrowNoodlesToDustbin");
 			Game.Run("wait 2");
