@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 4) BarbecueCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,64 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// Barbecue's counter: the plate tray (always there) and the fish, veggies and chicken trays that DBBarbecue turns
+		/// on by level, with their pools (Plate: layer 10, served) and grills; the lemon, leaf and sauce plates, each
+		/// holding its item (L, K, S) that goes onto a plate; the ice-cream glasses and the juice mixer (PopCornMachine).
+		/// A tray's tag gives ItemPlacingBarbecue its role. Positions of slots come from ItemPlacingBarbecue itself.
+		static void BarbecueCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBarbecue");
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBarbecue");
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			plateTray.SetActive(true);
+			foreach (string item in new[] { "Fish", "Veggies", "Chicken" }) {
+				GameObject[] pool = Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue");
+				foreach (GameObject raw in pool) {
+					Transform detection = raw.transform.GetChild(4);
+					detection.tag = "Detection";
+					detection.name = item + "Detection";
+					// a small detection box (a guess) that meets only the plate that the item is carried onto
+					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+				}
+				GameObject tray = Tray(item + "Tray", "Fresh" + item, uiRoot, "ItemPlacingBarbecue");
+				Set(tray, "fresh" + item, pool);
+				Set(db, item.ToLower() + "PlateObj", tray);
+				Set(db, item.ToLower() + "PanPosition", Enumerable.Range(0, 3).Select(i => Part(Obj(item + "Grill" + i, uiRoot), 'S')).ToArray());
+			}
+			// the lemon, leaf and sauce plates: where they stand on the counter is the scene's (a guess here)
+			string[] toppings = { "lemonPlate", "L", "Lemon", "leafplate", "K", "Parsley", "saucePlate", "S", "Sauce" };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject source = Part(Obj(toppings[i], uiRoot), 'S');
+				source.transform.localPosition = new Vector3(1600, -1250 + 460 * (i / 3), 0);
+				GameObject item = Part(Part(Part(Part(Obj(toppings[i + 1], source, "MovementBarbecue"), 'S'), 'C'), 'E'), 'U');
+				item.tag = toppings[i + 1];
+				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
+				detection.tag = "Detection";
+				source.SetActive(false);
+				Set(db, toppings[i], source);
+			}
+			Set(db, "iceCreamMachineObj", Part(Obj("IceCreamMachine", uiRoot), 'S'));
+			Resources.Register("_BarbecueFood/emptyGlass", Prefab("emptyGlass", "1A", "SU"));
+			GameObject iceCream = Prefab("fullGlass", "", "SCUE");
+			iceCream.AddComponent<MovementBarbecue>();
+			iceCream.tag = "I";
+			iceCream.layer = 10;
+			Resources.Register("_BarbecueFood/fullGlass", iceCream);
+			// the juice mixer: a tap starts it (PopCornMachine in scene 5's role); child 0 its particles, child 1 the mixer
+			GameObject mixer = Shape(Part(Part(Part(Obj("JuiceMixer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1A");
+			Set(mixer, "popCornMachine", mixer);
+			Set(mixer, "mixerAnimator", mixer.transform.GetChild(1).gameObject);
+			Set(db, "juiceMachineObj", mixer);
+			mixer.SetActive(false);
+			GameObject juice = Prefab("Juice", "", "SCUE");
+			juice.AddComponent<MovementBarbecue>();
+			juice.tag = "J";
+			juice.layer = 10;
+			Resources.Register("_BarbecueFood/Juice", juice);
+			// an item's collider comes back when its move back ends (RR turns it off): the tween's wired end (a guess)
+			foreach (GameObject go in made.Where(g => g.GetComponent<MovementBarbecue>() != null))
+				go.GetComponent<TweenPosition>().onFinished.AddPersistentListener(go, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {
