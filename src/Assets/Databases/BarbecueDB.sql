@@ -1,6 +1,7 @@
 -- BarbecueDB: the Barbecue restaurant (StateSelected 4, scene 5), read by DBBarbecue, Kitchen_Upgrade, GameOverUpdate,
--- DatabaseUI and MainGameController. Levels 1-3 are playable: 1 fish and ice cream, 2 adds lemon, 3 adds leaf.
--- Juice 4, veggies 6, sauce 9, chicken 16 (the levels of MovementBarbecue's BarbecueLevel6/9/16 flags).
+-- DatabaseUI and MainGameController. Levels 1-3: 1 fish and ice cream, 2 adds lemon, 3 adds leaf.
+-- Juice 4, veggies 6, sauce 9, chicken 16 (the levels of MovementBarbecue's BarbecueLevel6/9/16 flags); levels 4-40
+-- order the dishes unlocked by then, each dish first at the level where its last item unlocks.
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -11,16 +12,36 @@ CREATE TABLE Current_Items_Table (IceCreamMachine TEXT NOT NULL, IceCream TEXT N
 INSERT INTO Current_Items_Table VALUES ('IM0','I0','F0','FP0','K0','L0','TT0','V0','VP0','S0','C0','CP0','J0','JM0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,40,120),(2,5,60,130),(3,6,80,150);
+INSERT INTO Level_Info VALUES (1,4,40,120),(2,5,60,130),(3,6,80,150),
+	(4,7,85,168),(5,7,90,175),(6,7,95,182),(7,8,100,189),(8,8,105,196),(9,8,110,203),(10,9,115,210),(11,9,120,217),
+	(12,9,125,224),(13,10,130,231),(14,10,135,238),(15,10,140,245),(16,11,145,252),(17,11,150,259),(18,11,155,266),(19,12,160,273),
+	(20,12,165,280),(21,12,170,287),(22,13,175,294),(23,13,180,301),(24,13,185,308),(25,14,190,315),(26,14,195,322),(27,14,200,329),
+	(28,15,205,336),(29,15,210,343),(30,15,215,350),(31,16,220,357),(32,16,225,364),(33,16,230,371),(34,17,235,378),(35,17,240,385),
+	(36,17,245,392),(37,18,250,399),(38,18,255,406),(39,18,260,413),(40,19,265,420);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('F','FL','FK'),
-	('I','F','FKL'),
-	('F,I','FL,I','I'),
-	('F','I','FL'),
-	(NULL,'FL','FKL,I'),
-	(NULL,NULL,'F,I');
+-- One row per customer (the level's first Customer_No rows), one column per level. Levels 4-40: customers 6 + (level-1)/3,
+-- target 80 + 5 per level after 3, time 140 + 7 x level; every second customer adds a drink (ice cream or juice).
+INSERT INTO Order_Management VALUES
+	('F','FL','FK','F,J','FL','V','VL','F','FS','FL','VS','FKS','V','FS','VLS','C','VKL','FKS','CKLS','VL','FS','CKL','VKS','F','CL','VS','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL','CLS','VKLS','FL','CK'),
+	('I','F','FKL','FL,I','FK,J','VL,I','FK,J','V,I','VS,J','VL,I','FKL,J','VKS,I','FL,J','VS,I','FKS,J','CL,I','CKL,J','VKS,I','F,J','CL,I','VS,J','FLS,I','CKS,J','V,I','FK,J','CS,I','VLS,J','FKLS,I','C,J','VK,I','FKL,J','CLS,I','VKLS,J','FL,I','CK,J','VKL,I','FKS,J','CKLS,I','VL,J','FS,I'),
+	('F,I','FL,I','I','FK','FKL','VK','VK','FL','FLS','FK','VKL','FKLS','VL','FKL','VKS','CK','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL','CLS','VKLS','FL','CK','VKL','FKS','CKLS','VL','FS','CKL','VKS','F','CL','VS'),
+	('F','I','FL','FKL,J','F,I','VKL,J','FKL,I','VL,J','VLS,I','VK,J','FLS,I','VKLS,J','FK,I','VKL,J','FKLS,I','CS,J','VLS,I','FKLS,J','C,I','VK,J','FKL,I','CLS,J','VKLS,I','FL,J','CK,I','VKL,J','FKS,I','CKLS,J','VL,I','FS,J','CKL,I','VKS,J','F,I','CL,J','VS,I','FLS,J','CKS,I','V,J','FK,I','CS,J'),
+	(NULL,'FL','FKL,I','F','FL','FKL','VKL','FK','FKS','FS','VLS','F','VK','FLS','VKLS','CKL','CLS','VKLS','FL','CK','VKL','FKS','CKLS','VL','FS','CKL','VKS','F','CL','VS','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL'),
+	(NULL,NULL,'F,I','FL,I','FK,J','F,I','F,J','VK,I','VKS,J','VS,I','FKS,J','V,I','FS,J','VLS,I','F,J','CLS,I','FKS,J','CKLS,I','VL,J','FS,I','CKL,J','VKS,I','F,J','CL,I','VS,J','FLS,I','CKS,J','V,I','FK,J','CS,I','VLS,J','FKLS,I','C,J','VK,I','FKL,J','CLS,I','VKLS,J','FL,I','CK,J','VKL,I'),
+	(NULL,NULL,NULL,'FK','FKL','FL','V','FKL','FKLS','FKL','VKS','FL','VS','FKS','V','CKS','VKS','F','CL','VS','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL','CLS','VKLS','FL','CK','VKL','FKS','CKLS','VL','FS','CKL'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,'FL,I','VKL,J','VKLS,I','VKL,J','FKLS,I','VL,J','FKL,I','VKS,J','FL,I','CKLS,J','CKS,I','V,J','FK,I','CS,J','VLS,I','FKLS,J','C,I','VK,J','FKL,I','CLS,J','VKLS,I','FL,J','CK,I','VKL,J','FKS,I','CKLS,J','VL,I','FS,J','CKL,I','VKS,J','F,I','CL,J','VS,I','FLS,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'FLS','VKLS','FK','VKL','FKLS','VL','FS','FKLS','C','VK','FKL','CLS','VKLS','FL','CK','VKL','FKS','CKLS','VL','FS','CKL','VKS','F','CL','VS','FLS','CKS','V','FK','CS','VLS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'FLS,J','VKLS,I','FK,J','VS,I','VKLS,J','FL,I','CK,J','VKL,I','FKS,J','CKLS,I','VL,J','FS,I','CKL,J','VKS,I','F,J','CL,I','VS,J','FLS,I','CKS,J','V,I','FK,J','CS,I','VLS,J','FKLS,I','C,J','VK,I','FKL,J','CLS,I'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'FKL','CKLS','VL','FS','CKL','VKS','F','CL','VS','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL','CLS','VKLS','FL','CK','VKL','FKS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'VS,I','FLS,J','CKS,I','V,J','FK,I','CS,J','VLS,I','FKLS,J','C,I','VK,J','FKL,I','CLS,J','VKLS,I','FL,J','CK,I','VKL,J','FKS,I','CKLS,J','VL,I','FS,J','CKL,I','VKS,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'C','VK','FKL','CLS','VKLS','FL','CK','VKL','FKS','CKLS','VL','FS','CKL','VKS','F','CL','VS','FLS','CKS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'FKS,J','CKLS,I','VL,J','FS,I','CKL,J','VKS,I','F,J','CL,I','VS,J','FLS,I','CKS,J','V,I','FK,J','CS,I','VLS,J','FKLS,I'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'VS','FLS','CKS','V','FK','CS','VLS','FKLS','C','VK','FKL','CLS','VKLS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'C,I','VK,J','FKL,I','CLS,J','VKLS,I','FL,J','CK,I','VKL,J','FKS,I','CKLS,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'FKS','CKLS','VL','FS','CKL','VKS','F'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'VS,J','FLS,I','CKS,J','V,I'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'C');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble sprite).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
