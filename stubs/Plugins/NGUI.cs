@@ -1,6 +1,7 @@
 // Stand-in for the NGUI plug-in, written from what the game's scripts use: the tweens TweenPosition
 // (transform.localPosition) and TweenScale (transform.localScale) through UITweener's duration,
 // ResetToBeginning, PlayForward, PlayReverse and enabled; and UILabel, which the scripts only name.
+// onFinished holds the calls that a scene wired to a tween's end (a UnityEvent's persistent listeners here).
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
 // Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse), then disables itself and calls what
 // the scene wired to its On Finished list (onFinished).
