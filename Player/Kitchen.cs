@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 6) IndianCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,69 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// Indian's counter: the plate, batter and poori trays (ItemPlacingIndian by tag; DBIndian turns the poori tray
+		/// on by level) with their pools (Plate: layer 10, served; FreshDosa; FreshPoori), the dosa pans (child 0: the
+		/// spreading Animator) and poori pans, the bowls whose child 0 is the item that moves (H, S, U; M, E, O with a
+		/// detection child that carries MovementIndian, as its OnTriggerStay reads), the coffee glasses and the idly machine.
+		/// Guesses: the tweens' onFinished calls EnablingBoxCollider (nothing else turns a plate's collider back on
+		/// after ReleaseAndReposition); M, E and O have the kinematic body that their detection needs against a dosa;
+		/// the machine's idly comes tagged IHS (its sprite is getIdly(), idly + chutney + sambar, and DBIndian turns
+		/// IH and IS orders into IHS).
+		static void IndianCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementIndian");
+			GameObject[] dosas = Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), pooris = Pool("FreshPoori", 3, uiRoot, "4,1C", 0, "MovementIndian");
+			foreach (GameObject item in plates.Concat(dosas).Concat(pooris)) {
+				item.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(item.GetComponent<MovementIndian>(), "EnablingBoxCollider"));
+				if (item.name == "Plate") continue;
+				item.transform.GetChild(4).tag = "Detection";
+				item.transform.GetChild(4).name = item.name == "FreshDosa" ? "DosaDetection" : "PooriDetection";
+			}
+			foreach (GameObject dosa in dosas) dosa.transform.GetChild(5).gameObject.SetActive(false);
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingIndian"), batterTray = Tray("BatterTray", "FreshDosa", uiRoot, "ItemPlacingIndian");
+			GameObject pooriTray = Tray("PooriTray", "FreshPoori", uiRoot, "ItemPlacingIndian");
+			Set(plateTray, "plate", plates); Set(batterTray, "freshDosa", dosas); Set(pooriTray, "freshPoori", pooris);
+			plateTray.SetActive(true);
+			batterTray.SetActive(true);
+			Set(db, "plates", plates); Set(db, "dosa", dosas); Set(db, "batterTrayObj", batterTray); Set(db, "pooriTrayObj", pooriTray);
+			GameObject[] dosaPans = Enumerable.Range(0, 3).Select(i => Shape(Part(Obj("DosaPan" + i, uiRoot), 'S'), "1A")).ToArray();
+			GameObject[] pooriPans = Enumerable.Range(0, 3).Select(i => Shape(Part(Obj("PooriPan" + i, uiRoot), 'S'), "1S(1SA)")).ToArray();
+			foreach (GameObject pan in dosaPans) pan.transform.GetChild(0).gameObject.SetActive(false);
+			foreach (GameObject pan in dosaPans.Concat(pooriPans)) pan.SetActive(false);
+			Set(db, "dosaPanPosition", dosaPans); Set(db, "pooriPanPosition", pooriPans);
+			string[] bowls = { "chutneyObj", "sambarObj", "curryObj", "masalaObj", "eggObj", "onionObj" }, detections = { "MasalaDetection", "EggDetection", "OnionDetection" };
+			for (int i = 0; i < bowls.Length; i++) {
+				GameObject bowl = Part(Obj(bowls[i], uiRoot), 'S');
+				bowl.transform.localPosition = new Vector3(-1100 + 400 * i, -2200, 0);
+				GameObject item = Part(Part(Part(Obj("HSUMEO"[i].ToString(), bowl, "MovementIndian"), 'S'), 'C'), 'E');
+				item.tag = item.name;
+				GameObject detection = Obj(i < 3 ? "0" : detections[i - 3], item, i < 3 ? new string[0] : new[] { "MovementIndian" });
+				Part(detection, 'C').tag = "Detection";
+				if (i >= 3) {
+					Part(Part(detection, 'S'), 'E');
+					item.AddComponent<Rigidbody>().isKinematic = true;
+				}
+				if (bowls[i] == "masalaObj") Shape(bowl, "2").transform.GetChild(1).gameObject.SetActive(false);
+				if (bowls[i] == "masalaObj") bowl.transform.GetChild(2).gameObject.SetActive(false);
+				Set(db, bowls[i], bowl);
+				bowl.SetActive(false);
+			}
+			var empty = Prefab("emptyGlass", "", "SU");
+			Resources.Register("_IndianFood/emptyGlass", empty);
+			var full = Prefab("fullGlass", "", "SCUE");
+			full.AddComponent<MovementIndian>();
+			full.tag = "C";
+			full.layer = 10;
+			Resources.Register("_IndianFood/fullGlass", full);
+			var idly = Prefab("Idly", "", "SCUEW");
+			idly.AddComponent<MovementIndian>();
+			idly.tag = "IHS";
+			idly.layer = 10;
+			Resources.Register("_IndianFood/Idly", idly);
+			GameObject machine = Shape(Part(Part(Part(Obj("IdlyMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(machine, "popCornMachine", machine);
+			Set(db, "idlyMachineObj", machine);
+			machine.SetActive(false);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

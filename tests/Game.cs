@@ -30,13 +30,16 @@ namespace Tests {
 		public static GameObject Item(string name, string tag) { return Host.Named(name).FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
 		/// Sets the level in the restaurant's database that the loader on dbms reads (as the loaders' setLevel does), has
-		/// a new loader of its type read it, and returns what it read: level, customers, target coins and time.
+		/// a new loader of its type, with the objects that the scene gave the old one, read it, and returns what it read:
+		/// level, customers, target coins and time.
 		public static int[] ReadLevel(GameObject dbms, int level) {
-			MonoBehaviour loader = dbms.GetComponents<MonoBehaviour>().First(m => m.GetType().GetMethod("getLevelNo") != null);
+			MonoBehaviour old = dbms.GetComponents<MonoBehaviour>().First(m => m.GetType().GetMethod("getCustomers") != null);
 			dbms.GetComponent<ConnectDB>().updateFieldstoDatabse("'Current_Items_Table'", new[] { "Level=" + level }, "1=1");
-			Type type = loader.GetType();
-			UnityEngine.Object.DestroyImmediate(loader);
-			loader = (MonoBehaviour)dbms.AddComponent(type);
+			Type type = old.GetType();
+			UnityEngine.Object.DestroyImmediate(old);
+			var loader = (MonoBehaviour)dbms.AddComponent(type);
+			foreach (var f in type.GetFields().Where(f => !f.IsStatic && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType)))
+				f.SetValue(loader, f.GetValue(old));
 			Host.Run(1);
 			return new[] { "getLevelNo", "getCustomers", "getTargetCoins", "getGameTime" }.Select(m => (int)type.GetMethod(m).Invoke(loader, null)).ToArray();
 		}

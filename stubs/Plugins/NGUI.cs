@@ -1,13 +1,16 @@
 // Stand-in for the NGUI plug-in, written from what the game's scripts use: the tweens TweenPosition
 // (transform.localPosition) and TweenScale (transform.localScale) through UITweener's duration,
-// ResetToBeginning, PlayForward, PlayReverse and enabled; and UILabel, which the scripts only name.
+// ResetToBeginning, PlayForward, PlayReverse and enabled, and the onFinished calls that a scene wires to a tween
+// (EventDelegate: a script and a method's name); and UILabel, which the scripts only name.
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
-// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse) and then disables itself.
+// Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse), then disables itself and runs onFinished.
 // As with NGUI, a component added at run time starts enabled, with from and to at their defaults.
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	float factor;
 	bool forward = true;
@@ -38,6 +41,7 @@ public abstract class UITweener : MonoBehaviour {
 			factor = forward ? 1f : 0f;
 			OnUpdate(factor);
 			enabled = false;
+			foreach (EventDelegate call in onFinished.ToArray()) call.Execute();
 		} else {
 			OnUpdate(factor);
 		}
@@ -66,6 +70,21 @@ public class TweenScale : UITweener {
 
 	protected override void OnUpdate(float factor) {
 		transform.localScale = Between(from, to, factor);
+	}
+}
+
+/// A method of a script that the scene wired to an event (a tween's onFinished), called by its name.
+public class EventDelegate {
+	public MonoBehaviour target;
+	public string methodName;
+
+	public EventDelegate(MonoBehaviour target, string methodName) {
+		this.target = target;
+		this.methodName = methodName;
+	}
+
+	public bool Execute() {
+		return target != null && Host.Call(target, methodName, null);
 	}
 }
 

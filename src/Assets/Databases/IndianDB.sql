@@ -2,6 +2,10 @@
 -- DatabaseUI and MainGameController. Levels 1-3 are playable: 1 dosa with chutney and coffee, 2 adds sambar,
 -- 3 adds poori. The unlock levels are guesses: curry 4, masala 5 (the dosa demo of ItemPlacingIndian runs at level 5
 -- and has the player add masala), egg 7, onion 9, idly 11.
+-- Levels 4-40: 5 + level/3 customers, a target of 11 coins a customer + 2 a level past 3, 10 s more a level. Each
+-- level first orders the dishes whose last item unlocks there (curry 4: PU, PHU; masala 5; egg 7; onion 9; idly 11),
+-- then the served dishes unlocked by then in turn; every third customer adds a coffee. The idly machine makes the
+-- whole idly plate (PopCornMachine shows getIdly(), idly + chutney + sambar), so idly orders are 'IHS'.
 -- A plain dosa (D, DM, DE, DO) or poori (P) is never delivered (MovementIndian.OrdersChecking only serves DH, DS, DHS,
 -- their masala/egg/onion forms, PH, PU, PHU, C and the idly tags), so every dosa order carries chutney or sambar.
 -- DBIndian's migrations run on this data as it is: Upgrade_Table has the Item 'DosaBatter' (the repair
@@ -16,16 +20,33 @@ CREATE TABLE Current_Items_Table (CoffeeMachine TEXT NOT NULL, Coffee TEXT NOT N
 INSERT INTO Current_Items_Table VALUES ('CM0','C0','DP0','D0','TT0','H0','S0','PP0','P0','U0','M0','E0','O0','IM0','I0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,50,130),(3,6,65,150);
+INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,50,130),(3,6,65,150),
+	(4,6,68,160),(5,6,70,170),(6,7,83,180),(7,7,85,190),(8,7,87,200),(9,8,100,210),(10,8,102,220),(11,8,104,230),
+	(12,9,117,240),(13,9,119,250),(14,9,121,260),(15,10,134,270),(16,10,136,280),(17,10,138,290),(18,11,151,300),(19,11,153,310),
+	(20,11,155,320),(21,12,168,330),(22,12,170,340),(23,12,172,350),(24,13,185,360),(25,13,187,370),(26,13,189,380),(27,14,202,390),
+	(28,14,204,400),(29,14,206,410),(30,15,219,420),(31,15,221,430),(32,15,223,440),(33,16,236,450),(34,16,238,460),(35,16,240,470),
+	(36,17,253,480),(37,17,255,490),(38,17,257,500),(39,18,270,510),(40,18,272,520);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('DH','DS','PH'),
-	('C','DH,C','DHS'),
-	('DH,C','DHS','PH,C'),
-	('DH','C','DS'),
-	(NULL,'DS,C','C'),
-	(NULL,NULL,'DH,PH');
+INSERT INTO Order_Management VALUES
+	('DH','DS','PH','PU','DHM','DSM','DHE','DSE','DHO','DSO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C'),
+	('C','DH,C','DHS','PHU','DSM','DHSM','DSE','DHSE','DSO','DHSO','IHS','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS'),
+	('DH,C','DHS','PH,C','PU,C','DHSM,C','DH,C','DHSE,C','DH,C','DHSO,C','DH,C','DH,C','PH,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C','DHSE,C','DHSO,C','C','PH,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C'),
+	('DH','C','DS','PHU','PU','C','DSM','C','DSE','C','C','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH'),
+	(NULL,'DS,C','C','DH','PHU','DS','DHSM','DS','DHSE','DS','DS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU'),
+	(NULL,NULL,'DH,PH','C','DHM,C','DHS,C','DHE,C','DHS,C','DHO,C','DHS,C','DHS,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C','DHSE,C','DHSO,C','C','PH,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C'),
+	(NULL,NULL,NULL,NULL,NULL,'PH','DSE','PH','DSO','PH','PH','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHSO','PU','PU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C','DHSE,C','DHSO,C','C','PH,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHO','IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'PHU,C','DHSM,C','DHSE,C','DHSO,C','C','PH,C','DHM,C','DHE,C','DHO,C','IHS,C','DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C','DHSE,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'IHS','DS','PU','DSM','DSE','DSO','DH','DHS','PHU','DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHSM','DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS','DS','PU','DSM','DSE','DSO'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DS,C','PU,C','DSM,C','DSE,C','DSO,C','DH,C','DHS,C','PHU,C','DHSM,C','DHSE,C','DHSO,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHSE','DHSO','C','PH','DHM','DHE','DHO','IHS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'PU','DSM','DSE','DSO','DH'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'DHSO,C','C');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble sprite).
 -- The dosa is the plain 'D', not the batter id: DBIndian names every dosa sprite "D" + the toppings' ids (_dosaBatter = "D",
