@@ -150,12 +150,14 @@ namespace Player {
 		}
 		/// Indian's counter: the plate, batter and poori trays (ItemPlacingIndian by tag; DBIndian turns the poori tray
 		/// on by level) with their pools (Plate: layer 10, served; FreshDosa; FreshPoori), the dosa pans (child 0: the
-		/// spreading Animator) and poori pans, the bowls whose child 0 is the item that moves (H, S, U; M, E, O with a
-		/// detection child that carries MovementIndian, as its OnTriggerStay reads), the coffee glasses and the idly machine.
-		/// Guesses: the tweens' onFinished calls EnablingBoxCollider (nothing else turns a plate's collider back on
-		/// after ReleaseAndReposition); M, E and O have the kinematic body that their detection needs against a dosa;
-		/// the machine's idly comes tagged IHS (its sprite is getIdly(), idly + chutney + sambar, and DBIndian turns
-		/// IH and IS orders into IHS).
+		/// spreading Animator) and poori pans, the bowls that DBIndian turns on by level, whose child 0 is the item that
+		/// moves (H, S, U; M, E, O with a detection child that carries MovementIndian, as its OnTriggerStay reads; the
+		/// masala bowl's children 1 and 2 are the level-5 demo's hints), the coffee glasses and the idly machine.
+		/// Guesses: a pool item's TweenPosition calls EnablingBoxCollider when it ends (nothing else turns a plate's
+		/// collider back on after ReleaseAndReposition); M, E and O carry the kinematic body that their detection needs
+		/// against a dosa; the bowls are scaled like the items on the counter, the fillings beside the dosa pans; the
+		/// machine's idly comes tagged IHS (its sprite is getIdly(), idly + chutney + sambar, and DBIndian turns IH and
+		/// IS orders into IHS).
 		static void IndianCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementIndian");
 			GameObject[] dosas = Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), pooris = Pool("FreshPoori", 3, uiRoot, "4,1C", 0, "MovementIndian");
@@ -180,7 +182,8 @@ namespace Player {
 			string[] bowls = { "chutneyObj", "sambarObj", "curryObj", "masalaObj", "eggObj", "onionObj" }, detections = { "MasalaDetection", "EggDetection", "OnionDetection" };
 			for (int i = 0; i < bowls.Length; i++) {
 				GameObject bowl = Part(Obj(bowls[i], uiRoot), 'S');
-				bowl.transform.localPosition = new Vector3(-1100 + 400 * i, -2200, 0);
+				bowl.transform.localPosition = i < 3 ? new Vector3(800 * i, -2200, 0) : new Vector3(-2000 + 500 * (i - 3), -2000, 0);
+				bowl.transform.localScale = new Vector3(400, 400, 1);
 				GameObject item = Part(Part(Part(Obj("HSUMEO"[i].ToString(), bowl, "MovementIndian"), 'S'), 'C'), 'E');
 				item.tag = item.name;
 				GameObject detection = Obj(i < 3 ? "0" : detections[i - 3], item, i < 3 ? new string[0] : new[] { "MovementIndian" });
@@ -189,8 +192,11 @@ namespace Player {
 					Part(Part(detection, 'S'), 'E');
 					item.AddComponent<Rigidbody>().isKinematic = true;
 				}
-				if (bowls[i] == "masalaObj") Shape(bowl, "2").transform.GetChild(1).gameObject.SetActive(false);
-				if (bowls[i] == "masalaObj") bowl.transform.GetChild(2).gameObject.SetActive(false);
+				if (bowls[i] == "masalaObj") {
+					Shape(bowl, "2");
+					bowl.transform.GetChild(1).gameObject.SetActive(false);
+					bowl.transform.GetChild(2).gameObject.SetActive(false);
+				}
 				Set(db, bowls[i], bowl);
 				bowl.SetActive(false);
 			}
@@ -201,7 +207,7 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_IndianFood/fullGlass", full);
-			var idly = Prefab("Idly", "", "SCUEW");
+			var idly = Prefab("Idly", "", "SCUE");
 			idly.AddComponent<MovementIndian>();
 			idly.tag = "IHS";
 			idly.layer = 10;
