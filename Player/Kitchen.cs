@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 7) USACounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,62 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// USA's counter: the Plates, FreshPanCake and FreshEgg trays (ItemPlacingUSA by tag) with their pools (Plate:
+		/// layer 10, served; pancakes and eggs with the detection child that a plate looks for), the blueberry, butter,
+		/// strawberry and tomato trays whose child B, S, U, T MovementUSA moves onto a plate, the donut machine
+		/// (PopCornMachine) and the coffee glasses. DBUSA turns on the trays, pans and machine of the unlocked items.
+		static void USACounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementUSA");
+			GameObject[] panCakes = Pool("FreshPanCake", 3, uiRoot, "4,1C", 0, "MovementUSA"), eggs = Pool("FreshEgg", 3, uiRoot, "4,1C", 0, "MovementUSA");
+			// The scene's collider sizes are not in the repo: flat boxes (half as high as wide) keep a plate slot from
+			// touching the one above it and still meet an item that moves onto the plate before the move ends.
+			Vector3 flat = new Vector3(1, 0.5f, 1);
+			foreach (GameObject plate in plates) plate.GetComponent<BoxCollider>().size = flat;
+			// RR turns an item's collider off; the scene turns it on when the item's tween ends (guess: EnablingBoxCollider,
+			// which nothing in the scripts calls for these items, wired to TweenPosition's On Finished).
+			foreach (GameObject item in plates.Concat(panCakes).Concat(eggs)) item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
+			foreach (GameObject item in panCakes.Concat(eggs)) {
+				item.transform.GetChild(4).tag = "Detection";
+				item.transform.GetChild(4).name = item.name == "FreshPanCake" ? "PanCakeDetection" : "EggDetection";
+				item.transform.GetChild(4).GetComponent<BoxCollider>().size = flat;
+			}
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingUSA"), panCakeTray = Tray("PanCakeTray", "FreshPanCake", uiRoot, "ItemPlacingUSA");
+			GameObject eggTray = Tray("EggTray", "FreshEgg", uiRoot, "ItemPlacingUSA");
+			Set(plateTray, "plate", plates); Set(panCakeTray, "freshPanCake", panCakes); Set(eggTray, "freshEgg", eggs);
+			plateTray.SetActive(true);
+			panCakeTray.SetActive(true);
+			Set(db, "plates", plates); Set(db, "panCakeObj", panCakeTray); Set(db, "eggObj", eggTray);
+			foreach (string topping in new[] { "Blueberry B", "Butter U", "Strawberry S", "Tomato T" }) {
+				string[] words = topping.Split(' ');
+				GameObject tray = Part(Obj(words[0] + "Tray", uiRoot), 'S');
+				GameObject item = Shape(Part(Part(Part(Obj(words[1], tray, "MovementUSA"), 'S'), 'C'), 'E'), "1C");
+				item.tag = words[1];
+				item.transform.localScale = new Vector3(400, 400, 1);
+				item.transform.GetChild(0).tag = "Detection";
+				item.transform.GetChild(0).name = words[0] + "Detection";
+				item.transform.GetChild(0).GetComponent<BoxCollider>().size = flat;
+				Set(db, words[0].ToLower() + "Obj", tray);
+				if (words[0] != "Blueberry") tray.SetActive(false);
+			}
+			hidden.Add("panCakePanPosition"); hidden.Add("eggPanPosition");
+			shapes["panCakePanPosition"] = shapes["eggPanPosition"] = "S";
+			GameObject machine = Shape(Part(Part(Part(Obj("DonutMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(machine, "popCornMachine", machine);
+			Set(db, "donutMachineObj", machine);
+			machine.SetActive(false);
+			var donut = Prefab("Donut", "", "SCUEW");
+			donut.AddComponent<MovementUSA>();
+			donut.GetComponent<TweenPosition>().onFinished.AddPersistentListener(donut, "EnablingBoxCollider");
+			donut.tag = "D";
+			donut.layer = 10;
+			Resources.Register("_USAFood/Donut", donut);
+			Resources.Register("_USAFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
+			var full = Prefab("fullGlass", "", "SCUEW");
+			full.AddComponent<MovementUSA>();
+			full.tag = "C";
+			full.layer = 10;
+			Resources.Register("_USAFood/fullGlass", full);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

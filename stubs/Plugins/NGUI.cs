@@ -4,10 +4,14 @@
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
 // Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse) and then disables itself.
 // As with NGUI, a component added at run time starts enabled, with from and to at their defaults.
+// onFinished holds what a scene wired to the tween's end (NGUI's list of EventDelegates, here a UnityEvent's
+// persistent listeners); it is called each time the tween ends.
 using UnityEngine;
+using UnityEngine.Events;
 
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
+	public UnityEvent onFinished = new UnityEvent();
 
 	float factor;
 	bool forward = true;
@@ -38,6 +42,7 @@ public abstract class UITweener : MonoBehaviour {
 			factor = forward ? 1f : 0f;
 			OnUpdate(factor);
 			enabled = false;
+			onFinished.Invoke();
 		} else {
 			OnUpdate(factor);
 		}

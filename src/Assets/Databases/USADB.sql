@@ -1,6 +1,6 @@
 -- USADB: the USA restaurant (StateSelected 7, scene 8), read by DBUSA, Kitchen_Upgrade, GameOverUpdate,
--- DatabaseUI and MainGameController. Levels 1-3 are playable: 1 pancake (with blueberry) and coffee,
--- 2 adds butter, 3 adds strawberry. Egg 5, tomato 7, donut 8.
+-- DatabaseUI and MainGameController. Levels 1-40: 1 pancake with blueberry and coffee, 2 adds butter,
+-- 3 strawberry, 5 egg, 7 tomato, 8 donut; customers, target and time grow a little from level to level.
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -11,16 +11,91 @@ CREATE TABLE Current_Items_Table (CoffeeMachine TEXT NOT NULL, Coffee TEXT NOT N
 INSERT INTO Current_Items_Table VALUES ('CM0','C0','PP0','P0','B0','TT0','U0','S0','EP0','E0','T0','DM0','D0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,50,130),(3,6,70,150);
+INSERT INTO Level_Info VALUES (1,4,35,120),(2,5,50,130),(3,6,70,150),
+	(4,6,75,155),(5,6,80,160),(6,6,85,165),(7,7,90,170),(8,7,95,175),(9,7,100,180),(10,8,105,185),(11,8,110,190),
+	(12,8,115,195),(13,9,120,200),(14,9,125,205),(15,9,130,210),(16,10,135,215),(17,10,140,220),(18,10,145,225),(19,11,150,230),
+	(20,11,155,235),(21,11,160,240),(22,12,165,245),(23,12,170,250),(24,12,175,255),(25,13,180,260),(26,13,185,265),(27,13,190,270),
+	(28,14,195,275),(29,14,200,280),(30,14,205,285),(31,15,210,290),(32,15,215,295),(33,15,220,300),(34,16,225,305),(35,16,230,310),
+	(36,16,235,315),(37,17,240,320),(38,17,245,325),(39,17,250,330),(40,18,255,335);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('P','PU','PS'),
-	('C','P','PBS'),
-	('PB','PBU','C'),
-	('P,C','C','PSU'),
-	(NULL,'PU,C','PBSU'),
-	(NULL,NULL,'P,C');
+-- One row per customer (row k: the k-th customer of each level), one column per level; NULL: no such customer.
+-- Each dish is first ordered at the level where its last item unlocks (level 8's first two customers ask for every
+-- topping, the donut and coffee). A plain P or E is never ordered:
+-- MovementUSA.OrdersChecking delivers only plates with a topping (and C, D).
+INSERT INTO Order_Management VALUES
+	('PB','PU','PS','PBS','EB','PBSU','ET','EBST,D','EBS','ET',
+	 'EST','EBT','EBST','PB','PU','PBU','PS','PBS','PSU','PBSU',
+	 'EB','ES','EBS','ET','EST','EBT','EBST','PB','PU','PBU',
+	 'PS','PBS','PSU','PBSU','EB','ES','EBS','ET','EST','EBT'),
+	('C','PB','PBS','PB,C','ES,C','EBS,C','EST,C','PBSU,C','EBT,D','EBST,C',
+	 'PB,D','PU,C','PBU,D','PS,C','PBS,D','PSU,C','PBSU,D','EB,C','ES,D','EBS,C',
+	 'ET,D','EST,C','EBT,D','EBST,C','PB,D','PU,C','PBU,D','PS,C','PBS,D','PSU,C',
+	 'PBSU,D','EB,C','ES,D','EBS,C','ET,D','EST,C','EBT,D','EBST,C','PB,D','PU,C'),
+	('PB','PBU','C','PS','EBS','PBU','EBT','ES','PU','PBU',
+	 'PS','PBS','PSU','PBSU','EB','ES','EBS','ET','EST','EBT',
+	 'EBST','PB','PU','PBU','PS','PBS','PSU','PBSU','EB','ES',
+	 'EBS','ET','EST','EBT','EBST','PB','PU','PBU','PS','PBS'),
+	('PB,C','C','PSU','PBSU,C','PBS,C','PSU,C','EBST,C','PB,D','PBS,C','PSU,D',
+	 'PBSU,C','EB,D','ES,C','EBS,D','ET,C','EST,D','EBT,C','EBST,D','PB,C','PU,D',
+	 'PBU,C,PS','PS,D,PSU','PBS,C,EB','PSU,D,EBS','PBSU,C,EST','EB,D,EBST','ES,C,PU','EBS,D,PS','ET,C,PSU','EST,D,EB',
+	 'EBT,C,EBS','EBST,D,EST','PB,C,EBST','PU,D','PBU,C,PS','PS,D,PSU','PBS,C,EB','PSU,D,EBS','PBSU,C,EST','EB,D,EBST'),
+	(NULL,'PU,C','PBSU','PBU','EB','ES','PSU','EBT','EB','ES',
+	 'EBS','ET','EST','EBT','EBST','PB','PU','PBU','PS','PBS',
+	 'PSU','PBSU','EB','ES','EBS','ET','EST','EBT','EBST','PB',
+	 'PU','PBU','PS','PBS','PSU','PBSU','EB','ES','EBS','ET'),
+	(NULL,NULL,'PB,C','PSU,C','PB,C','PU,C','ES,C','PS,C','ET,D','EST,C',
+	 'EBT,D','EBST,C','PB,D','PU,C','PBU,D','PS,C','PBS,D','PSU,C','PBSU,D','EB,C',
+	 'ES,D','EBS,C','ET,D','EST,C','EBT,D','EBST,C','PB,D','PU,C','PBU,D','PS,C',
+	 'PBS,D','PSU,C','PBSU,D','EB,C','ES,D','EBS,C','ET,D','EST,C','EBT,D','EBST,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,'EST','EBS','EBST','PB',
+	 'PU','PBU','PS','PBS','PSU','PBSU','EB','ES','EBS','ET',
+	 'EST','EBT','EBST','PB','PU','PBU','PS','PBS','PSU','PBSU',
+	 'EB','ES','EBS','ET','EST','EBT','EBST','PB','PU','PBU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'PS,D',
+	 'PBS,C','PSU,D','PBSU,C','EB,D','ES,C','EBS,D','ET,C','EST,D','EBT,C','EBST,D,PSU',
+	 'PB,C,EB','PU,D,EBS','PBU,C,EST','PS,D,EBST','PBS,C,PU','PSU,D,PS','PBSU,C,PSU','EB,D','ES,C,EBS','EBS,D,EST',
+	 'ET,C,EBST','EST,D,PU','EBT,C,PS','EBST,D,PSU','PB,C,EB','PU,D,EBS','PBU,C,EST','PS,D,EBST','PBS,C,PU','PSU,D,PS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,'EBS','ET','EST','EBT','EBST','PB','PU','PBU',
+	 'PS','PBS','PSU','PBSU','EB','ES','EBS','ET','EST','EBT',
+	 'EBST','PB','PU','PBU','PS','PBS','PSU','PBSU','EB','ES'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,'PU,C','PBU,D','PS,C','PBS,D','PSU,C',
+	 'PBSU,D','EB,C','ES,D','EBS,C','ET,D','EST,C','EBT,D','EBST,C','PB,D','PU,C',
+	 'PBU,D','PS,C','PBS,D','PSU,C','PBSU,D','EB,C','ES,D','EBS,C','ET,D','EST,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'EB','ES',
+	 'EBS','ET','EST','EBT','EBST','PB','PU','PBU','PS','PBS',
+	 'PSU','PBSU','EB','ES','EBS','ET','EST','EBT','EBST','PB'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,'EBST,D','PB,C,PU','PU,D,PS','PBU,C,PSU','PS,D,EB','PBS,C,EBS','PSU,D,EST','PBSU,C,EBST','EB,D,PU',
+	 'ES,C,PS','EBS,D,PSU','ET,C,EB','EST,D,EBS','EBT,C,EST','EBST,D','PB,C,PU','PU,D,PS','PBU,C,PSU','PS,D,EB'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,'PSU','PBSU','EB','ES','EBS','ET',
+	 'EST','EBT','EBST','PB','PU','PBU','PS','PBS','PSU','PBSU'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,'EST,C','EBT,D','EBST,C',
+	 'PB,D','PU,C','PBU,D','PS,C','PBS,D','PSU,C','PBSU,D','EB,C','ES,D','EBS,C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 'PS','PBS','PSU','PBSU','EB','ES','EBS','ET','EST','EBT'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,'EBS,D,EBST','ET,C,PU','EST,D,PS','EBT,C,PSU','EBST,D,EB','PB,C,EBS','PU,D,EST'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,'PU','PBU','PS','PBS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'EB,C');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble sprite).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
