@@ -178,6 +178,7 @@ namespace Player {
 				GameObject tray = Part(Obj(words[0] + "Tray", uiRoot), 'S');
 				GameObject item = Shape(Part(Part(Part(Obj(words[1], tray, "MovementUSA"), 'S'), 'C'), 'E'), "1C");
 				item.tag = words[1];
+				// guess: sized in the UI Root's units like the items that ItemPlacingUSA scales (400 to 600)
 				item.transform.localScale = new Vector3(400, 400, 1);
 				item.transform.GetChild(0).tag = "Detection";
 				item.transform.GetChild(0).name = words[0] + "Detection";
@@ -185,6 +186,7 @@ namespace Player {
 				Set(db, words[0].ToLower() + "Obj", tray);
 				if (words[0] != "Blueberry") tray.SetActive(false);
 			}
+			// DBUSA turns on as many pans as the database gives
 			hidden.Add("panCakePanPosition"); hidden.Add("eggPanPosition");
 			shapes["panCakePanPosition"] = shapes["eggPanPosition"] = "S";
 			GameObject machine = Shape(Part(Part(Part(Obj("DonutMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
