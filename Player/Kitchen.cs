@@ -34,6 +34,7 @@ namespace Player {
 			GameObject db = Shared(Obj("DBMS", null, "ConnectDB", loaders[restaurant - 1], restaurant == 1 ? "NewHelpFastFood" : "NewHelp", "DatabaseUI", "GameOverUpdate"));
 			db.AddComponent<AudioSource>();
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
+			else if (restaurant == 8) SushiCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -146,6 +147,85 @@ namespace Player {
 			full.tag = "C";
 			full.layer = 10;
 			Resources.Register("_FastFood/fullGlass", full);
+		}
+		/// Sushi's counter: the Plates tray (ItemPlacingSushi, by its tag) and its plates (layer 10, served); the wooden
+		/// mat (tag Anim: bare) that takes rice, fish or veggies, whose animation lays a seaweed sheet on it at the end of
+		/// each loop (its event PlaceSeaweed), and its child FreshSushi, the roll that goes onto a plate; the trays of
+		/// fish, veggies, sauce, ginger, pork, egg and leaf, each with the item that moves (DBSushi shows them by level);
+		/// the rice cooker, soup and noodle machines (SushiInstantMachine, by name) and the milk shake machine
+		/// (PopCornMachine), with the prefabs that they make. Positions of slots come from the scripts themselves.
+		/// A moving item finds its target through its child collider tagged Detection.
+		static void SushiCounter(GameObject db, GameObject uiRoot) {
+			GameObject Item(string name, GameObject parent, string detection) {
+				GameObject item = Part(Part(Part(Part(Obj(name, parent, "MovementSushi"), 'S'), 'C'), 'E'), 'U');
+				if (detection != null) {
+					GameObject child = Part(Obj(detection + "Detection", item), 'C');
+					child.tag = "Detection";
+				}
+				return item;
+			}
+			Obj("SushiAudios", null, "SushiAudios").AddComponent<AudioSource>();
+			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSushi");
+			foreach (GameObject plate in plates) {
+				plate.tag = "Plates";
+				// guess: the plates carry a body, as MovementSushi gives them one (RR, OnDisable), and their collider
+				// covers the middle of the plate (the table's plates stand close together)
+				plate.AddComponent<Rigidbody>().isKinematic = true;
+				plate.GetComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 1);
+			}
+			GameObject tray = Tray("Plates", "Plates", uiRoot, "ItemPlacingSushi");
+			tray.transform.localPosition = new Vector3(0, -1900, 0);
+			tray.SetActive(true);
+			GameObject mat = Part(Part(Obj("WoodenMat", uiRoot, "MovementSushi", "ItemPlacingSushi", "MouseDrag"), 'S'), 'C');
+			mat.tag = "Anim";
+			mat.transform.localPosition = new Vector3(-1644, -973, 0);
+			mat.transform.localScale = new Vector3(970, 970, 1);
+			// guess: the mat has a body, so that the rice, fish and veggies that reach it touch it
+			mat.AddComponent<Rigidbody>().isKinematic = true;
+			Animator roll = mat.AddComponent<Animator>();
+			roll.events = new[] { "PlaceSeaweed" };
+			roll.length = 1;
+			roll.loop = true;
+			GameObject sushi = Item("FreshSushi", mat, "Sushi");
+			sushi.tag = "FreshSushi";
+			sushi.transform.localScale = new Vector3(0.3f, 0.3f, 1);
+			foreach (GameObject go in new[] { tray, mat }) { Set(go, "woodenMat", mat); Set(go, "plate", plates); }
+			Set(db, "woodenMat", mat); Set(db, "plates", plates); Set(db, "PlatesObj", tray); Set(db, "dbsuf", db);
+
+			string[] trays = { "fishObj", "vegetableObj", "soySauceObj", "gingerObj", "porkObj", "eggObj", "leafObj" };
+			string[] names = { "Fish", "Veg", "U", "G", "P", "E", "L" }, detections = { "Fish", "Veg", "Sauce", "Ginger", "Pork", "Egg", "Leaf" };
+			for (int i = 0; i < trays.Length; i++) {
+				GameObject itemTray = Part(Obj(detections[i] + "Tray", uiRoot), 'S');
+				itemTray.transform.localPosition = new Vector3(-3000 + 400 * i, -2300, 0);
+				Item(names[i], itemTray, detections[i]).tag = names[i];
+				Set(db, trays[i], itemTray);
+				if (i == 0) Set(db, "fishTrayObj", itemTray.transform.GetChild(0).gameObject);
+				else itemTray.SetActive(false);
+			}
+			string[] machines = { "RiceCooker", "SoupMachine", "NoodlesMachine" };
+			string[][] fields = { new[] { "riceCookerObj", "riceMachineObj" }, new[] { "soupMachineObj" }, new[] { "noodlesMachineObj" } };
+			for (int i = 0; i < machines.Length; i++) {
+				GameObject machine = Shape(Part(Part(Part(Obj(machines[i], uiRoot, "SushiInstantMachine"), 'S'), 'C'), 'U'), "1P");
+				machine.transform.localPosition = new Vector3(-2600 + 2000 * i, -1700, 0);
+				foreach (string field in fields[i]) Set(db, field, machine);
+				if (i > 0) machine.SetActive(false);
+			}
+			GameObject shake = Shape(Part(Part(Part(Obj("MilkShakeMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,2S");
+			shake.transform.localPosition = new Vector3(-3400, -1700, 0);
+			Set(shake, "popCornMachine", shake);
+			Resources.Register("_SushiFood/EmptyMilkShake", Prefab("EmptyMilkShake", "1", "S"));
+			// guess: what a machine makes can be touched (its collider on) once its tween ends, as the scene wired it
+			string[] made = { "Rice", "Soup", "Noodles", "MilkShake" }, tags = { "Rice", "M", "N", "J" };
+			for (int i = 0; i < made.Length; i++) {
+				GameObject prefab = Host.MakeAsset(Item(made[i], null, i == 0 || i == 2 ? made[i] : null));
+				prefab.AddComponent<TweenScale>();
+				prefab.tag = tags[i];
+				prefab.layer = 10;
+				prefab.GetComponent<TweenPosition>().onFinished.AddPersistentListener(prefab, "EnablingBoxCollider");
+				Resources.Register("_SushiFood/" + made[i], prefab);
+			}
+			foreach (string help in new[] { "SushiPlateTapHelp", "SushiRiceTapHelp", "SushiRicePickHelp", "SushiFishPickHelp", "SushiSeaweedTapHelp",
+				"SushiPickHelp", "RamenSoupTapHelp", "RamenNoodlesTapHelp", "RamenNoodlesPickHelp", "RamenNoodlesServeHelp", "MangoTapHelp" }) hidden.Add(help);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

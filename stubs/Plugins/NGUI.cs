@@ -1,6 +1,7 @@
 // Stand-in for the NGUI plug-in, written from what the game's scripts use: the tweens TweenPosition
 // (transform.localPosition) and TweenScale (transform.localScale) through UITweener's duration,
 // ResetToBeginning, PlayForward, PlayReverse and enabled; and UILabel, which the scripts only name.
+// onFinished holds the calls that a scene wired to a tween's end (a UnityEvent's persistent listeners here).
 // A tween runs while its component is enabled (enabling it starts it from where it stands), advances by
 // Time.deltaTime, ends exactly on `to` (forward) or `from` (reverse) and then disables itself.
 // As with NGUI, a component added at run time starts enabled, with from and to at their defaults.
@@ -8,6 +9,7 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
+	public UnityEngine.Events.UnityEvent onFinished = new UnityEngine.Events.UnityEvent();
 
 	float factor;
 	bool forward = true;
@@ -38,6 +40,7 @@ public abstract class UITweener : MonoBehaviour {
 			factor = forward ? 1f : 0f;
 			OnUpdate(factor);
 			enabled = false;
+			onFinished.Invoke();
 		} else {
 			OnUpdate(factor);
 		}

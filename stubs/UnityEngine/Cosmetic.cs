@@ -2,6 +2,8 @@
 // Colours and rectangles, renderers and sprites' colour, Animator, audio, particles, Camera, Canvas,
 // TextMesh, textures, Screen, SystemInfo, QualitySettings, Caching, Input (keys pressed through
 // Input.PressKey), the Android Java bridge (inert, it logs what it is asked) and the Inspector attributes.
+// An Animator plays no clips; what the scene's default state does is given to it as events (its animation events,
+// sent to the object's scripts when the state ends, and again at the end of each loop if it loops).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -68,6 +70,20 @@ namespace UnityEngine {
 
 	public class Animator : Behaviour {
 		public float speed = 1f;
+		/// Scene data: the animation events at the end of the default state, its length and whether it loops.
+		public string[] events;
+		public float length;
+		public bool loop;
+		float played;
+
+		/// A frame of the default state (Time.deltaTime, so a pause holds it): at its end, its events.
+		internal void Advance(float delta) {
+			if (events == null || played > length) return;
+			played += delta * speed;
+			if (played < length) return;
+			foreach (string e in events) gameObject.SendMessage(e, SendMessageOptions.DontRequireReceiver);
+			played = loop ? 0f : length + 1f;
+		}
 
 		public void Play(string stateName) { }
 		public void Rebind() { }

@@ -232,7 +232,7 @@ namespace UnityEngine {
 			return pendingOperation = new AsyncOperation();
 		}
 
-		/// One frame: Start for new scripts, triggers, Update, coroutines, end of frame, destroys, scene loads.
+		/// One frame: Start for new scripts, triggers, Update, animation events, coroutines, end of frame, destroys, scene loads.
 		public static void Frame() {
 			Time.Advance(FrameTime);
 			List<Coroutine> late;
@@ -242,6 +242,7 @@ namespace UnityEngine {
 			foreach (Component c in all) if (c.on && !c.started && !c.destroyed && c is MonoBehaviour) { c.started = true; Call(c, "Start", null); }
 			Triggers();
 			foreach (Component c in all) if (c.on && c.started && !c.destroyed && c is MonoBehaviour) Call(c, "Update", null);
+			foreach (Component c in all) if (c.on && !c.destroyed && c is Animator) ((Animator)c).Advance(Time.deltaTime);
 			RunCoroutines(false);
 			RunCoroutines(true);
 			List<Object> dying;

@@ -2,6 +2,8 @@
 -- Kitchen_Upgrade, GameOverUpdate, Game_Complition, MainGameController and DatabaseUI. IDs are TEXT, numbers INTEGER;
 -- no NULL in a read column. Levels 1-3 are playable: 1 sushi (rice, fish, seaweed) and mango milk shake,
 -- 2 adds soy sauce, 3 adds the vegetable filling; the ramen (soup and noodles machines) comes at level 4.
+-- Levels 4-40: a customer more every fourth level, 4 coins more target and 5 s more time a level; each dish is
+-- first ordered at the level where its last item unlocks (Items_Table.Unlock_Level), then they take turns.
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -10,13 +12,33 @@ CREATE TABLE Current_Items_Table (MilkShakeMachine TEXT NOT NULL, Fruits TEXT NO
 INSERT INTO Current_Items_Table VALUES ('JM0','J0','RC0','R0','S0','TT0','F0','U0','SM0','M0','NM0','N0','P0','V0','E0','G0','L0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,40,150),(2,5,60,150),(3,5,80,160);
+INSERT INTO Level_Info VALUES (1,4,40,150),(2,5,60,150),(3,5,80,160),(4,5,84,165),(5,5,88,170),(6,5,92,175),(7,5,96,180),(8,6,100,185),
+  (9,6,104,190),(10,6,108,195),(11,6,112,200),(12,7,116,205),(13,7,120,210),(14,7,124,215),(15,7,128,220),(16,8,132,225),
+  (17,8,136,230),(18,8,140,235),(19,8,144,240),(20,9,148,245),(21,9,152,250),(22,9,156,255),(23,9,160,260),(24,10,164,265),
+  (25,10,168,270),(26,10,172,275),(27,10,176,280),(28,11,180,285),(29,11,184,290),(30,11,188,295),(31,11,192,300),(32,12,196,305),
+  (33,12,200,310),(34,12,204,315),(35,12,208,320),(36,13,212,325),(37,13,216,330),(38,13,220,335),(39,13,224,340),(40,14,228,345);
 
 -- Tags: RFS sushi (rice, fish, seaweed) with soy sauce U / ginger G, RVS the same with the vegetable filling,
 -- J milk shake, M miso soup with noodles N, pork P, egg E, leaf L. The second customer of level 1 orders the
--- milk shake (its tutorial, CustomerController.cs:414-418, 551-555).
+-- milk shake (its tutorial, CustomerController.cs:414-418, 551-555); the first of level 4 orders ramen MN
+-- (its tutorial, CustomerController.cs:419-425). One row per customer, one column per level. MP, ME, ML, MPE,
+-- MPL, MLE and MPLE are never ordered: MovementSushi.OrdersChecking serves no soup with toppings but no noodles.
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES ('RFS','RFSU','RVS'),('J','J','RFSU,J'),('RFS,J','RFS,J','RVS'),('RFS','RFSU','RFS,J'),(NULL,'RFS','RVSU');
+INSERT INTO Order_Management (Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, Level11, Level12, Level13, Level14, Level15, Level16, Level17, Level18, Level19, Level20, Level21, Level22, Level23, Level24, Level25, Level26, Level27, Level28, Level29, Level30, Level31, Level32, Level33, Level34, Level35, Level36, Level37, Level38, Level39, Level40) VALUES
+  ('RFS','RFSU','RVS','MN','MNP','MNE','MNL','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG'),
+  ('J','J','RFSU,J','RFS,J','RFSG,J','MNPE,J','MNPL,J','MNL','RVSUG,J','MNP,J','RVSG,J','J','RVSU,J','MNLE,J','RVS,J','MNPE','M,J','MNE,J','RFSUG,J','MN','RFSG','MNPLE,J','RFSU,J','MNPL','RFS,J','MNL,J','RVSUG,J','MNP','RVSG','J','RVSU,J','MNLE','RVS','MNPE','M','MNE','RFSUG,J','MN','RFSG','MNPLE,J'),
+  ('RFS,J','RFS,J','RVS','M,J','RVSG,J','RFSU,J','MNLE','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J','RFS,J','MNL,J','RVSUG,J','MNP,J','RVSG,J','J','RVSU,J','MNLE,J','RVS,J','MNPE,J','M,J','MNE,J','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J','RFS,J','MNL,J','RVSUG,J','MNP,J','RVSG,J','J','RVSU,J','MNLE,J','RVS,J'),
+  ('RFS','RFSU','RFS,J','RVSU,J','RFSUG','MN,J','MNPLE,J','J','RVSU','MNLE,J','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE,J','RFSU,J','MNPL','RFS','MNL','RVSUG,J','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE,J','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL'),
+  (NULL,'RFS','RVSU','MN,J','RVSUG','RVS','RFSUG','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE,J','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MNPE,J','M,J','MNE,J','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J','RFS,J','MNL,J','RVSUG,J','MNP,J','RVSG,J','J','RVSU,J','MNLE,J','RVS,J','MNPE,J','M,J','MNE,J','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J','RFS,J','MNL,J','RVSUG,J','MNP,J','RVSG,J','J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MNP','RVSG','J','RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'RFS,J','MNL,J','RVSUG,J','MNP,J','RVSG,J','J','RVSU,J','MNLE,J','RVS,J','MNPE,J','M,J','MNE,J','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J','RFS,J','MNL,J','RVSUG,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU','MNLE','RVS','MNPE','M','MNE','RFSUG','MN'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'RFSUG','MN','RFSG','MNPLE','RFSU','MNPL','RFS','MNL','RVSUG','MNP','RVSG','J','RVSU'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MNPE,J','M,J','MNE,J','RFSUG,J','MN,J','RFSG,J','MNPLE,J','RFSU,J','MNPL,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'RVSU','MNLE','RVS','MNPE','M'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MNP');
 
 -- Item_Id = product tag; Item1..Item5 = the current item IDs in tag-letter order (their concatenation is the bubble sprite).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',

@@ -1320,6 +1320,7 @@ public class MovementSushi : MonoBehaviour {
         ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).gameObject.GetComponent<BoxCollider>().size =new Vector3(1.8f,2f,1f);
 		itemMatchingProdDetected.gameObject.GetComponent<BoxCollider>().enabled=true;
 		ItemPlacingSushi.instance.woodenMat.GetComponent<SpriteRenderer>().sprite=AssetBundleManager.bundleManagerInstance.bundle[7].LoadAsset<Sprite>("Y");
+		ItemPlacingSushi.instance.woodenMat.tag = "Anim";
 
         if (gameObject.CompareTag("WXY")||gameObject.CompareTag("WZY"))
 			gameObject.tag = "FreshSushi";
@@ -1456,6 +1457,7 @@ public class MovementSushi : MonoBehaviour {
 		{
 			gameObject.tag = "FreshSushi";
 			ItemPlacingSushi.instance.woodenMat.GetComponent<SpriteRenderer>().sprite=AssetBundleManager.bundleManagerInstance.bundle[7].LoadAsset<Sprite>("Y");
+			ItemPlacingSushi.instance.woodenMat.tag = "Anim";
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<BoxCollider>().enabled=false;
 			ItemPlacingSushi.instance.woodenMat.GetComponent<BoxCollider>().enabled=true;
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
