@@ -161,6 +161,7 @@ namespace Player {
 				if (detection != null) {
 					GameObject child = Part(Obj(detection + "Detection", item), 'C');
 					child.tag = "Detection";
+					child.GetComponent<BoxCollider>().enabled = false;
 				}
 				return item;
 			}
@@ -192,11 +193,14 @@ namespace Player {
 			foreach (GameObject go in new[] { tray, mat }) { Set(go, "woodenMat", mat); Set(go, "plate", plates); }
 			Set(db, "woodenMat", mat); Set(db, "plates", plates); Set(db, "PlatesObj", tray); Set(db, "dbsuf", db);
 
+			// guess: each tray stands near what its item goes onto: the mat, the plates, the soups
 			string[] trays = { "fishObj", "vegetableObj", "soySauceObj", "gingerObj", "porkObj", "eggObj", "leafObj" };
 			string[] names = { "Fish", "Veg", "U", "G", "P", "E", "L" }, detections = { "Fish", "Veg", "Sauce", "Ginger", "Pork", "Egg", "Leaf" };
+			Vector3[] at = { new Vector3(-1630, -1780, 0), new Vector3(-1260, -1780, 0), new Vector3(74, -963, 0), new Vector3(333, -963, 0),
+				new Vector3(1556, -2074, 0), new Vector3(2037, -2074, 0), new Vector3(2519, -2074, 0) };
 			for (int i = 0; i < trays.Length; i++) {
 				GameObject itemTray = Part(Obj(detections[i] + "Tray", uiRoot), 'S');
-				itemTray.transform.localPosition = new Vector3(-3000 + 400 * i, -2300, 0);
+				itemTray.transform.localPosition = at[i];
 				Item(names[i], itemTray, detections[i]).tag = names[i];
 				Set(db, trays[i], itemTray);
 				if (i == 0) Set(db, "fishTrayObj", itemTray.transform.GetChild(0).gameObject);
@@ -206,12 +210,12 @@ namespace Player {
 			string[][] fields = { new[] { "riceCookerObj", "riceMachineObj" }, new[] { "soupMachineObj" }, new[] { "noodlesMachineObj" } };
 			for (int i = 0; i < machines.Length; i++) {
 				GameObject machine = Shape(Part(Part(Part(Obj(machines[i], uiRoot, "SushiInstantMachine"), 'S'), 'C'), 'U'), "1P");
-				machine.transform.localPosition = new Vector3(-2600 + 2000 * i, -1700, 0);
+				machine.transform.localPosition = new Vector3(new[] { -2600, 1500, 2300 }[i], -300, 0);
 				foreach (string field in fields[i]) Set(db, field, machine);
 				if (i > 0) machine.SetActive(false);
 			}
 			GameObject shake = Shape(Part(Part(Part(Obj("MilkShakeMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,2S");
-			shake.transform.localPosition = new Vector3(-3400, -1700, 0);
+			shake.transform.localPosition = new Vector3(-3400, -300, 0);
 			Set(shake, "popCornMachine", shake);
 			Resources.Register("_SushiFood/EmptyMilkShake", Prefab("EmptyMilkShake", "1", "S"));
 			// guess: what a machine makes can be touched (its collider on) once its tween ends, as the scene wired it
