@@ -153,8 +153,8 @@ namespace Player {
 		/// each loop (its event PlaceSeaweed), and its child FreshSushi, the roll that goes onto a plate; the trays of
 		/// fish, veggies, sauce, ginger, pork, egg and leaf, each with the item that moves (DBSushi shows them by level);
 		/// the rice cooker, soup and noodle machines (SushiInstantMachine, by name) and the milk shake machine
-		/// (PopCornMachine), with the prefabs that they make. Positions of slots come from the scripts themselves.
-		/// A moving item finds its target through its child collider tagged Detection.
+		/// (PopCornMachine), with the prefabs that they make (soups and milk shakes are served: layer 10). Positions of
+		/// slots come from the scripts themselves. A moving item finds its target through its child collider tagged Detection.
 		static void SushiCounter(GameObject db, GameObject uiRoot) {
 			GameObject Item(string name, GameObject parent, string detection) {
 				GameObject item = Part(Part(Part(Part(Obj(name, parent, "MovementSushi"), 'S'), 'C'), 'E'), 'U');
@@ -222,9 +222,8 @@ namespace Player {
 			string[] made = { "Rice", "Soup", "Noodles", "MilkShake" }, tags = { "Rice", "M", "N", "J" };
 			for (int i = 0; i < made.Length; i++) {
 				GameObject prefab = Host.MakeAsset(Item(made[i], null, i == 0 || i == 2 ? made[i] : null));
-				prefab.AddComponent<TweenScale>();
 				prefab.tag = tags[i];
-				prefab.layer = 10;
+				if (i % 2 == 1) prefab.layer = 10;
 				prefab.GetComponent<TweenPosition>().onFinished.AddPersistentListener(prefab, "EnablingBoxCollider");
 				Resources.Register("_SushiFood/" + made[i], prefab);
 			}
