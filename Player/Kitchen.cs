@@ -36,6 +36,7 @@ namespace Player {
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
 			else if (restaurant == 2) SeaFoodCounter(db, uiRoot);
 			else if (restaurant == 3) ChineseCounter(db, uiRoot);
+			else if (restaurant == 9) ChocolateCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -253,6 +254,79 @@ namespace Player {
 			}
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// Chocolate's counter: the Plates tray (PlateTray) and the FreshChocolate (butter) and FreshCandy (gelatin) trays
+		/// that ItemPlacingChocolate serves by tag, with their pools (Plate: layer 10, served; FreshChocolate/FreshCandy:
+		/// child 2 the burnt look, child 4 the detection that the freezer reacts to, child 5 the sugar animation); the
+		/// strawberry, kiwi, sugar, choco-powder and colour trays, each holding its item (T, K, S, P, O); the freezer
+		/// (Fridge: slots 0-2 with light, smoke and lamp, child 3 the doors) with its FreezedItems; the cotton-candy
+		/// machine (PopCornMachine) and the juice glasses. Positions of slots come from ItemPlacingChocolate.
+		static void ChocolateCounter(GameObject db, GameObject uiRoot) {
+			foreach (string help in new[] { "chocoButterTapHelp", "chocoBatterPickHelp", "chocoFreezerWaitHelp", "chocoFreezerReadyHelp", "chocolatePanPosition", "candyPanPosition" })
+				hidden.Add(help);
+			shapes["chocolatePanPosition"] = shapes["candyPanPosition"] = "S";
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementChocolate");
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingChocolate");
+			plateTray.SetActive(true);
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			// Guess: the scene's butter and gelatin items are tagged W and Y (MovementChocolate.OnEnable takes their
+			// detection child only for those tags, before ItemPlacingChocolate tags them).
+			GameObject[] butters = Pool("FreshChocolate", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate"), gelatins = Pool("FreshCandy", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate");
+			foreach (GameObject item in butters.Concat(gelatins)) {
+				item.transform.GetChild(4).tag = "Detection";
+				item.transform.GetChild(4).name = item.name == "FreshChocolate" ? "ChocolateDetection" : "CandyDetection";
+				item.tag = item.name == "FreshChocolate" ? "W" : "Y";
+			}
+			GameObject butterTray = Tray("ButterTray", "FreshChocolate", uiRoot, "ItemPlacingChocolate"), gelatinTray = Shape(Tray("GelatinTray", "FreshCandy", uiRoot, "ItemPlacingChocolate"), "1S");
+			butterTray.SetActive(true);
+			Set(butterTray, "freshChocolate", butters); Set(gelatinTray, "freshCandy", gelatins);
+			Set(db, "butterTrayObj", butterTray); Set(db, "gelatinTrayObj", gelatinTray);
+			// A tray shows its item (child 0, named and tagged as the item) with the detection child that a plate's trigger
+			// looks for; they stand apart from the plates and the customers (guess). The sugar is the trays' sugar spoon.
+			string[] trays = { "strawberryObj", "T", "Strawberry", "kiwiObj", "K", "Kiwi", "sugarObj", "S", "Sugar", "chocoPowderObj", "P", "Powder", "colorObj", "O", "Color" };
+			for (int i = 0; i < trays.Length; i += 3) {
+				GameObject tray = Part(Obj(trays[i], null), 'S');
+				tray.transform.position = new Vector3(-8 + i, -8, 0);
+				GameObject item = Pool(trays[i + 1], 1, tray, "1C", 0, "MovementChocolate")[0];
+				item.transform.GetChild(0).tag = "Detection";
+				item.transform.GetChild(0).name = trays[i + 2] + "Detection";
+				item.SetActive(true);
+				Set(db, trays[i], tray);
+				if (trays[i + 1] == "S") { Set(butterTray, "sugarSpoon", item); Set(gelatinTray, "sugarSpoon", item); }
+				if (trays[i + 1] != "S" && trays[i + 1] != "P") tray.SetActive(false);
+			}
+			// Guess: the freezer has a body for its trigger; its FreezedItems wait beside it on the UI Root.
+			GameObject fridge = Shape(Part(Part(Part(Obj("Freezer", null, "Fridge"), 'S'), 'C'), 'U'), "3(1S,2),1S");
+			fridge.transform.position = new Vector3(3, -6, 0);
+			fridge.AddComponent<Rigidbody>().isKinematic = true;
+			for (int i = 0; i < 3; i++) fridge.transform.GetChild(i).gameObject.SetActive(false);
+			GameObject[] frozen = Pool("FreezedItem", 3, uiRoot, "1,1C", 0, "MovementChocolate");
+			for (int i = 0; i < 3; i++) {
+				frozen[i].transform.GetChild(1).tag = "Detection";
+				frozen[i].transform.GetChild(1).name = "FreezedItemDetection";
+				frozen[i].transform.localPosition = new Vector3(900 + 200 * i, -2000, 0);
+			}
+			Set(fridge, "freezedItem", frozen);
+			Set(fridge, "dbchf", db);
+			Set(db, "freezerObj", fridge);
+			// Guess: PopCornMachine sits on the cotton-candy machine itself, which is its popCornMachine.
+			GameObject machine = Shape(Part(Part(Part(Obj("CottonCandyMachine", null, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1");
+			machine.transform.position = new Vector3(10, -8, 0);
+			Set(machine, "popCornMachine", machine);
+			Set(db, "cottonCandyMachineObj", machine);
+			machine.SetActive(false);
+			Resources.Register("_ChocolateFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
+			foreach (string[] ready in new[] { new[] { "CottonCandy", "N" }, new[] { "fullGlass", "J" } }) {
+				GameObject prefab = Prefab(ready[0], "", "SCUEW");
+				prefab.AddComponent<MovementChocolate>();
+				prefab.tag = ready[1];
+				prefab.layer = 10;
+				Resources.Register("_ChocolateFood/" + ready[0], prefab);
+			}
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementChocolate item in made.Select(g => g.GetComponent<MovementChocolate>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
