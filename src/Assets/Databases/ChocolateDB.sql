@@ -2,6 +2,8 @@
 -- Kitchen_Upgrade, GameOverUpdate, Game_Complition, MainGameController and DatabaseUI. IDs are TEXT, numbers INTEGER;
 -- no NULL in a read column. Levels 1-3 are playable: 1 chocolate (butter, sugar, choco powder; the chocolate demo
 -- serves it) and juice, 2 adds strawberry, 3 adds the candy (gelatin, colors). Kiwi 4, cotton candy 5 (guesses).
+-- Levels 4-40: one more customer every third level, the target 5 coins and the time 5 s more a level; each level's
+-- orders come from the dishes unlocked by then, each dish first at its last item's level (HK, CK 4; HTK, N 5; CTK 6).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -14,20 +16,94 @@ CREATE TABLE Current_Items_Table (Juice TEXT NOT NULL, JuiceMachine TEXT NOT NUL
 INSERT INTO Current_Items_Table VALUES ('J0','JM0','B0','S0','H0','HP0','FR0','TT0','G0','C0','CP0','T0','K0','N0','NM0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,40,150),(2,5,60,150),(3,6,80,180);
+INSERT INTO Level_Info VALUES (1,4,40,150),(2,5,60,150),(3,6,80,180),
+	(4,6,85,185),(5,6,90,190),(6,7,95,195),(7,7,100,200),(8,7,105,205),(9,8,110,210),(10,8,115,215),
+	(11,8,120,220),(12,9,125,225),(13,9,130,230),(14,9,135,235),(15,10,140,240),(16,10,145,245),(17,10,150,250),
+	(18,11,155,255),(19,11,160,260),(20,11,165,265),(21,12,170,270),(22,12,175,275),(23,12,180,280),(24,13,185,285),
+	(25,13,190,290),(26,13,195,295),(27,14,200,300),(28,14,205,305),(29,14,210,310),(30,15,215,315),(31,15,220,320),
+	(32,15,225,325),(33,16,230,330),(34,16,235,335),(35,16,240,340),(36,17,245,345),(37,17,250,350),(38,17,255,355),
+	(39,18,260,360),(40,18,265,365);
 
 -- Tags are the ones a served item carries (MovementChocolate.OrdersChecking, :1238-1256): H chocolate on a plate,
 -- with strawberry T / kiwi K (HT, HK, HTK); C candy on a plate (CT, CK, CTK); J juice; N cotton candy.
 -- The batter stages (W, QW, WX, QWX, Y, QY, YZ, QYZ, LH, LC, FH, FC) are never served. The first customer of
 -- level 1 orders the chocolate: the chocolate demo ends when the frozen chocolate is put on a plate (tag H, :1021-1031).
+-- The toppings alone (T, K, TK) are never ordered: OrdersChecking delivers only chocolate and candy plates, juice and
+-- cotton candy. One row per customer, Level1..Level40 in order, ten a line.
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('H','HT','C'),
-	('J','H','HT'),
-	('H,J','J','C,J'),
-	('H','HT,J','CT'),
-	(NULL,'H','H,J'),
-	(NULL,NULL,'HT');
+INSERT INTO Order_Management VALUES
+	('H','HT','C','HK','HTK','CTK','CK,N','H,J','CT,N','HTK,J',
+		'C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J',
+		'CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N','HT,J',
+		'CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J'),
+	('J','H','HT','CK','N','CTK','HT','CK','H','CT',
+		'HTK','C','HK','CTK','HT','CK','H','CT','HTK','C',
+		'HK','CTK','HT','CK','H','CT','HTK','C','HK','CTK',
+		'HT','CK','H','CT','HTK','C','HK','CTK','HT','CK'),
+	('H,J','J','C,J','HK,J','HK,J','HK,N','CTK,J','HT,N','CK,J','H,N',
+		'CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N',
+		'C,J','HK,N','CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N','C,J','HK,N',
+		'CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N'),
+	('H','HT,J','CT','CT,J','HT,J','C,N','HK,J','CTK,N','HT,J','CK,N',
+		'H,J','CT,N','HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N',
+		'HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N',
+		'HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N'),
+	(NULL,'H','H,J','J','N','J','N','J','N','J',
+		'N','J','N','J','N','J','N','J','N','J',
+		'N','J','N','J','N','J','N','J','N','J',
+		'N','J','N','J','N','J','N','J','N','J'),
+	(NULL,NULL,'HT','C,J','CK,N','CT,J','HTK,N','C,J','HK,N','CTK,J',
+		'HT,N','CK,J','H,N','CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J',
+		'H,N','CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J','H,N','CT,J',
+		'HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N','C,J'),
+	(NULL,NULL,NULL,NULL,NULL,'H,N','CT,J','HTK,N','C,J','HK,N',
+		'CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N',
+		'CK,J','H,N','CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J','H,N',
+		'CT,J','HTK,N','C,J','HK,N','CTK,J','HT,N','CK,J','H,N','CT,J','HTK,N'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'HTK','C',
+		'HK','CTK','HT','CK','H','CT','HTK','C','HK','CTK',
+		'HT','CK','H','CT','HTK','C','HK','CTK','HT','CK',
+		'H','CT','HTK','C','HK','CTK','HT','CK','H','CT'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,'HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J',
+		'CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N','HT,J',
+		'CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,'J','N','J','N','J','N',
+		'J','N','J','N','J','N','J','N','J','N',
+		'J','N','J','N','J','N','J','N','J','N'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,'H','CT','HTK',
+		'C','HK','CTK','HT','CK','H','CT','HTK','C','HK',
+		'CTK','HT','CK','H','CT','HTK','C','HK','CTK','HT'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		'HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N',
+		'HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J','CTK,N'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,'HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J',
+		'C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N','HTK,J','C,N','HK,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,'HT','CK','H','CT',
+		'HTK','C','HK','CTK','HT','CK','H','CT','HTK','C'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'J',
+		'N','J','N','J','N','J','N','J','N','J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,'HTK,J','C,N','HK,J','CTK,N','HT,J','CK,N','H,J','CT,N'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,'HK','CTK','HT','CK','H'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+		NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'HT,N','CK,J');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble
 -- sprite, as DBChocolate's getXImage() builds it: H = choco powder, C = colors, T = strawberry, K = kiwi).
