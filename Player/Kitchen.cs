@@ -36,6 +36,7 @@ namespace Player {
 			if (restaurant == 1) FastFoodCounter(db, uiRoot);
 			else if (restaurant == 2) SeaFoodCounter(db, uiRoot);
 			else if (restaurant == 3) ChineseCounter(db, uiRoot);
+			else if (restaurant == 10) TribalCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -253,6 +254,64 @@ namespace Player {
 			}
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// Tribal's counter: the Plates, FreshFish and FreshChicken trays (ItemPlacingTribal by tag; nothing in Tribal's
+		/// code turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
+		/// DBTribal.plates; FreshFish/FreshChicken: child 2 the burnt look, child 4 the detection that a plate reacts to);
+		/// the lemon and green chilli (L, G on their plates, child 0 their detection); the ButterMilkPot, CoconutBunch and
+		/// BambooRicePot machines (TribalInstantMachine by name, child 0 the particle) and the "_TribalFood/" products
+		/// they make (B and O served, BR put on a plate); DBTribal.butterMilkHelp, hidden until the tutorial shows it.
+		static void TribalCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementTribal");
+			// Guess: a plate carries the kinematic body that MovementTribal gives it back (AddRigidbody), so that the
+			// triggers of the items put on it reach it from its first use.
+			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingTribal");
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			plateTray.SetActive(true);
+			foreach (string kind in new[] { "Fish", "Chicken" }) {
+				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal");
+				foreach (GameObject item in items) {
+					item.transform.GetChild(4).tag = "Detection";
+					item.transform.GetChild(4).name = kind + "Detection";
+				}
+				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingTribal");
+				Set(tray, "fresh" + kind, items);
+				tray.SetActive(true);
+			}
+			// The toppings and machines stand apart from the plates, the grills and the customers (guess).
+			string[] toppings = { "lemonPlate", "L", "Lemon", "greenChilliPlate", "G", "GreenChilli" };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject plate = Part(Obj(toppings[i], null), 'S');
+				plate.transform.position = new Vector3(-4 + i, -6, 0);
+				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementTribal")[0];
+				topping.transform.GetChild(0).tag = "Detection";
+				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
+				topping.SetActive(true);
+			}
+			string[] machines = { "ButterMilkPot", "CoconutBunch", "BambooRicePot" };
+			GameObject[] machine = machines.Select((name, i) => Shape(Part(Part(Part(Obj(name, null, "TribalInstantMachine"), 'S'), 'C'), 'U'), "1P")).ToArray();
+			for (int i = 0; i < machine.Length; i++) {
+				machine[i].transform.position = new Vector3(3 + 2 * i, -6, 0);
+				Set(machine[i], "butterMilkPot", machine[0]); Set(machine[i], "coconutBunch", machine[1]); Set(machine[i], "bambooRicePot", machine[2]);
+			}
+			string[] products = { "ButterMilk", "B", "Coconut", "O", "BambooRice", "BR" };
+			for (int i = 0; i < products.Length; i += 2) {
+				GameObject product = Prefab(products[i], products[i] == "BambooRice" ? "1C" : "", "SCUEW");
+				if (product.transform.childCount > 0) {
+					product.transform.GetChild(0).name = "BambooRiceDetection";
+					product.transform.GetChild(0).tag = "Detection";
+				}
+				product.AddComponent<MovementTribal>();
+				product.tag = products[i + 1];
+				product.layer = 10;
+				Resources.Register("_TribalFood/" + products[i], product);
+			}
+			hidden.Add("butterMilkHelp");
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).

@@ -1,5 +1,9 @@
 -- TribalDB: the Tribal restaurant (StateSelected 10, scene 11), read by DBTribal, Kitchen_Upgrade, GameOverUpdate,
 -- DatabaseUI and MainGameController. Levels 1-3 are playable: 1 fish and butter milk, 2 adds lemon, 3 adds coconut.
+-- Levels 4-40: one more customer every third level, the target 4 coins and the time 5 s more a level; each level's orders
+-- come from the dishes unlocked by then (Items_Table.Unlock_Level), each dish first at its last item's level (chicken 5,
+-- green chilli 7, bamboo rice 9), then in turn; every other customer also asks for butter milk or coconut. Lemon and green
+-- chilli alone are never ordered: MovementTribal puts them only on a plate that holds something (AddLemonToPlates).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -8,10 +12,86 @@ CREATE TABLE Current_Items_Table (ButterMilkPot TEXT NOT NULL, ButterMilk TEXT N
 INSERT INTO Current_Items_Table VALUES ('BP0','B0','F0','FG0','TT0','L0','OB0','O0','C0','CG0','G0','R0','RP0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,30,150),(2,5,45,150),(3,5,60,160);
+INSERT INTO Level_Info VALUES (1,4,30,150),(2,5,45,150),(3,5,60,160),
+  (4,5,64,165),(5,5,68,170),(6,6,72,175),(7,6,76,180),(8,6,80,185),(9,7,84,190),
+  (10,7,88,195),(11,7,92,200),(12,8,96,205),(13,8,100,210),(14,8,104,215),(15,9,108,220),
+  (16,9,112,225),(17,9,116,230),(18,10,120,235),(19,10,124,240),(20,10,128,245),(21,11,132,250),
+  (22,11,136,255),(23,11,140,260),(24,12,144,265),(25,12,148,270),(26,12,152,275),(27,13,156,280),
+  (28,13,160,285),(29,13,164,290),(30,14,168,295),(31,14,172,300),(32,14,176,305),(33,15,180,310),
+  (34,15,184,315),(35,15,188,320),(36,16,192,325),(37,16,196,330),(38,16,200,335),(39,17,204,340),
+  (40,17,208,345);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES ('F','FL','FL'),('B','B','O'),('F,B','F','FL,B'),('F','FL,B','O,F'),(NULL,'FL','FL,O');
+-- One row per customer, Level1..Level40 in order, ten a line.
+INSERT INTO Order_Management VALUES
+  ('F','FL','FL','F','C','C','FG','F','R','RG',
+    'RLG','F','FL','C','CL','FG','FLG','CG','CLG','R',
+    'RL','RG','RLG','F','FL','C','CL','FG','FLG','CG',
+    'CLG','R','RL','RG','RLG','F','FL','C','CL','FG'),
+  ('B','B','O','FL,B','CL,O','CL,B','FLG,O','FL,B','RL,O','RLG,B',
+    'F,O','FL,B','C,O','CL,B','FG,O','FLG,B','CG,O','CLG,B','R,O','RL,B',
+    'RG,O','RLG,B','F,O','FL,B','C,O','CL,B','FG,O','FLG,B','CG,O','CLG,B',
+    'R,O','RL,B','RG,O','RLG,B','F,O','FL,B','C,O','CL,B','FG,O','FLG,B'),
+  ('F,B','F','FL,B','F','CL','F','CG','C','RG','F',
+    'FL','C','CL','FG','FLG','CG','CLG','R','RL','RG',
+    'RLG','F','FL','C','CL','FG','FLG','CG','CLG','R',
+    'RL','RG','RLG','F','FL','C','CL','FG','FLG','CG'),
+  ('F','FL,B','O,F','FL,O','F,B','FL,O','CLG,B','CL,O','RLG,B','FL,O',
+    'C,B','CL,O','FG,B','FLG,O','CG,B','CLG,O','R,B','RL,O','RG,B','RLG,O',
+    'F,B','FL,O','C,B','CL,O','FG,B','FLG,O','CG,B','CLG,O','R,B','RL,O',
+    'RG,B','RLG,O','F,B','FL,O','C,B','CL,O','FG,B','FLG,O','CG,B','CLG,O'),
+  (NULL,'FL','FL,O','F','FL','C','CL','FG','FL','C',
+    'CL','FG','FLG','CG','CLG','R','RL','RG','RLG','F',
+    'FL','C','CL','FG','FLG','CG','CLG','R','RL','RG',
+    'RLG','F','FL','C','CL','FG','FLG','CG','CLG','R'),
+  (NULL,NULL,NULL,NULL,NULL,'CL,B','FG,O','FLG,B','C,O','CL,B',
+    'FG,O','FLG,B','CG,O','CLG,B','R,O','RL,B','RG,O','RLG,B','F,O','FL,B',
+    'C,O','CL,B','FG,O','FLG,B','CG,O','CLG,B','R,O','RL,B','RG,O','RLG,B',
+    'F,O','FL,B','C,O','CL,B','FG,O','FLG,B','CG,O','CLG,B','R,O','RL,B'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CL','FG',
+    'FLG','CG','CLG','R','RL','RG','RLG','F','FL','C',
+    'CL','FG','FLG','CG','CLG','R','RL','RG','RLG','F',
+    'FL','C','CL','FG','FLG','CG','CLG','R','RL','RG'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,'CLG,O','R,B','RL,O','RG,B','RLG,O','F,B','FL,O','C,B','CL,O',
+    'FG,B','FLG,O','CG,B','CLG,O','R,B','RL,O','RG,B','RLG,O','F,B','FL,O',
+    'C,B','CL,O','FG,B','FLG,O','CG,B','CLG,O','R,B','RL,O','RG,B','RLG,O'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,'RLG','F','FL','C','CL','FG',
+    'FLG','CG','CLG','R','RL','RG','RLG','F','FL','C',
+    'CL','FG','FLG','CG','CLG','R','RL','RG','RLG','F'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CL,B','FG,O','FLG,B',
+    'CG,O','CLG,B','R,O','RL,B','RG,O','RLG,B','F,O','FL,B','C,O','CL,B',
+    'FG,O','FLG,B','CG,O','CLG,B','R,O','RL,B','RG,O','RLG,B','F,O','FL,B'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    'CLG','R','RL','RG','RLG','F','FL','C','CL','FG',
+    'FLG','CG','CLG','R','RL','RG','RLG','F','FL','C'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,'RLG,O','F,B','FL,O','C,B','CL,O','FG,B','FLG,O',
+    'CG,B','CLG,O','R,B','RL,O','RG,B','RLG,O','F,B','FL,O','C,B','CL,O'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,'CL','FG','FLG','CG',
+    'CLG','R','RL','RG','RLG','F','FL','C','CL','FG'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CLG,B',
+    'R,O','RL,B','RG,O','RLG,B','F,O','FL,B','C,O','CL,B','FG,O','FLG,B'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,'RLG','F','FL','C','CL','FG','FLG','CG'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,'CL,O','FG,B','FLG,O','CG,B','CLG,O'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'CLG','R');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble sprite).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
