@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Tests.Game;
+
+namespace Tests {
+	/// Tribal levels played from the map, as a player does it through the Player's commands.
+	public class TribalTests {
+		static readonly string web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
+		bool helpShown;
+
+		/// A new install with Tribal unlocked and downloaded from the map (its level screen open).
+		static void Download() {
+			Game.Start(web);
+			Game.Run("set CFTribalFoodUnlocked 1");
+			Game.Run("press tribalLock");
+			Game.Run("wait 3");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFTribalFoodalreadyDownloaded"));
+		}
+
+		/// A fish, chicken or bamboo-rice plate: a plate from its tray (one plate at a time, so that `call Plate` names it),
+		/// the grilled item or the rice from its machine, then each topping.
+		static void Make(string dish) {
+			if (GameObject.Find("Plate") == null) Game.Run("tap PlateTray");
+			if (dish[0] == 'R') {
+				if (GameObject.Find("BambooRice(Clone)") == null) Game.Run("tap BambooRicePot");
+				Assert.True(Until(() => GameObject.Find("BambooRice(Clone)") != null, 15));
+				Game.Run("call BambooRice(Clone) CheckBambooRicePlacement");
+			} else {
+				string main = dish[0] == 'F' ? "Fish" : "Chicken";
+				Game.Run("tap " + main + "Tray");
+				Assert.True(Until(() => Item("Fresh" + main, main) != null, 15));
+				Game.Run("call Fresh" + main + " Check" + main + "Placement");
+			}
+			Game.Run("wait 0.5");
+			foreach (char topping in dish.Substring(1)) {
+				Game.Run(topping == 'L' ? "call L AddLemonToPlates" : "call G AddGreenChilliToPlates");
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Serves the orders of the seated customers, each while its customer still waits: butter milk and coconut from
+		/// their machines (started first, so that they fill while the plates are made), the rest on a plate; a plate whose
+		/// customer left meanwhile goes to the dustbin.
+		void ServeAll() {
+			foreach (string order in Orders()) {
+				if (order == "B" && GameObject.Find("ButterMilk(Clone)") == null) {
+					helpShown |= GameObject.Find("butterMilkHelp") != null;
+					Game.Run("tap ButterMilkPot");
+				} else if (order == "O" && GameObject.Find("Coconut(Clone)") == null) Game.Run("tap CoconutBunch");
+			}
+			foreach (string order in Orders()) {
+				if (!Orders().Contains(order)) continue;
+				if (order == "B" || order == "O") {
+					string product = order == "B" ? "ButterMilk(Clone)" : "Coconut(Clone)";
+					Assert.True(Until(() => GameObject.Find(product) != null, 15));
+					Game.Run("call " + product + " ServeItem");
+				} else {
+					Make(order);
+					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
+				}
+				Game.Run("wait 0.5");
+			}
+		}
+		void PlayToTheEnd() {
+			while (!Ended()) {
+				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
+				ServeAll();
+			}
+		}
+
+		/// A first play of level 1 shows the butter milk help with the second customer; a tap on the pot closes it.
+		[Fact]
+		public void LevelOneIsPlayedFromTheMapAndWon() {
+			Download();
+			Game.Run("press levels/0");
+			Game.Run("wait 5");
+			Assert.Equal("11", Scene());
+			PlayToTheEnd();
+			Assert.Equal(new[] { "B", "F" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
+			Game.Run("wait 3");
+			Assert.True(helpShown);
+			Assert.Null(GameObject.Find("butterMilkHelp"));
+			Assert.Equal(1, PlayerPrefs.GetInt("TribalDemoCompleted"));
+			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
+			Assert.True(earned >= 30);
+			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			Assert.Equal("0", Scene());
+			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
+			Game.Run("press tribalLock");
+			Game.Run("wait 1");
+			Game.Run("press levelsButton");
+			Game.Run("wait 1");
+			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Tribal") || e.StackTrace.Contains("MainGameController"));
+		}
+
+		/// Level 24 asks for every dish: fish, chicken and bamboo rice with and without lemon and green chilli, butter milk
+		/// and coconut. A fish left on its grill burns, is refused by the plates and costs its price in the dustbin.
+		[Fact]
+		public void EachDishIsMadeAndServedAndABurntFishCostsItsPrice() {
+			Download();
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=24" }, "1=1");
+			Game.Run("scene 0");
+			Play(24, "tribalLock");
+			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 10, 3)) {
+				Assert.True(Until(() => Orders().Length > 0, 30));
+				ServeAll();
+			}
+			Game.Run("tap FishTray");
+			Assert.True(Until(() => Item("FreshFish", "LastFish") != null, 20));
+			Assert.Equal("called MovementTribal.CheckFishPlacement", Game.Run("call FreshFish CheckFishPlacement"));
+			Assert.NotNull(Item("FreshFish", "LastFish"));
+			int before = PlayerPrefs.GetInt("Earnings");
+			Game.Run("call FreshFish ThrowBurntItemToDustbin");
+			Game.Run("wait 2");
+			Assert.Null(Item("FreshFish", "LastFish"));
+			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
+			PlayToTheEnd();
+			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "F", "FL", "FG", "FLG", "C", "CL", "CG", "CLG", "R", "RL", "RG", "RLG", "B", "O" });
+			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Tribal") || e.StackTrace.Contains("MainGameController"));
+		}
+	}
+}
