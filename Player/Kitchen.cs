@@ -291,8 +291,8 @@ namespace Player {
 				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
 				topping.SetActive(true);
 			}
-			string[] machines = { "ButterMilkPot", "CoconutBunch", "BambooRicePot" };
-			GameObject[] machine = machines.Select((name, i) => Shape(Part(Part(Part(Obj(name, null, "TribalInstantMachine"), 'S'), 'C'), 'U'), "1P")).ToArray();
+			GameObject[] machine = new[] { "ButterMilkPot", "CoconutBunch", "BambooRicePot" }
+				.Select(name => Shape(Part(Part(Part(Obj(name, null, "TribalInstantMachine"), 'S'), 'C'), 'U'), "1P")).ToArray();
 			for (int i = 0; i < machine.Length; i++) {
 				machine[i].transform.position = new Vector3(3 + 2 * i, -6, 0);
 				Set(machine[i], "butterMilkPot", machine[0]); Set(machine[i], "coconutBunch", machine[1]); Set(machine[i], "bambooRicePot", machine[2]);
