@@ -43,6 +43,7 @@ namespace Player {
 			else if (restaurant == 8) SushiCounter(db, uiRoot);
 			else if (restaurant == 9) ChocolateCounter(db, uiRoot);
 			else if (restaurant == 10) TribalCounter(db, uiRoot);
+			else if (restaurant == 11) SaladCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -756,6 +757,62 @@ namespace Player {
 			hidden.Add("butterMilkHelp");
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// Salad's counter: the Plates tray (ItemPlacingSalad) with its plates (layer 10, served; also DBSalad.plates); the
+		/// mango, strawberry, kiwi and cheese trays, each holding its item (M, S, K, C: child 0 the detection that a plate
+		/// reacts to), the tomato, cucumber, leaf and capsicum plants, each holding its vegetable (T, U, L, A, also
+		/// DBSalad.vegetableArray), which MouseDown washes at the basin (the paths twashing.., the water tap) and cuts on the
+		/// board (tcutting.., its Animator); the juice machine (child 0 its animation, also MainGameController.colaMachine)
+		/// and the juice glasses. DBSalad turns on the kiwi, cheese and vegetable trays by level. Positions are guesses
+		/// (UI Root's units), apart from the plates, the counter's items and the customers.
+		static void SaladCounter(GameObject db, GameObject uiRoot) {
+			foreach (string help in new[] { "tomatoHelp", "waterTap", "MangoTapHelp" }) hidden.Add(help);
+			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSalad");
+			GameObject plateTray = Tray("Plates", "Plates", uiRoot, "ItemPlacingSalad");
+			plateTray.transform.localPosition = new Vector3(100, -2500, 0);
+			plateTray.SetActive(true);
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			string[] items = { "mangoObj M Mango", "strawberryObj S Strawberry", "kiwiObj K Kiwi", "cheeseObj C Cheese",
+				"tomatoObj T Tomato", "cucumberObj U Cucumber", "leafObj L Leaf", "capsicumObj A Capsicum" };
+			var vegetables = new System.Collections.Generic.List<BoxCollider>();
+			for (int i = 0; i < items.Length; i++) {
+				string[] words = items[i].Split(' ');
+				GameObject tray = Part(Obj(words[0], uiRoot), 'S');
+				tray.transform.localPosition = new Vector3(i < 4 ? -2400 + 400 * i : 1500 + 400 * (i - 4), -2300, 0);
+				tray.transform.localScale = new Vector3(300, 300, 1);
+				GameObject item = Part(Part(Part(Part(Obj(words[1], tray, "MovementSalad"), 'S'), 'C'), 'E'), 'U');
+				item.tag = words[1];
+				Part(Obj(words[2] + "Detection", item), 'C').tag = "Detection";
+				if (i >= 4) {
+					item.AddComponent<Animator>().enabled = false;
+					vegetables.Add(item.GetComponent<BoxCollider>());
+				}
+				Set(db, words[0], tray);
+				if (i >= 2) tray.SetActive(false);
+			}
+			Set(db, "vegetableArray", vegetables.ToArray());
+			// The wash basin and the cutting board: the end points of each vegetable's paths (capsicum's are "c").
+			foreach (char letter in "tulc") {
+				GameObject paths = Obj(letter + "Paths", null);
+				iTweenPath washing = paths.AddComponent<iTweenPath>(), cutting = paths.AddComponent<iTweenPath>();
+				washing.pathName = letter + "washing";
+				washing.nodes.Add(new Vector3(5.5f, -1.5f, 0));
+				cutting.pathName = letter + "cutting";
+				cutting.nodes.Add(new Vector3(5.5f, -3.5f, 0));
+			}
+			GameObject machine = Shape(Part(Obj("JuiceMachine", uiRoot), 'S'), "1SA");
+			machine.transform.localPosition = new Vector3(-2800, -700, 0);
+			Set(db, "juiceMachineObj", Shared(machine, "colaMachine"));
+			Resources.Register("_SaladFood/emptyGlass", Prefab("emptyGlass", "1P,1(1I)", "SU"));
+			GameObject full = Prefab("fullGlass", "", "SCUE");
+			full.AddComponent<MovementSalad>();
+			full.tag = "J";
+			full.layer = 10;
+			Resources.Register("_SaladFood/fullGlass", full);
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementSalad item in made.Select(g => g.GetComponent<MovementSalad>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).

@@ -3,6 +3,11 @@
 -- Levels 1-3 are playable: 1 mango, strawberry and juice (DBSalad always shows the mango and strawberry trays and
 -- the juice machine), 2 adds kiwi, 3 adds tomato (the tomato demo runs at level 3, CustomerController.cs:444-450).
 -- Cheese 4, cucumber 5, leaf 6, capsicum 7 are guesses.
+-- Levels 4-40: one more customer every third level, the target 5 coins and the time 5 s more a level; each level's
+-- orders come from the dishes unlocked by then, each dish first at or soon after its last item's level (the cheese
+-- plates 4-5, TU 5, TL, UL, TUL 6, the capsicum plates 7-8), then in turn; every other customer also asks for juice.
+-- A plate of one fruit or one vegetable alone is never ordered from level 4 on: MovementSalad.OrdersChecking delivers
+-- only plates of two or more items (and juice).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -13,17 +18,88 @@ CREATE TABLE Current_Items_Table (JuiceMachine TEXT NOT NULL, Mango TEXT NOT NUL
 INSERT INTO Current_Items_Table VALUES ('J0','M0','S0','TT0','T0','L0','C0','A0','K0','U0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,40,120),(2,5,60,130),(3,5,70,150);
+INSERT INTO Level_Info VALUES (1,4,40,120),(2,5,60,130),(3,5,70,150),
+  (4,5,75,155),(5,5,80,160),(6,5,85,165),(7,6,90,170),(8,6,95,175),(9,6,100,180),
+  (10,7,105,185),(11,7,110,190),(12,7,115,195),(13,8,120,200),(14,8,125,205),(15,8,130,210),
+  (16,9,135,215),(17,9,140,220),(18,9,145,225),(19,10,150,230),(20,10,155,235),(21,10,160,240),
+  (22,11,165,245),(23,11,170,250),(24,11,175,255),(25,12,180,260),(26,12,185,265),(27,12,190,270),
+  (28,13,195,275),(29,13,200,280),(30,13,205,285),(31,14,210,290),(32,14,215,295),(33,14,220,300),
+  (34,15,225,305),(35,15,230,310),(36,15,235,315),(37,16,240,320),(38,16,245,325),(39,16,250,330),
+  (40,17,255,335);
 
 -- Tags (MovementSalad.Itemsmatching): fruit bowls M mango, S strawberry, K kiwi with C cheese; vegetable bowls T tomato,
 -- U cucumber, L leaf, A capsicum; J juice. The first customer of level 3 orders the tomato (its demo).
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('M','K','T'),
-	('J','MK','MS,J'),
-	('MS','S,J','T,J'),
-	('M,J','MS','MK'),
-	(NULL,'MSK','T');
+-- One row per customer, Level1..Level40 in order, ten a line.
+INSERT INTO Order_Management VALUES
+  ('M','K','T','SK','MKC','TL','TA','TULA','MKC','TUL',
+    'TULA','KC','UL','TULA','MSC','TA','SK','TU','TLA','MKC',
+    'TUA','KC','LA','KC','LA','MSC','ULA','SKC','MS','UL',
+    'MC','TUA','MSKC','SK','LA','MSKC','MSK','ULA','UL','MSC'),
+  ('J','MK','MS,J','MC,J','SKC,J','UL,J','UA,J','MSK,J','SKC,J','TA,J',
+    'MS,J','MSC,J','TUL,J','MS,J','MKC,J','UA,J','MSK,J','TL,J','TULA,J','SKC,J',
+    'ULA,J','MSC,J','TUA,J','MSC,J','TUA,J','MKC,J','TLA,J','MSKC,J','MK,J','TUL,J',
+    'SC,J','ULA,J','TU,J','MSK,J','TUA,J','TU,J','MC,J','TLA,J','TUL,J','MKC,J'),
+  ('MS','S,J','T,J','SC','MSKC','TUL','LA','MC','MSKC','UA',
+    'MK','MKC','TA','MK','SKC','LA','MC','UL','MS','MSKC',
+    'TLA','MKC','ULA','MKC','ULA','SKC','TULA','TU','SK','TA',
+    'KC','TLA','TL','MC','ULA','TL','SC','TULA','TA','SKC'),
+  ('M,J','MS','MK','KC,J','TU,J','MK,J','TUA,J','SC,J','TU,J','LA,J',
+    'SK,J','SKC,J','UA,J','SK,J','MSKC,J','TUA,J','SC,J','TUL,J','MK,J','TU,J',
+    'TULA,J','SKC,J','TLA,J','SKC,J','TLA,J','MSKC,J','MS,J','TL,J','MSK,J','UA,J',
+    'MSC,J','TULA,J','UL,J','SC,J','TLA,J','UL,J','KC,J','MS,J','UA,J','MSKC,J'),
+  (NULL,'MSK','T','MSC','MS','SK','ULA','KC','TL','TUA',
+    'MSK','MSKC','LA','MSK','TU','ULA','KC','TA','SK','TL',
+    'MS','MSKC','TULA','MSKC','TULA','TU','MK','UL','MC','LA',
+    'MKC','MS','TUL','KC','TULA','TUL','MSC','MK','LA','TU'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,'TLA,J','MSC,J','UL,J','ULA,J',
+    'MC,J','TU,J','TUA,J','MC,J','TL,J','TLA,J','MSC,J','UA,J','MSK,J','UL,J',
+    'MK,J','TU,J','MS,J','TU,J','MS,J','TL,J','SK,J','TUL,J','SC,J','TUA,J',
+    'SKC,J','MK,J','TA,J','MSC,J','MS,J','TA,J','MKC,J','SK,J','TUA,J','TL,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'TLA',
+    'SC','TL','ULA','SC','UL','TULA','MKC','LA','MC','TUL',
+    'SK','TL','MK','TL','MK','UL','MSK','TA','KC','ULA',
+    'MSKC','SK','UA','MKC','MK','UA','SKC','MSK','ULA','UL'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,'TLA,J','KC,J','TUL,J','MS,J','SKC,J','TUA,J','SC,J','TA,J',
+    'MSK,J','UL,J','SK,J','UL,J','SK,J','TUL,J','MC,J','UA,J','MSC,J','TLA,J',
+    'TU,J','MSK,J','LA,J','SKC,J','SK,J','LA,J','MSKC,J','MC,J','TLA,J','TUL,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,'MK','MSKC','ULA','KC','UA',
+    'MC','TUL','MSK','TUL','MSK','TA','SC','LA','MKC','TULA',
+    'TL','MC','TUA','MSKC','MSK','TUA','TU','SC','TULA','TA'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MSC,J','LA,J',
+    'SC,J','TA,J','MC,J','TA,J','MC,J','UA,J','KC,J','TUA,J','SKC,J','MS,J',
+    'UL,J','SC,J','ULA,J','TU,J','MC,J','ULA,J','TL,J','KC,J','MS,J','UA,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,'UA','SC','UA','SC','LA','MSC','ULA','MSKC','MK',
+    'TUL','KC','TLA','TL','SC','TLA','UL','MSC','MK','LA'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,'KC,J','TUA,J','MKC,J','TLA,J','TU,J','SK,J',
+    'TA,J','MSC,J','TULA,J','UL,J','KC,J','TULA,J','TUL,J','MKC,J','SK,J','TUA,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,'TULA','TL','MSK',
+    'UA','MKC','MS','TUL','MSC','MS','TA','SKC','MSK','ULA'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    'LA,J','SKC,J','MK,J','TA,J','MKC,J','MK,J','UA,J','MSKC,J','MC,J','TLA,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,'UA','SKC','SK','LA','TU','SC','TULA'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,'TUA,J','TL,J','KC,J','MS,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MK');
 
 -- Item_Id = product tag; Item1..Item4 = the current item ids in tag-letter order (their concatenation is the bubble
 -- sprite, as DBSalad's getXImage() build it). J is the juice machine's id: its upgrade replaces J0 by J1.. here too.
