@@ -764,8 +764,9 @@ namespace Player {
 		/// reacts to), the tomato, cucumber, leaf and capsicum plants, each holding its vegetable (T, U, L, A, also
 		/// DBSalad.vegetableArray), which MouseDown washes at the basin (the paths twashing.., the water tap) and cuts on the
 		/// board (tcutting.., its Animator); the juice machine (child 0 its animation, also MainGameController.colaMachine)
-		/// and the juice glasses. DBSalad turns on the kiwi, cheese and vegetable trays by level. Positions are guesses
-		/// (UI Root's units), apart from the plates, the counter's items and the customers.
+		/// and the juice glasses. DBSalad turns on the kiwi, cheese and vegetable trays by level; the tomato help and the water
+		/// tap are hidden until the game shows them (NewHelp.MangoTapHelp is Sushi's and stays hidden here). Positions and
+		/// sizes are guesses (UI Root's units) that keep the trays, the basin and the board apart from the plates and customers.
 		static void SaladCounter(GameObject db, GameObject uiRoot) {
 			foreach (string help in new[] { "tomatoHelp", "waterTap", "MangoTapHelp" }) hidden.Add(help);
 			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSalad");
