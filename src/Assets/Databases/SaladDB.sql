@@ -1,13 +1,13 @@
 -- SaladDB: the Salad restaurant (StateSelected 11, scene 12), read by DBSalad, Kitchen_Upgrade, GameOverUpdate,
 -- Game_Complition, DatabaseUI and MainGameController. IDs are TEXT, numbers INTEGER; no NULL in a read column.
 -- Levels 1-3 are playable: 1 mango, strawberry and juice (DBSalad always shows the mango and strawberry trays and
--- the juice machine), 2 adds kiwi, 3 adds tomato (the tomato demo runs at level 3, CustomerController.cs:444-450).
--- Cheese 4, cucumber 5, leaf 6, capsicum 7 are guesses.
+-- the juice machine), 2 adds kiwi, 3 adds tomato and cucumber (the tomato demo runs at level 3,
+-- CustomerController.cs:444-450). Cheese 4, cucumber 3, leaf 6, capsicum 7 are guesses.
 -- Levels 4-40: one more customer every third level, the target 5 coins and the time 5 s more a level; each level's
 -- orders come from the dishes unlocked by then, each dish first at or soon after its last item's level (the cheese
--- plates 4-5, TU 5, TL, UL, TUL 6, the capsicum plates 7-8), then in turn; every other customer also asks for juice.
--- A plate of one fruit or one vegetable alone is never ordered from level 4 on: MovementSalad.OrdersChecking delivers
--- only plates of two or more items (and juice).
+-- plates 4-5, TU 3, TL, UL, TUL 6, the capsicum plates 7-8), then in turn; every other customer also asks for juice.
+-- A plate of one fruit or one vegetable alone is never ordered: MovementSalad.OrdersChecking delivers only plates of
+-- two or more items (and juice).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -28,11 +28,11 @@ INSERT INTO Level_Info VALUES (1,4,40,120),(2,5,60,130),(3,5,70,150),
   (40,17,255,335);
 
 -- Tags (MovementSalad.Itemsmatching): fruit bowls M mango, S strawberry, K kiwi with C cheese; vegetable bowls T tomato,
--- U cucumber, L leaf, A capsicum; J juice. The first customer of level 3 orders the tomato (its demo).
+-- U cucumber, L leaf, A capsicum; J juice. The first customer of level 3 orders tomato and cucumber (the tomato demo).
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
 -- One row per customer, Level1..Level40 in order, ten a line.
 INSERT INTO Order_Management VALUES
-  ('M','K','T','SK','MKC','TL','TA','TULA','MKC','TUL',
+  ('MS','MK','TU','SK','MKC','TL','TA','TULA','MKC','TUL',
     'TULA','KC','UL','TULA','MSC','TA','SK','TU','TLA','MKC',
     'TUA','KC','LA','KC','LA','MSC','ULA','SKC','MS','UL',
     'MC','TUA','MSKC','SK','LA','MSKC','MSK','ULA','UL','MSC'),
@@ -40,15 +40,15 @@ INSERT INTO Order_Management VALUES
     'MS,J','MSC,J','TUL,J','MS,J','MKC,J','UA,J','MSK,J','TL,J','TULA,J','SKC,J',
     'ULA,J','MSC,J','TUA,J','MSC,J','TUA,J','MKC,J','TLA,J','MSKC,J','MK,J','TUL,J',
     'SC,J','ULA,J','TU,J','MSK,J','TUA,J','TU,J','MC,J','TLA,J','TUL,J','MKC,J'),
-  ('MS','S,J','T,J','SC','MSKC','TUL','LA','MC','MSKC','UA',
+  ('MS','SK,J','TU,J','SC','MSKC','TUL','LA','MC','MSKC','UA',
     'MK','MKC','TA','MK','SKC','LA','MC','UL','MS','MSKC',
     'TLA','MKC','ULA','MKC','ULA','SKC','TULA','TU','SK','TA',
     'KC','TLA','TL','MC','ULA','TL','SC','TULA','TA','SKC'),
-  ('M,J','MS','MK','KC,J','TU,J','MK,J','TUA,J','SC,J','TU,J','LA,J',
+  ('MS,J','MS','MK','KC,J','TU,J','MK,J','TUA,J','SC,J','TU,J','LA,J',
     'SK,J','SKC,J','UA,J','SK,J','MSKC,J','TUA,J','SC,J','TUL,J','MK,J','TU,J',
     'TULA,J','SKC,J','TLA,J','SKC,J','TLA,J','MSKC,J','MS,J','TL,J','MSK,J','UA,J',
     'MSC,J','TULA,J','UL,J','SC,J','TLA,J','UL,J','KC,J','MS,J','UA,J','MSKC,J'),
-  (NULL,'MSK','T','MSC','MS','SK','ULA','KC','TL','TUA',
+  (NULL,'MSK','TU','MSC','MS','SK','ULA','KC','TL','TUA',
     'MSK','MSKC','LA','MSK','TU','ULA','KC','TA','SK','TL',
     'MS','MSKC','TULA','MSKC','TULA','TU','MK','UL','MC','LA',
     'MKC','MS','TUL','KC','TULA','TUL','MSC','MK','LA','TU'),
@@ -186,10 +186,10 @@ INSERT INTO Items_Table VALUES
 	('K1',12,0,0,2,500,2,'K1'),
 	('K2',14,0,0,2,1000,5,'K2'),
 	('K3',16,0,0,2,0,0,'K3'),
-	('U0',8,0,0,5,200,0,'U0'),
-	('U1',10,0,0,5,500,2,'U1'),
-	('U2',12,0,0,5,1000,5,'U2'),
-	('U3',14,0,0,5,0,0,'U3');
+	('U0',8,0,0,3,200,0,'U0'),
+	('U1',10,0,0,3,500,2,'U1'),
+	('U2',12,0,0,3,1000,5,'U2'),
+	('U3',14,0,0,3,0,0,'U3');
 
 -- The Kitchen list (Kitchen_Upgrade.cs:990-1038): Number = row position = childNum, Item = the Current_Items_Table
 -- column, FullName as the purchase code compares it. Item is NOCASE because DBSalad.cs:155 asks for 'juiceMachine'.
@@ -205,7 +205,7 @@ INSERT INTO Upgrade_Table VALUES
 	(6,'Cheese','Cheese','C0',0,4),
 	(7,'Capsicum','Capsicum','A0',0,7),
 	(8,'Kiwi','Kiwi','K0',0,2),
-	(9,'Cucumber','Cucumber','U0',0,5);
+	(9,'Cucumber','Cucumber','U0',0,3);
 
 CREATE TABLE Score_Table (Level_No INTEGER, Total_Coins INTEGER, Earned_Now INTEGER, Tips INTEGER, Served INTEGER, Lost INTEGER, Stars INTEGER);
 
