@@ -43,6 +43,7 @@ namespace Player {
 			else if (restaurant == 8) SushiCounter(db, uiRoot);
 			else if (restaurant == 9) ChocolateCounter(db, uiRoot);
 			else if (restaurant == 10) TribalCounter(db, uiRoot);
+			else if (restaurant == 14) IceCreamCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -757,6 +758,64 @@ namespace Player {
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// IceCream's counter: the GlassCups and PaperCups trays and the ConeMachine (ItemPlacingIceCream by tag; DBIceCream
+		/// turns nothing on by level, so they are out from the start) with their pools of cups ("Plate", as MovementIceCream
+		/// names them: layer 10, served; a glass cup's child 0 the hot chocolate's pour) and cones (child 0 the filling);
+		/// the pink and green cream (P, G: child 0 of their tubs, whose child 1 is the scoop beside them), fruits (F) and
+		/// sprinkles (S), each with the detection child that a cup's trigger looks for; the hot chocolate (H) on its machine,
+		/// which refills it (child 1's image, child 2's particles); the coffee glasses. DBIceCream.glassCupsObjs and
+		/// paperCupObjs are the pools; coneKeeper, the bunch of cones, shows when the machine has made them.
+		static void IceCreamCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] glassCups = Pool("Plate", 2, uiRoot, "1A", 10, "MovementIceCream"), paperCups = Pool("Plate", 2, uiRoot, "", 10, "MovementIceCream");
+			GameObject[] cones = Pool("Cone", 3, uiRoot, "1A", 10, "MovementIceCream");
+			// Guess: an item's collider, which RR turns off when it comes out, is on again when its tween ends (EnablingBoxCollider,
+			// which nothing in the scripts calls for cups and cones, wired to TweenPosition's On Finished in the scene).
+			foreach (GameObject item in glassCups.Concat(paperCups).Concat(cones)) {
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
+				if (item.transform.childCount > 0) item.transform.GetChild(0).gameObject.SetActive(false);
+			}
+			GameObject glassTray = Tray("GlassCups", "GlassCups", uiRoot, "ItemPlacingIceCream"), paperTray = Tray("PaperCups", "PaperCups", uiRoot, "ItemPlacingIceCream");
+			Set(glassTray, "glassCup", glassCups); Set(paperTray, "paperCup", paperCups);
+			Set(db, "glassCupsObjs", glassCups); Set(db, "paperCupObjs", paperCups);
+			// Guess: the cone machine is one object, tapped to make cones (ConeMaker) and to take a made one (ItemPlacingIceCream);
+			// child 0 its particles, children 1-3 what each machine's upgrade shows while it works.
+			GameObject machine = Shape(Tray("ConeMachine", "ConeMachine", uiRoot, "ItemPlacingIceCream"), "1P,3");
+			machine.AddComponent<ConeMaker>();
+			for (int i = 1; i < 4; i++) machine.transform.GetChild(i).gameObject.SetActive(false);
+			Set(machine, "cone", cones);
+			Set(machine, "coneMachine", machine);
+			foreach (GameObject tray in new[] { glassTray, paperTray, machine }) tray.SetActive(true);
+			hidden.Add("coneKeeper");
+			shapes["coneKeeper"] = "S";
+			// The creams, fruits and sprinkles stand below the cups that they go onto, apart from each other and the customers
+			// (guess); their detection boxes are off until one is carried (UpdateSortingLayer turns them on).
+			string[] toppings = { "P", "PinkCream", "Pink", "G", "GreenCream", "Green", "F", "F", "Fruits", "S", "S", "Sprinkles" };
+			float[] x = { -1.5f, -4.5f, -0.5f, -3.5f };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject tub = Shape(Part(Obj(toppings[i + 2] + "Tray", null), 'S'), "");
+				tub.transform.position = new Vector3(x[i / 3], -4.5f, 0);
+				GameObject item = Part(Part(Part(Part(Obj(toppings[i], tub, "MovementIceCream"), 'S'), 'C'), 'E'), 'U');
+				item.tag = toppings[i + 1];
+				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
+				detection.tag = "Detection";
+				detection.GetComponent<BoxCollider>().enabled = false;
+				Part(Obj("1", tub), 'S');
+			}
+			GameObject chocolate = Part(Obj("HotChocolateMachine", null), 'S');
+			chocolate.transform.position = new Vector3(0.5f, -4.5f, 0);
+			GameObject hot = Shape(Part(Part(Part(Part(Obj("H", chocolate, "MovementIceCream"), 'S'), 'C'), 'E'), 'U'), "1C,1(1I),1(1,1P)");
+			hot.tag = "H";
+			hot.transform.GetChild(0).name = "HotChocolateDetection";
+			hot.transform.GetChild(0).tag = "Detection";
+			var empty = Prefab("emptyGlass", "1,1(1I)", "SU");
+			empty.transform.GetChild(1).gameObject.AddComponent<Canvas>();
+			Resources.Register("_IceCreamFood/emptyGlass", empty);
+			var full = Prefab("fullGlass", "", "SCUE");
+			full.AddComponent<MovementIceCream>();
+			full.tag = "J";
+			full.layer = 10;
+			Resources.Register("_IceCreamFood/fullGlass", full);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

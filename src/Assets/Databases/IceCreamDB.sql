@@ -7,16 +7,78 @@ CREATE TABLE Current_Items_Table (CoffeeMachine TEXT NOT NULL, Coffee TEXT NOT N
 INSERT INTO Current_Items_Table VALUES ('JM0','J0','P0','GT0','F0','H0','G0','PT0','CM0','C0','S0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,5,40,150),(2,5,50,150),(3,6,70,170);
+INSERT INTO Level_Info VALUES (1,5,40,150),(2,5,50,150),(3,6,70,170),
+	(4,6,75,175),(5,6,80,180),(6,6,85,185),(7,6,90,190),(8,7,95,195),(9,7,100,200),(10,7,105,205),(11,7,110,210),(12,8,115,215),
+	(13,8,120,220),(14,8,125,225),(15,8,130,230),(16,9,135,235),(17,9,140,240),(18,9,145,245),(19,9,150,250),(20,10,155,255),(21,10,160,260),
+	(22,10,165,265),(23,10,170,270),(24,11,175,275),(25,11,180,280),(26,11,185,285),(27,11,190,290),(28,12,195,295),(29,12,200,300),(30,12,205,305),
+	(31,12,210,310),(32,13,215,315),(33,13,220,320),(34,13,225,325),(35,13,230,330),(36,14,235,335),(37,14,240,340),(38,14,245,345),(39,14,250,350),
+	(40,15,255,355);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('P','GS','PH'),
-	('G','P','GS'),
-	('P,J','G,J','PFH'),
-	('G','GS','P,J'),
-	('J','P,J','G'),
-	(NULL,NULL,'PH,J');
+-- One row per customer (row k: the k-th customer of each level), one column per level; NULL: no such customer.
+-- Each dish is first ordered where its last item unlocks (the cones at 4, whose customers ask for every dish).
+-- PSH and PFSH are never ordered: MovementIceCream.AddSprinklesToPlates puts sprinkles only on paper cups.
+INSERT INTO Order_Management VALUES
+	('P','GS','PH','WC','P,J','YC','PFH','XC,G','PH,XC','GS',
+	 'GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G',
+	 'PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC',
+	 'PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC'),
+	('G','P','GS','PH,G','GS','GS,J','WC','PFH,J','G,YC','PH',
+	 'P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J',
+	 'G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J',
+	 'WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC'),
+	('P,J','G,J','PFH','XC,J','PH','P,WC','P,J','YC','PFH','XC,G',
+	 'PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC',
+	 'PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC',
+	 'P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC'),
+	('G','GS','P,J','GS','XC,G','PH,XC','GS','GS,J','WC','PFH,J',
+	 'G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J',
+	 'WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC',
+	 'GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH'),
+	('J','P,J','G','PFH,YC','PFH,J','G,YC','PH','P,WC','P,J','YC',
+	 'PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC',
+	 'P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC',
+	 'PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC'),
+	(NULL,NULL,'PH,J','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J',
+	 'WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC',
+	 'GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH',
+	 'XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,'G,YC','PH','P,WC',
+	 'P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC',
+	 'PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC',
+	 'PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,'GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH',
+	 'XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J',
+	 'YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,'XC,G','PH,XC','GS','GS,J','WC',
+	 'PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS',
+	 'GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC','PFH','XC,G'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'P,J',
+	 'YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH',
+	 'P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J','WC','PFH,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,'G,YC','PH','P,WC','P,J','YC','PFH','XC,G',
+	 'PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC','P,J','YC'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,'GS,J','WC','PFH,J',
+	 'G,YC','PH','P,WC','P,J','YC','PFH','XC,G','PH,XC','GS','GS,J'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,'XC,G','PH,XC','GS','GS,J','WC','PFH,J','G,YC','PH','P,WC'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,'P,J','YC','PFH','XC,G','PH,XC'),
+	(NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+	 NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'G,YC');
 
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
 	Item3 TEXT NOT NULL DEFAULT '', Item4 TEXT NOT NULL DEFAULT '');
