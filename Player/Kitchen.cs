@@ -793,14 +793,14 @@ namespace Player {
 			string[] toppings = { "P", "PinkCream", "Pink", "G", "GreenCream", "Green", "F", "F", "Fruits", "S", "S", "Sprinkles" };
 			float[] x = { -1.5f, -4.5f, -0.5f, -3.5f };
 			for (int i = 0; i < toppings.Length; i += 3) {
-				GameObject tub = Shape(Part(Obj(toppings[i + 2] + "Tray", null), 'S'), "");
+				GameObject tub = Part(Obj(toppings[i + 2] + "Tray", null), 'S');
 				tub.transform.position = new Vector3(x[i / 3], -4.5f, 0);
 				GameObject item = Part(Part(Part(Part(Obj(toppings[i], tub, "MovementIceCream"), 'S'), 'C'), 'E'), 'U');
 				item.tag = toppings[i + 1];
 				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
 				detection.tag = "Detection";
 				detection.GetComponent<BoxCollider>().enabled = false;
-				Part(Obj("1", tub), 'S');
+				if (i < 6) Part(Obj("1", tub), 'S');
 			}
 			GameObject chocolate = Part(Obj("HotChocolateMachine", null), 'S');
 			chocolate.transform.position = new Vector3(0.5f, -4.5f, 0);

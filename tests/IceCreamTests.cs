@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Tests.Game;
+
+namespace Tests {
+	/// IceCream levels played from the map, as a player does it through the Player's commands: the restaurant unlocked,
+	/// its bundle downloaded from the local web folder, the dishes made with its cups, toppings and machines and served.
+	public class IceCreamTests {
+		static void Unlocked() {
+			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
+			PlayerPrefs.SetInt("CFIceCreamFoodUnlocked", 1);
+			Game.Run("scene 0");
+		}
+
+		/// A cup of the dish: a glass cup with pink cream, fruits and hot chocolate (P, PH, PFH, PF) or a paper cup with green
+		/// cream and sprinkles (G, GS); one cup at a time, so that `call Plate` names it. The hot chocolate goes on once its
+		/// machine has filled it again (its collider is on).
+		static void Make(string dish) {
+			bool glass = dish[0] == 'P';
+			Game.Run(glass ? "tap GlassCups" : "tap PaperCups");
+			Game.Run("wait 1");
+			Game.Run(glass ? "call P AddPinkCreamToGlassCups" : "call G AddGreenCreamToPaperCups");
+			Game.Run("wait 1");
+			if (dish.Contains('F')) Game.Run("call F AddFruitsToPlates");
+			if (dish.Contains('S')) Game.Run("call S AddSprinklesToPlates");
+			Game.Run("wait 1");
+			if (dish.Contains('H')) {
+				Assert.True(Until(() => GameObject.Find("H").GetComponent<BoxCollider>().enabled, 15));
+				Game.Run("call H AddHotChocolateToPlates");
+				Game.Run("wait 1");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Serves the seated customers' orders: the cone machine started first (it works while the rest is made), coffee from
+		/// the glasses, the cups, then the cones. A cup whose customer left meanwhile goes to the dustbin.
+		static void ServeAll() {
+			if (Orders().Any(o => o.EndsWith("C"))) Game.Run("tap ConeMachine");
+			foreach (string order in Orders()) {
+				if (!Orders().Contains(order) || order.EndsWith("C")) continue;
+				if (order == "J") {
+					Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
+					Game.Run("call fullGlass(Clone) ServeItem");
+				} else {
+					Make(order);
+					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
+				}
+				Game.Run("wait 1");
+			}
+			ServeCones();
+		}
+		/// A cone's flavour is its place on the machine (white, pink, green): each tap takes a made cone to the next free
+		/// place and starts the next one, until the cone of the farthest place that an order asks for is out. Then the cones
+		/// go in their places' order (`call Cone` reaches the first one out): to the customer who wants it, or the dustbin.
+		static void ServeCones() {
+			string[] cones = Orders().Where(o => o.EndsWith("C")).ToArray();
+			if (cones.Length == 0) return;
+			string last = cones.OrderBy(c => "WXY".IndexOf(c[0])).Last();
+			for (int taps = 0; Item("Cone", last) == null; taps++) {
+				Assert.True(taps < 6);
+				if (ConeMaker.coneCount >= 1) Game.Run("tap ConeMachine");
+				Assert.True(Until(() => Item("Cone", last) != null || ConeMaker.coneCount >= 1, 15));
+			}
+			GameObject cone;
+			for (int served = 0; (cone = Host.Named("Cone").FirstOrDefault(c => c.activeInHierarchy)) != null; served++) {
+				Assert.True(served < 3);
+				Game.Run(Orders().Contains(cone.tag) ? "call Cone ServeItem" : "call Cone ThrowToDustbin");
+				Game.Run("wait 1");
+			}
+		}
+
+		[Fact]
+		public void LevelOneIsPlayedFromTheMapToAWonResult() {
+			Unlocked();
+			Play(1, "iceCreamLock");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFIceCreamFoodalreadyDownloaded"));
+			while (!Ended()) {
+				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
+				ServeAll();
+			}
+			Game.Run("wait 3");
+			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
+			Assert.True(earned >= 40);
+			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
+			Game.Run("press iceCreamLock");
+			Game.Run("wait 1");
+			Game.Run("press levelsButton");
+			Game.Run("wait 1");
+			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			Assert.Empty(Host.Errors);
+		}
+
+		[Fact]
+		public void EveryOtherDishIsServedAtLevelFourAndACupThrownAwayCostsItsPrice() {
+			Unlocked();
+			Game.Run("press iceCreamLock");
+			Game.Run("wait 3");
+			// levels 1-3 won: the cone machine unlocks at 4
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=4" }, "1=1");
+			Game.Run("scene 0");
+			Play(4, "iceCreamLock");
+			string[] kinds = { "GS", "PH", "PFH", "WC", "XC", "YC" };
+			for (int round = 0; round < 10 && !kinds.All(MainGameController.instance.itemsServed.Contains); round++) {
+				Assert.True(Until(() => Orders().Length > 0, 30));
+				ServeAll();
+			}
+			foreach (string kind in kinds) Assert.Contains(kind, MainGameController.instance.itemsServed);
+			// a glass cup of pink cream and fruits, which no one orders: its coins' worth goes
+			Make("PF");
+			Assert.True(Until(() => MainGameController.instance.coinsInScene.Count == 0, 5));
+			int before = PlayerPrefs.GetInt("Earnings");
+			Assert.True(before > 14);
+			Game.Run("call Plate ThrowToDustbin");
+			Game.Run("wait 1");
+			Assert.Null(Item("Plate", "PF"));
+			Assert.Equal(before - 14, PlayerPrefs.GetInt("Earnings"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+}
