@@ -53,7 +53,7 @@ namespace Tests {
 		}
 		/// A cone's flavour is its place on the machine (white, pink, green): each tap takes a made cone to the next free
 		/// place and starts the next one, until the cone of the farthest place that an order asks for is out. Then the cones
-		/// go in their places' order (`call Cone` reaches the first one out): to the customer who wants it, or the dustbin.
+		/// go in their places' order (`call Cone` reaches the first place's): to the customer who wants it, or the dustbin.
 		static void ServeCones() {
 			string[] cones = Orders().Where(o => o.EndsWith("C")).ToArray();
 			if (cones.Length == 0) return;
