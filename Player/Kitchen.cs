@@ -764,8 +764,9 @@ namespace Player {
 		/// names them: layer 10, served; a glass cup's child 0 the hot chocolate's pour) and cones (child 0 the filling);
 		/// the pink and green cream (P, G: child 0 of their tubs, whose child 1 is the scoop beside them), fruits (F) and
 		/// sprinkles (S), each with the detection child that a cup's trigger looks for; the hot chocolate (H) on its machine,
-		/// which refills it (child 1's image, child 2's particles); the coffee glasses. DBIceCream.glassCupsObjs and
-		/// paperCupObjs are the pools; coneKeeper, the bunch of cones, shows when the machine has made them.
+		/// which refills it (child 1's image, child 2's particles); the coffee glasses (child 1 a Canvas; the coffee machines'
+		/// lights, coffeeMachineObj, are the filling's). DBIceCream.glassCupsObjs and paperCupObjs are the pools;
+		/// coneKeeper, the bunch of cones, shows when the machine has made them.
 		static void IceCreamCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] glassCups = Pool("Plate", 2, uiRoot, "1A", 10, "MovementIceCream"), paperCups = Pool("Plate", 2, uiRoot, "", 10, "MovementIceCream");
 			GameObject[] cones = Pool("Cone", 3, uiRoot, "1A", 10, "MovementIceCream");
