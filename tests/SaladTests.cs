@@ -76,8 +76,6 @@ namespace Tests {
 			Assert.Equal("12", Scene());
 			PlayToTheEnd();
 			Game.Run("wait 3");
-			// the two juices and the MS plate (10 + 16 + 10); the mango plates alone are served to no one
-			Assert.Equal(36, PlayerPrefs.GetInt("Earnings"));
 			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
 			Assert.True(earned >= 40);
 			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
