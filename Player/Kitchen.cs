@@ -43,6 +43,7 @@ namespace Player {
 			else if (restaurant == 8) SushiCounter(db, uiRoot);
 			else if (restaurant == 9) ChocolateCounter(db, uiRoot);
 			else if (restaurant == 10) TribalCounter(db, uiRoot);
+			else if (restaurant == 12) SnowCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -756,6 +757,85 @@ namespace Player {
 			hidden.Add("butterMilkHelp");
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// Snow's counter: the Plates and FreshMeat trays (ItemPlacingSnow by tag; nothing in Snow's code turns them on by
+		/// level) with their pools (Plate: layer 10, served, also DBSnow.plates; FreshMeat: children 0-3 its raw, roasted,
+		/// burnt and smoke looks, child 4 the detection that a plate reacts to); the grill chamber MeatGrill (ItemPlacingSnow,
+		/// tag MeatGrill: a tap closes its door, child 0, DBSnow.meatGrillDoor; child 1 its smoke) and the iTweenPath paths
+		/// "mg"+n that carry a meat from the tray into slot n; the leaf, tomato and lemon (L, T, N on their trays, child 0
+		/// their detection); the three tea machines (DBSnow.teaMachineObj, with their Animator) and the tea glasses; the soup
+		/// vessel and the sewing machine (SnowInstantMachine by name: child 0 the particle, 1-3 the sewing machine's
+		/// Animators) and the "_SnowFood/" soup and sweater they make. Positions of slots come from the scripts themselves.
+		static void SnowCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSnow");
+			// Guess: a plate carries the kinematic body that MovementSnow gives it back (AddRigidbody), so that the triggers
+			// of the items put on it reach it from its first use.
+			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSnow");
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			plateTray.SetActive(true);
+			GameObject[] meats = Pool("FreshMeat", 3, uiRoot, "4,1C", 0, "MovementSnow");
+			foreach (GameObject meat in meats) {
+				meat.transform.GetChild(4).tag = "Detection";
+				meat.transform.GetChild(4).name = "MeatDetection";
+				// a small detection box (a guess) that meets only the plate that the meat is carried onto
+				meat.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+			}
+			// Guess: the tray stands where MovementSnow puts a new meat (OnEnable), the start of the paths into the grill.
+			GameObject meatTray = Tray("MeatTray", "FreshMeat", uiRoot, "ItemPlacingSnow");
+			meatTray.transform.localPosition = new Vector3(-2843, -1576, 0);
+			Set(meatTray, "freshMeat", meats);
+			meatTray.SetActive(true);
+			// The grill's collider is on only while it holds meat (ItemPlacingSnow turns it on and off).
+			GameObject grill = Shape(Part(Part(Part(Obj("MeatGrill", uiRoot, "ItemPlacingSnow"), 'S'), 'C'), 'U'), "1A,1P");
+			grill.tag = "MeatGrill";
+			grill.GetComponent<BoxCollider>().enabled = false;
+			Set(db, "meatGrillDoor", grill.transform.GetChild(0).gameObject);
+			// Guess: each path goes straight from the tray to its slot of ItemPlacingSnow.meatPosition (world positions).
+			Vector3[] slots = { new Vector3(-2795, -881, 0), new Vector3(-2795, -482, 0), new Vector3(-2795, -88, 0) };
+			for (int i = 0; i < slots.Length; i++) {
+				iTweenPath path = Obj("mg" + i, null).AddComponent<iTweenPath>();
+				path.pathName = "mg" + i;
+				path.nodes.Add(uiRoot.transform.TransformPoint(meatTray.transform.localPosition));
+				path.nodes.Add(uiRoot.transform.TransformPoint(slots[i]));
+			}
+			// The toppings stand on their trays apart from the plates, the grill and the customers (guess), sized like the
+			// counter's items; a topping's sprite shows only while it is carried (MovementSnow.InitialSortingLayer).
+			string[] toppings = { "L", "Leaf", "T", "Tomato", "N", "Lemon" };
+			for (int i = 0; i < toppings.Length; i += 2) {
+				GameObject tray = Part(Obj(toppings[i + 1] + "Tray", uiRoot), 'S');
+				tray.transform.localPosition = new Vector3(-1600 + 500 * i, -2300, 0);
+				GameObject topping = Pool(toppings[i], 1, tray, "1C", 0, "MovementSnow")[0];
+				topping.transform.localScale = new Vector3(400, 400, 1);
+				Transform detection = topping.transform.GetChild(0);
+				detection.tag = "Detection";
+				detection.name = toppings[i + 1] + "Detection";
+				detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+				detection.GetComponent<BoxCollider>().enabled = false;
+				topping.GetComponent<SpriteRenderer>().enabled = false;
+				topping.SetActive(true);
+			}
+			GameObject[] teaMachines = Enumerable.Range(0, 3).Select(i => Part(Part(Obj("TeaMachine" + i, uiRoot), 'S'), 'A')).ToArray();
+			Set(db, "teaMachineObj", teaMachines);
+			Resources.Register("_SnowFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
+			GameObject soupVessel = Shape(Part(Part(Part(Obj("SoupMachine", uiRoot, "SnowInstantMachine"), 'S'), 'C'), 'U'), "1P");
+			GameObject sewingMachine = Shape(Part(Part(Part(Obj("SewingMachine", uiRoot, "SnowInstantMachine"), 'S'), 'C'), 'U'), "1P,3A");
+			soupVessel.transform.localPosition = new Vector3(-200, -2000, 0);
+			sewingMachine.transform.localPosition = new Vector3(1800, -500, 0);
+			foreach (GameObject machine in new[] { soupVessel, sewingMachine }) Set(machine, "soupMachine", soupVessel);
+			Set(db, "sewingMachineReference", sewingMachine);
+			string[] products = { "fullGlass", "J", "Soup", "S", "Sweater", "W" };
+			for (int i = 0; i < products.Length; i += 2) {
+				GameObject product = Prefab(products[i], "", "SCUEW");
+				product.AddComponent<MovementSnow>();
+				product.tag = products[i + 1];
+				product.layer = 10;
+				Resources.Register("_SnowFood/" + products[i], product);
+			}
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementSnow item in made.Select(g => g.GetComponent<MovementSnow>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).

@@ -1,3 +1,8 @@
+-- SnowDB: the Snow restaurant (StateSelected 12, scene 13), read by DBSnow. Levels 1-3: 1 meat and tea, 2 adds leaf,
+-- 3 adds soup. Levels 4-40: one more customer every third level, the target 4 coins and the time 6 s more a level; each
+-- level's orders come from the dishes unlocked by then (Items_Table.Unlock_Level), each dish first at its last item's
+-- level (tomato 5, lemon 8, sweater 10), then in turn; every other customer also asks for tea, soup or a sweater. Leaf,
+-- tomato and lemon alone are never ordered: MovementSnow serves only plates that hold meat (OrdersChecking).
 CREATE TABLE Main_Table (Level_Unlocked INTEGER NOT NULL, Diamonds INTEGER NOT NULL DEFAULT 0, Coins INTEGER NOT NULL DEFAULT 0);
 INSERT INTO Main_Table VALUES (1,0,0);
 
@@ -7,16 +12,89 @@ CREATE TABLE Current_Items_Table (TeaMachine TEXT NOT NULL, Tea TEXT NOT NULL, M
 INSERT INTO Current_Items_Table VALUES ('JM0','J0','M0','MG0','TT0','L0','T0','S0','SV0','N0','W0','SM0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,4,30,120),(2,5,45,130),(3,6,70,150);
+INSERT INTO Level_Info VALUES (1,4,30,120),(2,5,45,130),(3,6,70,150),
+  (4,6,74,156),(5,6,78,162),(6,7,82,168),(7,7,86,174),(8,7,90,180),(9,8,94,186),(10,8,98,192),
+  (11,8,102,198),(12,9,106,204),(13,9,110,210),(14,9,114,216),(15,10,118,222),(16,10,122,228),(17,10,126,234),
+  (18,11,130,240),(19,11,134,246),(20,11,138,252),(21,12,142,258),(22,12,146,264),(23,12,150,270),(24,13,154,276),
+  (25,13,158,282),(26,13,162,288),(27,14,166,294),(28,14,170,300),(29,14,174,306),(30,15,178,312),(31,15,182,318),
+  (32,15,186,324),(33,16,190,330),(34,16,194,336),(35,16,198,342),(36,17,202,348),(37,17,206,354),(38,17,210,360),
+  (39,18,214,366),(40,18,218,372);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
-INSERT INTO Order_Management (Level1, Level2, Level3) VALUES
-	('M','ML','S'),
-	('J','J','ML'),
-	('M,J','M,J','ML,S'),
-	('M','ML,J','J,S'),
-	(NULL,'M','M,J'),
-	(NULL,NULL,'ML,J,S');
+-- One row per customer, Level1..Level40 in order, ten a line.
+INSERT INTO Order_Management VALUES
+  ('M','ML','S','M','MT','MT','MLT','MN','ML','MT',
+    'MLT','MN','MLN','MTN','MLTN','M','ML','MT','MLT','MN',
+    'MLN','MTN','MLTN','M','ML','MT','MLT','MN','MLN','MTN',
+    'MLTN','M','ML','MT','MLT','MN','MLN','MTN','MLTN','M'),
+  ('J','J','ML','ML,J','MLT,S','MLT,J','M,S','MLN,J','MT,S','MLT,W',
+    'MN,W','MLN,J','MTN,S','MLTN,W','M,J','ML,S','MT,W','MLT,J','MN,S','MLN,W',
+    'MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W','MN,J','MLN,S','MTN,W','MLTN,J',
+    'M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J','MTN,S','MLTN,W','M,J','ML,S'),
+  ('M,J','M,J','ML,S','M','ML','M','ML','MTN','MLT','MN',
+    'MLN','MTN','MLTN','M','ML','MT','MLT','MN','MLN','MTN',
+    'MLTN','M','ML','MT','MLT','MN','MLN','MTN','MLTN','M',
+    'ML','MT','MLT','MN','MLN','MTN','MLTN','M','ML','MT'),
+  ('M','ML,J','J,S','ML,S','M,J','ML,S','MT,J','MLTN,S','MN,J','MLN,J',
+    'MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W','MN,J','MLN,S','MTN,W','MLTN,J',
+    'M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J','MTN,S','MLTN,W','M,J','ML,S',
+    'MT,W','MLT,J','MN,S','MLN,W','MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W'),
+  (NULL,'M','M,J','M','MT','MT','MLT','M','MLN','MTN',
+    'MLTN','M','ML','MT','MLT','MN','MLN','MTN','MLTN','M',
+    'ML','MT','MLT','MN','MLN','MTN','MLTN','M','ML','MT',
+    'MLT','MN','MLN','MTN','MLTN','M','ML','MT','MLT','MN'),
+  (NULL,NULL,'ML,J,S','ML,J','MLT,S','MLT,J','M,S','ML,J','MTN,S','MLTN,S',
+    'M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J','MTN,S','MLTN,W','M,J','ML,S',
+    'MT,W','MLT,J','MN,S','MLN,W','MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W',
+    'MN,J','MLN,S','MTN,W','MLTN,J','M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J'),
+  (NULL,NULL,NULL,NULL,NULL,'M','ML','MT','MLTN','M',
+    'ML','MT','MLT','MN','MLN','MTN','MLTN','M','ML','MT',
+    'MLT','MN','MLN','MTN','MLTN','M','ML','MT','MLT','MN',
+    'MLN','MTN','MLTN','M','ML','MT','MLT','MN','MLN','MTN'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'M,J','ML,W',
+    'MT,W','MLT,J','MN,S','MLN,W','MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W',
+    'MN,J','MLN,S','MTN,W','MLTN,J','M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J',
+    'MTN,S','MLTN,W','M,J','ML,S','MT,W','MLT,J','MN,S','MLN,W','MTN,J','MLTN,S'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,'MN','MLN','MTN','MLTN','M','ML','MT','MLT','MN',
+    'MLN','MTN','MLTN','M','ML','MT','MLT','MN','MLN','MTN',
+    'MLTN','M','ML','MT','MLT','MN','MLN','MTN','MLTN','M'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,'M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J',
+    'MTN,S','MLTN,W','M,J','ML,S','MT,W','MLT,J','MN,S','MLN,W','MTN,J','MLTN,S',
+    'M,W','ML,J','MT,S','MLT,W','MN,J','MLN,S','MTN,W','MLTN,J','M,S','ML,W'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MN','MLN','MTN',
+    'MLTN','M','ML','MT','MLT','MN','MLN','MTN','MLTN','M',
+    'ML','MT','MLT','MN','MLN','MTN','MLTN','M','ML','MT'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    'M,W','ML,J','MT,S','MLT,W','MN,J','MLN,S','MTN,W','MLTN,J','M,S','ML,W',
+    'MT,J','MLT,S','MN,W','MLN,J','MTN,S','MLTN,W','M,J','ML,S','MT,W','MLT,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,'MN','MLN','MTN','MLTN','M','ML','MT',
+    'MLT','MN','MLN','MTN','MLTN','M','ML','MT','MLT','MN'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,'M,J','ML,S','MT,W','MLT,J',
+    'MN,S','MLN,W','MTN,J','MLTN,S','M,W','ML,J','MT,S','MLT,W','MN,J','MLN,S'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'MN',
+    'MLN','MTN','MLTN','M','ML','MT','MLT','MN','MLN','MTN'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,'M,S','ML,W','MT,J','MLT,S','MN,W','MLN,J','MTN,S','MLTN,W'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,'MN','MLN','MTN','MLTN','M'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'M,W','ML,J');
 
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
 	Item3 TEXT NOT NULL DEFAULT '', Item4 TEXT NOT NULL DEFAULT '');
