@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Tests.Game;
+
+namespace Tests {
+	/// Snow levels played from the map, as a player does it through the Player's commands.
+	public class SnowTests {
+		static readonly string web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
+
+		/// A new install with Snow unlocked and downloaded from the map (its level screen open).
+		static void Download() {
+			Game.Start(web);
+			Game.Run("wait 1");
+			Game.Run("set CFSnowFoodUnlocked 1");
+			Game.Run("press snowLock");
+			Game.Run("wait 3");
+			Assert.Equal(1, PlayerPrefs.GetInt("CFSnowFoodalreadyDownloaded"));
+		}
+
+		/// A meat plate: a plate from its tray (one plate at a time, so that `call Plate` names it; it grows in for a second,
+		/// and a meat put on it before that misses it), a roasted meat from the grill (if none is there or roasting, one
+		/// is put in first, or two when more customers want meat), then each topping.
+		static void Make(string dish) {
+			if (Item("Plate", "Plates") == null) {
+				Game.Run("tap PlateTray");
+				Game.Run("wait 1");
+			}
+			if (Item("FreshMeat", "Meat") == null && Item("FreshMeat", "FreshMeat") == null)
+				Grill(Math.Max(1, Math.Min(2, Orders().Count(o => o[0] == 'M'))));
+			Assert.True(Until(() => Item("FreshMeat", "Meat") != null, 15));
+			Game.Run("call FreshMeat CheckMeatPlacement");
+			Game.Run("wait 0.5");
+			foreach (char topping in dish.Substring(1)) {
+				Game.Run("call " + topping + " Add" + (topping == 'L' ? "Leaf" : topping == 'T' ? "Tomato" : "Lemon") + "ToPlates");
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Meats into the grill, which roasts them behind its closed door for the database's 10 s: the door closes by
+		/// itself when the grill is full (two meats), else on a tap.
+		static void Grill(int meats) {
+			for (int i = 0; i < meats; i++) Game.Run("tap MeatTray");
+			Game.Run("wait 0.6");
+			if (meats < 2) Game.Run("tap MeatGrill");
+		}
+		/// Serves the orders of the seated customers, each while its customer still waits: soup and sweater from their
+		/// machines (started first, so that they are made while the plates are), tea from its glass, the rest on a plate;
+		/// a plate whose customer left meanwhile goes to the dustbin.
+		static void ServeAll() {
+			foreach (string order in Orders()) {
+				if (order == "S" && GameObject.Find("Soup(Clone)") == null) Game.Run("tap SoupMachine");
+				else if (order == "W" && GameObject.Find("Sweater(Clone)") == null) Game.Run("tap SewingMachine");
+			}
+			foreach (string order in Orders()) {
+				if (!Orders().Contains(order)) continue;
+				if (order == "J" || order == "S" || order == "W") {
+					string product = order == "J" ? "fullGlass(Clone)" : order == "S" ? "Soup(Clone)" : "Sweater(Clone)";
+					Assert.True(Until(() => GameObject.Find(product) != null, 15));
+					Game.Run("call " + product + " ServeItem");
+				} else {
+					Make(order);
+					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
+				}
+				Game.Run("wait 0.5");
+			}
+		}
+		static void PlayToTheEnd() {
+			while (!Ended()) {
+				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
+				ServeAll();
+			}
+		}
+
+		[Fact]
+		public void LevelOneIsPlayedFromTheMapAndWon() {
+			Download();
+			Game.Run("press levels/0");
+			Game.Run("wait 5");
+			Assert.Equal("13", Scene());
+			PlayToTheEnd();
+			Assert.Equal(new[] { "J", "M" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
+			Game.Run("wait 3");
+			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
+			Assert.True(earned >= 30);
+			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			Assert.Equal("0", Scene());
+			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
+			Game.Run("press snowLock");
+			Game.Run("wait 1");
+			Game.Run("press levelsButton");
+			Game.Run("wait 1");
+			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Snow") || e.StackTrace.Contains("MainGameController"));
+		}
+
+		/// Level 10 asks for every dish: meat plain and with leaf, tomato and lemon, tea, soup and sweater. Its first dish
+		/// is made with a second meat in the grill, which closes by itself when full; that meat, left there, burns, is refused
+		/// by the plates and costs its price in the dustbin.
+		[Fact]
+		public void EachDishIsMadeAndServedAndABurntMeatCostsItsPrice() {
+			Download();
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=10" }, "1=1");
+			Game.Run("scene 0");
+			Play(10, "snowLock");
+			Assert.True(Until(() => Orders().Length > 0, 30));
+			string first = Orders()[0];
+			Grill(2);
+			Make(first);
+			Game.Run("call Plate ServeItem");
+			Game.Run("tap PlateTray");
+			Assert.True(Until(() => Item("FreshMeat", "LastMeat") != null, 12));
+			Assert.Equal("called MovementSnow.CheckMeatPlacement", Game.Run("call FreshMeat CheckMeatPlacement"));
+			Game.Run("wait 1");
+			Assert.NotNull(Item("FreshMeat", "LastMeat"));
+			Assert.NotNull(Item("Plate", "Plates"));
+			int before = PlayerPrefs.GetInt("Earnings");
+			Game.Run("call FreshMeat ThrowBurntItemToDustbin");
+			Game.Run("wait 2");
+			Assert.Null(Item("FreshMeat", "LastMeat"));
+			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
+			PlayToTheEnd();
+			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "M", "ML", "MT", "MN", "MLT", "MLN", "MTN", "MLTN", "J", "S", "W" });
+			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Snow") || e.StackTrace.Contains("MainGameController"));
+		}
+	}
+}
