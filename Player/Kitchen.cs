@@ -760,13 +760,13 @@ namespace Player {
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
 		/// Snow's counter: the Plates and FreshMeat trays (ItemPlacingSnow by tag; nothing in Snow's code turns them on by
-		/// level) with their pools (Plate: layer 10, served, also DBSnow.plates; FreshMeat: children 0-3 its raw, roasted,
-		/// burnt and smoke looks, child 4 the detection that a plate reacts to); the grill chamber MeatGrill (ItemPlacingSnow,
-		/// tag MeatGrill: a tap closes its door, child 0, DBSnow.meatGrillDoor; child 1 its smoke) and the iTweenPath paths
-		/// "mg"+n that carry a meat from the tray into slot n; the leaf, tomato and lemon (L, T, N on their trays, child 0
-		/// their detection); the three tea machines (DBSnow.teaMachineObj, with their Animator) and the tea glasses; the soup
-		/// vessel and the sewing machine (SnowInstantMachine by name: child 0 the particle, 1-3 the sewing machine's
-		/// Animators) and the "_SnowFood/" soup and sweater they make. Positions of slots come from the scripts themselves.
+		/// level) with their pools (Plate: layer 10, served, also DBSnow.plates; FreshMeat: children 0-3 the looks that the
+		/// scripts switch as it roasts and burns, child 4 the detection that a plate reacts to); the grill chamber MeatGrill
+		/// (ItemPlacingSnow, tag MeatGrill: a tap closes its door, child 0, DBSnow.meatGrillDoor; child 1 its smoke) and the
+		/// iTweenPath paths "mg"+n that carry a meat from the tray into slot n; the leaf, tomato and lemon (L, T, N on their
+		/// trays, child 0 their detection); the three tea machines (DBSnow.teaMachineObj, with their Animator) and the tea
+		/// glasses; the soup vessel and the sewing machine (SnowInstantMachine by name: child 0 the particle, 1-3 the sewing
+		/// machine's Animators) and the "_SnowFood/" soup and sweater they make. Positions of slots come from the scripts.
 		static void SnowCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSnow");
 			// Guess: a plate carries the kinematic body that MovementSnow gives it back (AddRigidbody), so that the triggers
@@ -788,7 +788,7 @@ namespace Player {
 			meatTray.transform.localPosition = new Vector3(-2843, -1576, 0);
 			Set(meatTray, "freshMeat", meats);
 			meatTray.SetActive(true);
-			// The grill's collider is on only while it holds meat (ItemPlacingSnow turns it on and off).
+			// Guess: the grill's collider is off until it holds meat (ItemPlacingSnow turns it on with a meat, off when roasted).
 			GameObject grill = Shape(Part(Part(Part(Obj("MeatGrill", uiRoot, "ItemPlacingSnow"), 'S'), 'C'), 'U'), "1A,1P");
 			grill.tag = "MeatGrill";
 			grill.GetComponent<BoxCollider>().enabled = false;
@@ -817,7 +817,7 @@ namespace Player {
 				topping.GetComponent<SpriteRenderer>().enabled = false;
 				topping.SetActive(true);
 			}
-			GameObject[] teaMachines = Enumerable.Range(0, 3).Select(i => Part(Part(Obj("TeaMachine" + i, uiRoot), 'S'), 'A')).ToArray();
+			GameObject[] teaMachines = Enumerable.Range(0, 3).Select(i => Part(Obj("TeaMachine" + i, uiRoot), 'A')).ToArray();
 			Set(db, "teaMachineObj", teaMachines);
 			Resources.Register("_SnowFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
 			GameObject soupVessel = Shape(Part(Part(Part(Obj("SoupMachine", uiRoot, "SnowInstantMachine"), 'S'), 'C'), 'U'), "1P");
