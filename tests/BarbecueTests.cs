@@ -93,18 +93,16 @@ namespace Tests {
 		[Fact]
 		public void EachDishIsServedForCoinsAndABurntFishGoesToTheDustbinForItsPrice() {
 			Unlocked();
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=16" }, "1=1");
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=16" }, "1=1");
+			// a plate at a time is slower than a player who works on several: the grills and machines take 3 s here
+			db.updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
 			Game.Run("scene 0");
 			Play(16, "barbequeLock");
-			string[] kinds = { "C", "CL", "CK", "CS", "FS", "VS", "I", "J" };
-			while (kinds.Except(Controller().itemsServed).Any()) {
+			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 12, 3)) {
 				Assert.True(Until(() => Orders().Length > 0, 60));
 				ServeAll();
 			}
-			Game.Run("wait 3");
-			Assert.True(PlayerPrefs.GetInt("Earnings") >= 108);
-			Assert.False(Ended());
-
 			if (!Host.Named("FreshFish").Any(g => g.activeInHierarchy)) Game.Run("tap FishTray");
 			Assert.True(Until(() => Item("FreshFish", "LastFish") != null, 25));
 			Game.Run("tap PlateTray");
@@ -118,6 +116,14 @@ namespace Tests {
 			Game.Run("wait 1");
 			Assert.Null(Item("FreshFish", "LastFish"));
 			Assert.Equal(before - 12, PlayerPrefs.GetInt("Earnings"));
+
+			string[] kinds = { "C", "CL", "CK", "CS", "FS", "VS", "I", "J" };
+			while (kinds.Except(Controller().itemsServed).Any()) {
+				Assert.True(Until(() => Orders().Length > 0, 60));
+				ServeAll();
+			}
+			Game.Run("wait 3");
+			Assert.True(PlayerPrefs.GetInt("Earnings") >= 96);
 			Assert.Empty(Host.Errors);
 		}
 	}

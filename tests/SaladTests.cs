@@ -100,23 +100,15 @@ namespace Tests {
 			Download();
 			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=3" }, "1=1");
 			Game.Run("scene 0");
-			// The help shows if the first customer sits before the second comes in, 8 s later; customers walk a fixed step a
-			// frame, so at the Player's 20 frames a second the one who walks to the far seat comes 0.2 s late. Level 3 is
-			// played at Unity's 30 frames a second on a phone.
-			Host.FrameTime = 1f / 30;
-			try {
-				Play(3, "saladLock");
-				Assert.True(Until(() => GameObject.Find("tomatoHelp") != null, 30));
-				Game.Run("call T MouseDown");
-				Assert.Null(GameObject.Find("tomatoHelp"));
-				Assert.Equal(1, PlayerPrefs.GetInt("SaladDemoCompleted"));
-				Game.Run("press restart");
-				Game.Run("wait 5");
-				Assert.True(Until(() => Orders().Length > 0, 30));
-				Assert.Null(GameObject.Find("tomatoHelp"));
-			} finally {
-				Host.FrameTime = 0.05f;
-			}
+			Play(3, "saladLock");
+			Assert.True(Until(() => GameObject.Find("tomatoHelp") != null, 30));
+			Game.Run("call T MouseDown");
+			Assert.Null(GameObject.Find("tomatoHelp"));
+			Assert.Equal(1, PlayerPrefs.GetInt("SaladDemoCompleted"));
+			Game.Run("press restart");
+			Game.Run("wait 5");
+			Assert.True(Until(() => Orders().Length > 0, 30));
+			Assert.Null(GameObject.Find("tomatoHelp"));
 			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=8" }, "1=1");
 			Game.Run("scene 0");
 			Play(8, "saladLock");

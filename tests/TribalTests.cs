@@ -105,7 +105,10 @@ namespace Tests {
 		[Fact]
 		public void EachDishIsMadeAndServedAndABurntFishCostsItsPrice() {
 			Download();
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=24" }, "1=1");
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=24" }, "1=1");
+			// a plate at a time is slower than a player who works on several: the grills and machines take 3 s here
+			db.updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
 			Game.Run("scene 0");
 			Play(24, "tribalLock");
 			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 10, 3)) {

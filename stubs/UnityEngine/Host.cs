@@ -34,7 +34,9 @@ namespace UnityEngine {
 		public static Action<string> Log = Console.WriteLine;
 		/// The exceptions that the game's code threw (Unity logs them and goes on; so does this).
 		public static readonly List<Exception> Errors = new List<Exception>();
-		public static float FrameTime = 0.05f;
+		/// Unity's frame rate on a phone when the game sets none (Application.targetFrameRate): 30 a second. The game
+		/// moves its customers a fixed step a frame, so its helps' timing rests on it.
+		public static float FrameTime = 1f / 30;
 		internal static int activeScene = -1;
 		/// Coroutines resume in the order in which they began to wait, as Unity's scheduler does.
 		internal static long waits;
