@@ -43,6 +43,7 @@ namespace Player {
 			else if (restaurant == 8) SushiCounter(db, uiRoot);
 			else if (restaurant == 9) ChocolateCounter(db, uiRoot);
 			else if (restaurant == 10) TribalCounter(db, uiRoot);
+			else if (restaurant == 13) BeachCounter(db, uiRoot);
 
 			GameObject dustbin = Shared(Shape(Obj("Dustbin", null, "Dustbin"), "2"));
 			Part(Part(Part(dustbin, 'S'), 'C'), 'U').transform.position = new Vector3(8, -4, 0);
@@ -757,6 +758,46 @@ namespace Player {
 			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
 			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
+		/// Beach's counter: the Plates, FreshLobster and FreshOctopus trays (ItemPlacingBeach by tag; nothing in Beach's code
+		/// turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
+		/// DBBeach.plates; FreshLobster/FreshOctopus: child 0 raw, 1 grilled, 2 burnt, 3 the grill's look, 4 the detection
+		/// that a plate reacts to); the juice glasses that MainGameController fills by itself (child 0 of the empty glass
+		/// the juice's particles, child 1 the filling image) and the corn grill (PopCornMachine in scene 14's role, its
+		/// particles as child 0) with its corn. Positions of slots come from ItemPlacingBeach and PopCornMachine.
+		static void BeachCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBeach");
+			// Guess: a plate carries the kinematic body that MovementBeach gives it back (AddRigidbody), so that the
+			// detection of the item put on it reaches it from its first use.
+			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBeach");
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			plateTray.SetActive(true);
+			foreach (string kind in new[] { "Lobster", "Octopus" }) {
+				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach");
+				foreach (GameObject item in items) {
+					Transform detection = item.transform.GetChild(4);
+					detection.tag = "Detection";
+					detection.name = kind + "Detection";
+					// a small detection box (a guess) that meets only the plate that the item is carried onto
+					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+				}
+				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingBeach");
+				Set(tray, "fresh" + kind, items);
+				tray.SetActive(true);
+			}
+			Resources.Register("_BeachFood/emptyGlass", Prefab("emptyGlass", "1P,1(1I)", "SU"));
+			GameObject[] products = { Prefab("fullGlass", "", "SCUE"), Prefab("Corn", "", "SCUEW") };
+			for (int i = 0; i < products.Length; i++) {
+				products[i].AddComponent<MovementBeach>();
+				products[i].tag = i == 0 ? "J" : "C";
+				products[i].layer = 10;
+				Resources.Register("_BeachFood/" + products[i].name, products[i]);
+			}
+			// Guess: PopCornMachine sits on the corn grill itself, which is its popCornMachine.
+			GameObject grill = Shape(Part(Part(Part(Obj("CornGrill", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(grill, "popCornMachine", grill);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {

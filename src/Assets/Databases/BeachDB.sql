@@ -12,7 +12,15 @@ CREATE TABLE Current_Items_Table (JuiceMachine TEXT NOT NULL, Juice TEXT NOT NUL
 INSERT INTO Current_Items_Table VALUES ('JV0','J0','LG0','L0','TT0','E0','M0','OG0','O0','A0','B0','CG0','C0','T0',1);
 
 CREATE TABLE Level_Info (Level_No INTEGER NOT NULL, Customer_No INTEGER NOT NULL, Target_Coins INTEGER NOT NULL, Level_Time INTEGER NOT NULL);
-INSERT INTO Level_Info VALUES (1,5,60,180),(2,6,80,200),(3,6,100,220);
+-- Levels 4-40: one more customer every fourth level, target +5 and time +5 s a level.
+INSERT INTO Level_Info VALUES (1,5,60,180),(2,6,80,200),(3,6,100,220),
+  (4,6,105,225),(5,6,110,230),(6,6,115,235),(7,7,120,240),(8,7,125,245),(9,7,130,250),
+  (10,7,135,255),(11,8,140,260),(12,8,145,265),(13,8,150,270),(14,8,155,275),(15,9,160,280),
+  (16,9,165,285),(17,9,170,290),(18,9,175,295),(19,10,180,300),(20,10,185,305),(21,10,190,310),
+  (22,10,195,315),(23,11,200,320),(24,11,205,325),(25,11,210,330),(26,11,215,335),(27,12,220,340),
+  (28,12,225,345),(29,12,230,350),(30,12,235,355),(31,13,240,360),(32,13,245,365),(33,13,250,370),
+  (34,13,255,375),(35,14,260,380),(36,14,265,385),(37,14,270,390),(38,14,275,395),(39,15,280,400),
+  (40,15,285,405);
 
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT,
                                Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT,
@@ -20,17 +28,77 @@ CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEX
                                Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT,
                                Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT,
                                Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
--- Tags: L lobster plate, O octopus plate, J juice. Level 1: lobster and juice; levels 2 and 3: + octopus.
-INSERT INTO Order_Management (Level1) VALUES ('L'),('J'),('L,J'),('L'),('L,J');
-INSERT INTO Order_Management (Level2) VALUES ('O'),('L'),('O,J'),('L,J'),('O'),('J');
-INSERT INTO Order_Management (Level3) VALUES ('L,O'),('O,J'),('L'),('L,O,J'),('O'),('J,L');
+-- Tags: L lobster plate, O octopus plate, J juice, C corn (the corn grill's). Level 1: lobster and juice; levels 2 and 3:
+-- + octopus; levels 4-40 draw from the dishes unlocked by then (corn from level 10). One row per customer, Level1..Level40
+-- in order, ten a line.
+INSERT INTO Order_Management VALUES
+  ('L','O','L,O','L','J','L,O,J','L,J','O','L,O','L,C',
+    'O,J','C','L,O','C,J','O','L,J','O,C','L','J,C','L,C',
+    'O,J','C','L,O','C,J','O','L,J','O,C','L','J,C','L,C',
+    'O,J','C','L,O','C,J','O','L,J','O,C','L','J,C','L,C'),
+  ('J','L','O,J','J','L,O,J','L,J','O','L,O','O,J','O,J',
+    'C','L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J',
+    'C','L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J',
+    'C','L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J'),
+  ('L,J','O,J','L','L,O,J','L,J','O','L,O','O,J','L','C',
+    'L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J','C',
+    'L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J','C',
+    'L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J','C'),
+  ('L','L,J','L,O,J','L,J','O','L,O','O,J','L','J','L,O',
+    'C,J','O','L,J','O,C','L','J,C','L,C','O,J','C','L,O',
+    'C,J','O','L,J','O,C','L','J,C','L,C','O,J','C','L,O',
+    'C,J','O','L,J','O,C','L','J,C','L,C','O,J','C','L,O'),
+  ('L,J','O','O','O','L,O','O,J','L','J','L,O,J','C,J',
+    'O','L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J',
+    'O','L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J',
+    'O','L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J'),
+  (NULL,'J','J,L','L,O','O,J','L','J','L,O,J','L,J','O',
+    'L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J','O',
+    'L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J','O',
+    'L,J','O,C','L','J,C','L,C','O,J','C','L,O','C,J','O'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,'L,O,J','L,J','O','L,J',
+    'O,C','L','J,C','L,C','O,J','C','L,O','C,J','O','L,J',
+    'O,C','L','J,C','L,C','O,J','C','L,O','C,J','O','L,J',
+    'O,C','L','J,C','L,C','O,J','C','L,O','C,J','O','L,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    'L','J,C','L,C','O,J','C','L,O','C,J','O','L,J','O,C',
+    'L','J,C','L,C','O,J','C','L,O','C,J','O','L,J','O,C',
+    'L','J,C','L,C','O,J','C','L,O','C,J','O','L,J','O,C'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,'L,O','C,J','O','L,J','O,C','L',
+    'J,C','L,C','O,J','C','L,O','C,J','O','L,J','O,C','L',
+    'J,C','L,C','O,J','C','L,O','C,J','O','L,J','O,C','L'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'L','J,C',
+    'L,C','O,J','C','L,O','C,J','O','L,J','O,C','L','J,C',
+    'L,C','O,J','C','L,O','C,J','O','L,J','O,C','L','J,C'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,'L,O','C,J','O','L,J','O,C','L','J,C','L,C',
+    'O,J','C','L,O','C,J','O','L,J','O,C','L','J,C','L,C'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,'L','J,C','L,C','O,J',
+    'C','L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    'L,O','C,J','O','L,J','O,C','L','J,C','L,C','O,J','C'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,'L','J,C','L,C','O,J','C','L,O'),
+  (NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,
+    NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL,'L,O','C,J');
 
 -- Item1..Item4: the current item IDs of a tag; their concatenation is the order bubble's sprite
 -- (the juice glass is "JV" + machine + juice, MainGameController.cs:1301, and the juice machine upgrade
 -- rewrites 'JV1'/'JV2' here, Kitchen_Upgrade.cs:1083-1091).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
                                Item3 TEXT NOT NULL DEFAULT '', Item4 TEXT NOT NULL DEFAULT '');
-INSERT INTO Ingredient_Table VALUES ('L','L0','','',''),('O','O0','','',''),('J','JV0','J0','','');
+INSERT INTO Ingredient_Table VALUES ('L','L0','','',''),('O','O0','','',''),('J','JV0','J0','',''),('C','C0','','','');
 
 CREATE TABLE Items_Table (Ingredient_Id TEXT NOT NULL, Price INTEGER NOT NULL DEFAULT 0, Preparation_Time INTEGER NOT NULL DEFAULT 0,
                           Portion_At_Once INTEGER NOT NULL DEFAULT 0, Unlock_Level INTEGER NOT NULL DEFAULT 1,
