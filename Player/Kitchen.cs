@@ -256,10 +256,7 @@ namespace Player {
 			Set(db, "plates", plates);
 			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
 				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
-				foreach (GameObject item in items) {
-					item.transform.GetChild(4).tag = "Detection";
-					item.transform.GetChild(4).name = kind + "Detection";
-				}
+				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
 				Set(tray, "fresh" + kind, items);
 				Set(db, kind.ToLower() + "PlateObj", tray);
@@ -718,10 +715,7 @@ namespace Player {
 			plateTray.SetActive(true);
 			foreach (string kind in new[] { "Fish", "Chicken" }) {
 				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal");
-				foreach (GameObject item in items) {
-					item.transform.GetChild(4).tag = "Detection";
-					item.transform.GetChild(4).name = kind + "Detection";
-				}
+				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingTribal");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
@@ -761,7 +755,7 @@ namespace Player {
 		}
 		/// Beach's counter: the Plates, FreshLobster and FreshOctopus trays (ItemPlacingBeach by tag; nothing in Beach's code
 		/// turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
-		/// DBBeach.plates; FreshLobster/FreshOctopus: child 0 raw, 1 grilled, 2 burnt, 3 the grill's look, 4 the detection
+		/// DBBeach.plates; FreshLobster/FreshOctopus: children 0-3 the looks that grilling and burning switch, 4 the detection
 		/// that a plate reacts to); the juice glasses that MainGameController fills by itself (child 0 of the empty glass
 		/// the juice's particles, child 1 the filling image) and the corn grill (PopCornMachine in scene 14's role, its
 		/// particles as child 0) with its corn. Positions of slots come from ItemPlacingBeach and PopCornMachine.
@@ -776,19 +770,13 @@ namespace Player {
 			plateTray.SetActive(true);
 			foreach (string kind in new[] { "Lobster", "Octopus" }) {
 				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach");
-				foreach (GameObject item in items) {
-					Transform detection = item.transform.GetChild(4);
-					detection.tag = "Detection";
-					detection.name = kind + "Detection";
-					// a small detection box (a guess) that meets only the plate that the item is carried onto
-					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
-				}
+				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingBeach");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
 			}
 			Resources.Register("_BeachFood/emptyGlass", Prefab("emptyGlass", "1P,1(1I)", "SU"));
-			GameObject[] products = { Prefab("fullGlass", "", "SCUE"), Prefab("Corn", "", "SCUEW") };
+			GameObject[] products = { Prefab("fullGlass", "", "SCUE"), Prefab("Corn", "", "SCUE") };
 			for (int i = 0; i < products.Length; i++) {
 				products[i].AddComponent<MovementBeach>();
 				products[i].tag = i == 0 ? "J" : "C";
