@@ -256,7 +256,10 @@ namespace Player {
 			Set(db, "plates", plates);
 			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
 				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
-				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
+				foreach (GameObject item in items) {
+					item.transform.GetChild(4).tag = "Detection";
+					item.transform.GetChild(4).name = kind + "Detection";
+				}
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
 				Set(tray, "fresh" + kind, items);
 				Set(db, kind.ToLower() + "PlateObj", tray);
@@ -715,7 +718,10 @@ namespace Player {
 			plateTray.SetActive(true);
 			foreach (string kind in new[] { "Fish", "Chicken" }) {
 				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal");
-				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
+				foreach (GameObject item in items) {
+					item.transform.GetChild(4).tag = "Detection";
+					item.transform.GetChild(4).name = kind + "Detection";
+				}
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingTribal");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
