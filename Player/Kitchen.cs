@@ -194,6 +194,55 @@ namespace Player {
 			Wire("BoosterHelpCloseButton", boostersHelp, db, "BoosterHelpCloseButton");
 			boostersHelp.SetActive(false);
 		}
+		/// SeaFood's counter: the trays that ItemPlacingSeaFood serves by tag (PlateTray always out; the fish, prawn
+		/// and crab trays DBSeaFood turns on by level), their pools (Plate: layer 10, served; FreshFish/Prawn/Crab:
+		/// child 2 the burnt look, child 4 the detection that a plate reacts to), the lemon, parsley and sauce
+		/// (L, K, U on their plates), the soup stove (PopCornMachine, with its particle as child 0) and the juice glasses.
+		static void SeaFoodCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementSeaFood");
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSeaFood");
+			plateTray.SetActive(true);
+			Set(plateTray, "plate", plates);
+			Set(db, "plates", plates);
+			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
+				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
+				foreach (GameObject item in items) {
+					item.transform.GetChild(4).tag = "Detection";
+					item.transform.GetChild(4).name = kind + "Detection";
+				}
+				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
+				Set(tray, "fresh" + kind, items);
+				Set(db, kind.ToLower() + "PlateObj", tray);
+				hidden.Add(kind.ToLower() + "PotPosition");
+				shapes[kind.ToLower() + "PotPosition"] = "S";
+			}
+			string[] toppings = { "lemonPlate", "L", "Lemon", "parsleyplate", "K", "Parsley", "saucePlate", "U", "Sauce" };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject plate = Part(Obj(toppings[i], uiRoot), 'S');
+				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementSeaFood")[0];
+				topping.transform.GetChild(0).tag = "Detection";
+				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
+				topping.SetActive(true);
+				Set(db, toppings[i], plate);
+				plate.SetActive(false);
+			}
+			// Guess: PopCornMachine sits on the soup stove itself, which is its popCornMachine.
+			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			Set(stove, "popCornMachine", stove);
+			Set(db, "soupStoveObj", stove);
+			stove.SetActive(false);
+			Resources.Register("_SeaFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
+			foreach (string[] ready in new[] { new[] { "Soup", "S" }, new[] { "fullGlass", "J" } }) {
+				GameObject prefab = Prefab(ready[0], "", "SCUEW");
+				prefab.AddComponent<MovementSeaFood>();
+				prefab.tag = ready[1];
+				prefab.layer = 10;
+				Resources.Register("_SeaFood/" + ready[0], prefab);
+			}
+			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
+			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+		}
 		/// Chinese's counter: the Plates tray (on from the start) and the FreshChicken, FreshSpringroll and FreshMomos
 		/// trays that DBChinese turns on by level, with their pools (Plate: layer 10, served; the fresh items with the
 		/// detection child that a plate's trigger looks for); the leaf, onion and sauce plates, each holding its topping
@@ -247,54 +296,63 @@ namespace Player {
 			foreach (GameObject item in plates.Concat(chickens).Concat(springrolls).Concat(momos).Concat(new[] { soup, full }))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
 		}
-		/// SeaFood's counter: the trays that ItemPlacingSeaFood serves by tag (PlateTray always out; the fish, prawn
-		/// and crab trays DBSeaFood turns on by level), their pools (Plate: layer 10, served; FreshFish/Prawn/Crab:
-		/// child 2 the burnt look, child 4 the detection that a plate reacts to), the lemon, parsley and sauce
-		/// (L, K, U on their plates), the soup stove (PopCornMachine, with its particle as child 0) and the juice glasses.
-		static void SeaFoodCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementSeaFood");
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSeaFood");
-			plateTray.SetActive(true);
+		/// Barbecue's counter: the plate tray (always there) and the fish, veggies and chicken trays that DBBarbecue turns
+		/// on by level, with their pools (Plate: layer 10, served) and grills; the lemon, leaf and sauce plates, each
+		/// holding its item (L, K, S) that goes onto a plate; the ice-cream glasses and the juice mixer (PopCornMachine).
+		/// A tray's tag gives ItemPlacingBarbecue its role. Positions of slots come from ItemPlacingBarbecue itself.
+		static void BarbecueCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBarbecue");
+			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBarbecue");
 			Set(plateTray, "plate", plates);
 			Set(db, "plates", plates);
-			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
-				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
-				foreach (GameObject item in items) {
-					item.transform.GetChild(4).tag = "Detection";
-					item.transform.GetChild(4).name = kind + "Detection";
+			plateTray.SetActive(true);
+			foreach (string item in new[] { "Fish", "Veggies", "Chicken" }) {
+				GameObject[] pool = Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue");
+				foreach (GameObject raw in pool) {
+					Transform detection = raw.transform.GetChild(4);
+					detection.tag = "Detection";
+					detection.name = item + "Detection";
+					// a small detection box (a guess) that meets only the plate that the item is carried onto
+					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
 				}
-				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
-				Set(tray, "fresh" + kind, items);
-				Set(db, kind.ToLower() + "PlateObj", tray);
-				hidden.Add(kind.ToLower() + "PotPosition");
-				shapes[kind.ToLower() + "PotPosition"] = "S";
+				GameObject tray = Tray(item + "Tray", "Fresh" + item, uiRoot, "ItemPlacingBarbecue");
+				Set(tray, "fresh" + item, pool);
+				Set(db, item.ToLower() + "PlateObj", tray);
+				Set(db, item.ToLower() + "PanPosition", Enumerable.Range(0, 3).Select(i => Part(Obj(item + "Grill" + i, uiRoot), 'S')).ToArray());
 			}
-			string[] toppings = { "lemonPlate", "L", "Lemon", "parsleyplate", "K", "Parsley", "saucePlate", "U", "Sauce" };
+			// the lemon, leaf and sauce plates: where they stand on the counter is the scene's (a guess here)
+			string[] toppings = { "lemonPlate", "L", "Lemon", "leafplate", "K", "Parsley", "saucePlate", "S", "Sauce" };
 			for (int i = 0; i < toppings.Length; i += 3) {
-				GameObject plate = Part(Obj(toppings[i], uiRoot), 'S');
-				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementSeaFood")[0];
-				topping.transform.GetChild(0).tag = "Detection";
-				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
-				topping.SetActive(true);
-				Set(db, toppings[i], plate);
-				plate.SetActive(false);
+				GameObject source = Part(Obj(toppings[i], uiRoot), 'S');
+				source.transform.localPosition = new Vector3(1600, -1250 + 460 * (i / 3), 0);
+				GameObject item = Part(Part(Part(Part(Obj(toppings[i + 1], source, "MovementBarbecue"), 'S'), 'C'), 'E'), 'U');
+				item.tag = toppings[i + 1];
+				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
+				detection.tag = "Detection";
+				source.SetActive(false);
+				Set(db, toppings[i], source);
 			}
-			// Guess: PopCornMachine sits on the soup stove itself, which is its popCornMachine.
-			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(stove, "popCornMachine", stove);
-			Set(db, "soupStoveObj", stove);
-			stove.SetActive(false);
-			Resources.Register("_SeaFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
-			foreach (string[] ready in new[] { new[] { "Soup", "S" }, new[] { "fullGlass", "J" } }) {
-				GameObject prefab = Prefab(ready[0], "", "SCUEW");
-				prefab.AddComponent<MovementSeaFood>();
-				prefab.tag = ready[1];
-				prefab.layer = 10;
-				Resources.Register("_SeaFood/" + ready[0], prefab);
-			}
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			Set(db, "iceCreamMachineObj", Part(Obj("IceCreamMachine", uiRoot), 'S'));
+			Resources.Register("_BarbecueFood/emptyGlass", Prefab("emptyGlass", "1A", "SU"));
+			GameObject iceCream = Prefab("fullGlass", "", "SCUE");
+			iceCream.AddComponent<MovementBarbecue>();
+			iceCream.tag = "I";
+			iceCream.layer = 10;
+			Resources.Register("_BarbecueFood/fullGlass", iceCream);
+			// the juice mixer: a tap starts it (PopCornMachine in scene 5's role); child 0 its particles, child 1 the mixer
+			GameObject mixer = Shape(Part(Part(Part(Obj("JuiceMixer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1A");
+			Set(mixer, "popCornMachine", mixer);
+			Set(mixer, "mixerAnimator", mixer.transform.GetChild(1).gameObject);
+			Set(db, "juiceMachineObj", mixer);
+			mixer.SetActive(false);
+			GameObject juice = Prefab("Juice", "", "SCUE");
+			juice.AddComponent<MovementBarbecue>();
+			juice.tag = "J";
+			juice.layer = 10;
+			Resources.Register("_BarbecueFood/Juice", juice);
+			// an item's collider comes back when its move back ends (RR turns it off): the tween's wired end (a guess)
+			foreach (GameObject go in made.Where(g => g.GetComponent<MovementBarbecue>() != null))
+				go.GetComponent<TweenPosition>().onFinished.AddPersistentListener(go, "EnablingBoxCollider");
 		}
 		/// Pizza's counter: the Plates tray (ItemPlacingPizza) with its pool of bases ("Base": white and black smoke,
 		/// layer 10, served), the topping trays that DBPizza turns on by level (inactive until then), each with its
@@ -363,64 +421,6 @@ namespace Player {
 			Set(fryer, "popCornMachine", fryer);
 			Set(db, "frenchFryerObj", fryer);
 			fryer.SetActive(false);
-		}
-		/// Barbecue's counter: the plate tray (always there) and the fish, veggies and chicken trays that DBBarbecue turns
-		/// on by level, with their pools (Plate: layer 10, served) and grills; the lemon, leaf and sauce plates, each
-		/// holding its item (L, K, S) that goes onto a plate; the ice-cream glasses and the juice mixer (PopCornMachine).
-		/// A tray's tag gives ItemPlacingBarbecue its role. Positions of slots come from ItemPlacingBarbecue itself.
-		static void BarbecueCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBarbecue");
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBarbecue");
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
-			plateTray.SetActive(true);
-			foreach (string item in new[] { "Fish", "Veggies", "Chicken" }) {
-				GameObject[] pool = Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue");
-				foreach (GameObject raw in pool) {
-					Transform detection = raw.transform.GetChild(4);
-					detection.tag = "Detection";
-					detection.name = item + "Detection";
-					// a small detection box (a guess) that meets only the plate that the item is carried onto
-					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
-				}
-				GameObject tray = Tray(item + "Tray", "Fresh" + item, uiRoot, "ItemPlacingBarbecue");
-				Set(tray, "fresh" + item, pool);
-				Set(db, item.ToLower() + "PlateObj", tray);
-				Set(db, item.ToLower() + "PanPosition", Enumerable.Range(0, 3).Select(i => Part(Obj(item + "Grill" + i, uiRoot), 'S')).ToArray());
-			}
-			// the lemon, leaf and sauce plates: where they stand on the counter is the scene's (a guess here)
-			string[] toppings = { "lemonPlate", "L", "Lemon", "leafplate", "K", "Parsley", "saucePlate", "S", "Sauce" };
-			for (int i = 0; i < toppings.Length; i += 3) {
-				GameObject source = Part(Obj(toppings[i], uiRoot), 'S');
-				source.transform.localPosition = new Vector3(1600, -1250 + 460 * (i / 3), 0);
-				GameObject item = Part(Part(Part(Part(Obj(toppings[i + 1], source, "MovementBarbecue"), 'S'), 'C'), 'E'), 'U');
-				item.tag = toppings[i + 1];
-				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
-				detection.tag = "Detection";
-				source.SetActive(false);
-				Set(db, toppings[i], source);
-			}
-			Set(db, "iceCreamMachineObj", Part(Obj("IceCreamMachine", uiRoot), 'S'));
-			Resources.Register("_BarbecueFood/emptyGlass", Prefab("emptyGlass", "1A", "SU"));
-			GameObject iceCream = Prefab("fullGlass", "", "SCUE");
-			iceCream.AddComponent<MovementBarbecue>();
-			iceCream.tag = "I";
-			iceCream.layer = 10;
-			Resources.Register("_BarbecueFood/fullGlass", iceCream);
-			// the juice mixer: a tap starts it (PopCornMachine in scene 5's role); child 0 its particles, child 1 the mixer
-			GameObject mixer = Shape(Part(Part(Part(Obj("JuiceMixer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1A");
-			Set(mixer, "popCornMachine", mixer);
-			Set(mixer, "mixerAnimator", mixer.transform.GetChild(1).gameObject);
-			Set(db, "juiceMachineObj", mixer);
-			mixer.SetActive(false);
-			GameObject juice = Prefab("Juice", "", "SCUE");
-			juice.AddComponent<MovementBarbecue>();
-			juice.tag = "J";
-			juice.layer = 10;
-			Resources.Register("_BarbecueFood/Juice", juice);
-			// an item's collider comes back when its move back ends (RR turns it off): the tween's wired end (a guess)
-			foreach (GameObject go in made.Where(g => g.GetComponent<MovementBarbecue>() != null))
-				go.GetComponent<TweenPosition>().onFinished.AddPersistentListener(go, "EnablingBoxCollider");
 		}
 		/// Indian's counter: the plate, batter and poori trays (ItemPlacingIndian by tag; DBIndian turns the poori tray
 		/// on by level) with their pools (Plate: layer 10, served; FreshDosa; FreshPoori), the dosa pans (child 0: the
@@ -819,65 +819,6 @@ namespace Player {
 			foreach (MovementSalad item in made.Select(g => g.GetComponent<MovementSalad>()).Where(m => m != null))
 				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
 		}
-		/// IceCream's counter: the GlassCups and PaperCups trays and the ConeMachine (ItemPlacingIceCream by tag; DBIceCream
-		/// turns nothing on by level, so they are out from the start) with their pools of cups ("Plate", as MovementIceCream
-		/// names them: layer 10, served; a glass cup's child 0 the hot chocolate's pour) and cones (child 0 the filling);
-		/// the pink and green cream (P, G: child 0 of their tubs, whose child 1 is the scoop beside them), fruits (F) and
-		/// sprinkles (S), each with the detection child that a cup's trigger looks for; the hot chocolate (H) on its machine,
-		/// which refills it (child 1's image, child 2's particles); the coffee glasses (child 1 a Canvas; the coffee machines'
-		/// lights, coffeeMachineObj, are the filling's). DBIceCream.glassCupsObjs and paperCupObjs are the pools;
-		/// coneKeeper, the bunch of cones, shows when the machine has made them.
-		static void IceCreamCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] glassCups = Pool("Plate", 2, uiRoot, "1A", 10, "MovementIceCream"), paperCups = Pool("Plate", 2, uiRoot, "", 10, "MovementIceCream");
-			GameObject[] cones = Pool("Cone", 3, uiRoot, "1A", 10, "MovementIceCream");
-			// Guess: an item's collider, which RR turns off when it comes out, is on again when its tween ends (EnablingBoxCollider,
-			// which nothing in the scripts calls for cups and cones, wired to TweenPosition's On Finished in the scene).
-			foreach (GameObject item in glassCups.Concat(paperCups).Concat(cones)) {
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
-				if (item.transform.childCount > 0) item.transform.GetChild(0).gameObject.SetActive(false);
-			}
-			GameObject glassTray = Tray("GlassCups", "GlassCups", uiRoot, "ItemPlacingIceCream"), paperTray = Tray("PaperCups", "PaperCups", uiRoot, "ItemPlacingIceCream");
-			Set(glassTray, "glassCup", glassCups); Set(paperTray, "paperCup", paperCups);
-			Set(db, "glassCupsObjs", glassCups); Set(db, "paperCupObjs", paperCups);
-			// Guess: the cone machine is one object, tapped to make cones (ConeMaker) and to take a made one (ItemPlacingIceCream);
-			// child 0 its particles, children 1-3 what each machine's upgrade shows while it works.
-			GameObject machine = Shape(Tray("ConeMachine", "ConeMachine", uiRoot, "ItemPlacingIceCream"), "1P,3");
-			machine.AddComponent<ConeMaker>();
-			for (int i = 1; i < 4; i++) machine.transform.GetChild(i).gameObject.SetActive(false);
-			Set(machine, "cone", cones);
-			Set(machine, "coneMachine", machine);
-			foreach (GameObject tray in new[] { glassTray, paperTray, machine }) tray.SetActive(true);
-			hidden.Add("coneKeeper");
-			shapes["coneKeeper"] = "S";
-			// The creams, fruits and sprinkles stand below the cups that they go onto, apart from each other and the customers
-			// (guess); their detection boxes are off until one is carried (UpdateSortingLayer turns them on).
-			string[] toppings = { "P", "PinkCream", "Pink", "G", "GreenCream", "Green", "F", "F", "Fruits", "S", "S", "Sprinkles" };
-			float[] x = { -1.5f, -4.5f, -0.5f, -3.5f };
-			for (int i = 0; i < toppings.Length; i += 3) {
-				GameObject tub = Part(Obj(toppings[i + 2] + "Tray", null), 'S');
-				tub.transform.position = new Vector3(x[i / 3], -4.5f, 0);
-				GameObject item = Part(Part(Part(Part(Obj(toppings[i], tub, "MovementIceCream"), 'S'), 'C'), 'E'), 'U');
-				item.tag = toppings[i + 1];
-				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
-				detection.tag = "Detection";
-				detection.GetComponent<BoxCollider>().enabled = false;
-				if (i < 6) Part(Obj("1", tub), 'S');
-			}
-			GameObject chocolate = Part(Obj("HotChocolateMachine", null), 'S');
-			chocolate.transform.position = new Vector3(0.5f, -4.5f, 0);
-			GameObject hot = Shape(Part(Part(Part(Part(Obj("H", chocolate, "MovementIceCream"), 'S'), 'C'), 'E'), 'U'), "1C,1(1I),1(1,1P)");
-			hot.tag = "H";
-			hot.transform.GetChild(0).name = "HotChocolateDetection";
-			hot.transform.GetChild(0).tag = "Detection";
-			var empty = Prefab("emptyGlass", "1,1(1I)", "SU");
-			empty.transform.GetChild(1).gameObject.AddComponent<Canvas>();
-			Resources.Register("_IceCreamFood/emptyGlass", empty);
-			var full = Prefab("fullGlass", "", "SCUE");
-			full.AddComponent<MovementIceCream>();
-			full.tag = "J";
-			full.layer = 10;
-			Resources.Register("_IceCreamFood/fullGlass", full);
-		}
 		/// Snow's counter: the Plates and FreshMeat trays (ItemPlacingSnow by tag; nothing in Snow's code turns them on by
 		/// level) with their pools (Plate: layer 10, served, also DBSnow.plates; FreshMeat: children 0-3 the looks that the
 		/// scripts switch as it roasts and burns, child 4 the detection that a plate reacts to); the grill chamber MeatGrill
@@ -990,6 +931,65 @@ namespace Player {
 			// Guess: PopCornMachine sits on the corn grill itself, which is its popCornMachine.
 			GameObject grill = Shape(Part(Part(Part(Obj("CornGrill", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
 			Set(grill, "popCornMachine", grill);
+		}
+		/// IceCream's counter: the GlassCups and PaperCups trays and the ConeMachine (ItemPlacingIceCream by tag; DBIceCream
+		/// turns nothing on by level, so they are out from the start) with their pools of cups ("Plate", as MovementIceCream
+		/// names them: layer 10, served; a glass cup's child 0 the hot chocolate's pour) and cones (child 0 the filling);
+		/// the pink and green cream (P, G: child 0 of their tubs, whose child 1 is the scoop beside them), fruits (F) and
+		/// sprinkles (S), each with the detection child that a cup's trigger looks for; the hot chocolate (H) on its machine,
+		/// which refills it (child 1's image, child 2's particles); the coffee glasses (child 1 a Canvas; the coffee machines'
+		/// lights, coffeeMachineObj, are the filling's). DBIceCream.glassCupsObjs and paperCupObjs are the pools;
+		/// coneKeeper, the bunch of cones, shows when the machine has made them.
+		static void IceCreamCounter(GameObject db, GameObject uiRoot) {
+			GameObject[] glassCups = Pool("Plate", 2, uiRoot, "1A", 10, "MovementIceCream"), paperCups = Pool("Plate", 2, uiRoot, "", 10, "MovementIceCream");
+			GameObject[] cones = Pool("Cone", 3, uiRoot, "1A", 10, "MovementIceCream");
+			// Guess: an item's collider, which RR turns off when it comes out, is on again when its tween ends (EnablingBoxCollider,
+			// which nothing in the scripts calls for cups and cones, wired to TweenPosition's On Finished in the scene).
+			foreach (GameObject item in glassCups.Concat(paperCups).Concat(cones)) {
+				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
+				if (item.transform.childCount > 0) item.transform.GetChild(0).gameObject.SetActive(false);
+			}
+			GameObject glassTray = Tray("GlassCups", "GlassCups", uiRoot, "ItemPlacingIceCream"), paperTray = Tray("PaperCups", "PaperCups", uiRoot, "ItemPlacingIceCream");
+			Set(glassTray, "glassCup", glassCups); Set(paperTray, "paperCup", paperCups);
+			Set(db, "glassCupsObjs", glassCups); Set(db, "paperCupObjs", paperCups);
+			// Guess: the cone machine is one object, tapped to make cones (ConeMaker) and to take a made one (ItemPlacingIceCream);
+			// child 0 its particles, children 1-3 what each machine's upgrade shows while it works.
+			GameObject machine = Shape(Tray("ConeMachine", "ConeMachine", uiRoot, "ItemPlacingIceCream"), "1P,3");
+			machine.AddComponent<ConeMaker>();
+			for (int i = 1; i < 4; i++) machine.transform.GetChild(i).gameObject.SetActive(false);
+			Set(machine, "cone", cones);
+			Set(machine, "coneMachine", machine);
+			foreach (GameObject tray in new[] { glassTray, paperTray, machine }) tray.SetActive(true);
+			hidden.Add("coneKeeper");
+			shapes["coneKeeper"] = "S";
+			// The creams, fruits and sprinkles stand below the cups that they go onto, apart from each other and the customers
+			// (guess); their detection boxes are off until one is carried (UpdateSortingLayer turns them on).
+			string[] toppings = { "P", "PinkCream", "Pink", "G", "GreenCream", "Green", "F", "F", "Fruits", "S", "S", "Sprinkles" };
+			float[] x = { -1.5f, -4.5f, -0.5f, -3.5f };
+			for (int i = 0; i < toppings.Length; i += 3) {
+				GameObject tub = Part(Obj(toppings[i + 2] + "Tray", null), 'S');
+				tub.transform.position = new Vector3(x[i / 3], -4.5f, 0);
+				GameObject item = Part(Part(Part(Part(Obj(toppings[i], tub, "MovementIceCream"), 'S'), 'C'), 'E'), 'U');
+				item.tag = toppings[i + 1];
+				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
+				detection.tag = "Detection";
+				detection.GetComponent<BoxCollider>().enabled = false;
+				if (i < 6) Part(Obj("1", tub), 'S');
+			}
+			GameObject chocolate = Part(Obj("HotChocolateMachine", null), 'S');
+			chocolate.transform.position = new Vector3(0.5f, -4.5f, 0);
+			GameObject hot = Shape(Part(Part(Part(Part(Obj("H", chocolate, "MovementIceCream"), 'S'), 'C'), 'E'), 'U'), "1C,1(1I),1(1,1P)");
+			hot.tag = "H";
+			hot.transform.GetChild(0).name = "HotChocolateDetection";
+			hot.transform.GetChild(0).tag = "Detection";
+			var empty = Prefab("emptyGlass", "1,1(1I)", "SU");
+			empty.transform.GetChild(1).gameObject.AddComponent<Canvas>();
+			Resources.Register("_IceCreamFood/emptyGlass", empty);
+			var full = Prefab("fullGlass", "", "SCUE");
+			full.AddComponent<MovementIceCream>();
+			full.tag = "J";
+			full.layer = 10;
+			Resources.Register("_IceCreamFood/fullGlass", full);
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {
