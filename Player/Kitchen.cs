@@ -1,6 +1,7 @@
 // Scenes 2..15: a restaurant's kitchen, one setup shared by the restaurants; what differs per restaurant is in
 // the tables below and in its own method (FastFood's counter). Names are the ones that the scripts look up or
 // have assigned; buttons are named after the method that the scene wired to them.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -138,10 +139,9 @@ namespace Player {
 			var fastFood = Obj("FastFoodAudios", null, "FastFoodAudios");
 			fastFood.AddComponent<AudioSource>();
 			GameObject[] buns = Pool("B0", 3, uiRoot, "", 10), breads = Pool("H0", 3, uiRoot, "", 10);
-			GameObject[] patties = Pool("FreshFill", 4, uiRoot, "4,1C"), eggs = Pool("HotDogMeat", 4, uiRoot, "4,1C,1");
+			GameObject[] patties = Detected(Pool("FreshFill", 4, uiRoot, "4,1C"), "Fill");
+			GameObject[] eggs = Detected(Pool("HotDogMeat", 4, uiRoot, "4,1C,1"), "HotDogFill");
 			foreach (GameObject item in patties.Concat(eggs)) {
-				item.transform.GetChild(4).tag = "Detection";
-				item.transform.GetChild(4).name = item.name == "FreshFill" ? "FillDetection" : "HotDogFillDetection";
 				Set(item, "burgerMeatBurstPos", new Vector3[4]);
 				Set(item, "omletteBurstPos", new Vector3[4]);
 			}
@@ -166,29 +166,19 @@ namespace Player {
 			sauce.transform.localScale = new Vector3(500, 500, 1);
 			sauce.SetActive(false);
 			Set(db, "sauce", sauce);
-			GameObject leaf = Topping("LeafTray", "L", "Leafs", "LeafDetection", uiRoot, -900), tomato = Topping("TomatoTray", "T", "Tomato", "TomatoDetection", uiRoot, -1200);
+			GameObject leaf = Topping("LeafTray", "L", "Leafs", "Leaf", uiRoot, -900), tomato = Topping("TomatoTray", "T", "Tomato", "Tomato", uiRoot, -1200);
 			Set(db, "leafPlate", leaf.transform.parent.gameObject); Set(db, "tomatoPlate", tomato.transform.parent.gameObject);
 			// The popcorn machine is its own sprite (popCornMachine) with its particles as child 0; a tap fills it.
-			GameObject popcorn = Shape(Part(Part(Part(Obj("PopCornMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(popcorn, "popCornMachine", popcorn);
-			popcorn.SetActive(false);
-			Set(db, "popcornMach", popcorn);
-			var popcornBox = Prefab("PopCorn", "", "SCUEF");
-			popcornBox.tag = "P";
-			popcornBox.layer = 10;
-			Resources.Register("_FastFood/PopCorn", popcornBox);
+			GameObject popcorn = OwnMachine("PopCornMachine", uiRoot, "1P", db, "popcornMach");
+			Product("_FastFood", "PopCorn", "P", "Movement");
 			// NewHelpFastFood's colliders, by its ShowHelp calls: 0 buns, 1 patties (level 1), 2 bread, 3 eggs (level 2),
 			// 4 noodles (level 4), 7 the popcorn machine (level 18); 5 and 6, by the order of unlocking, leaf and tomato (guess).
 			Set(db, "colliders", new[] { bunTray, meatTray, breadTray, eggTray, noodlesTray, leaf, tomato, popcorn }.Select(g => g.GetComponent<BoxCollider>()).ToArray());
 			GameObject[] pans = Enumerable.Range(0, 4).Select(i => Shape(Part(Obj("HotDogPan" + i, uiRoot), 'S'), "1SA")).ToArray();
 			Set(db, "hotDogPanPosition", pans);
 			foreach (GameObject pan in pans) pan.SetActive(false);
-			var empty = Prefab("emptyGlass", "1,1(1I)", "SU");
-			Resources.Register("_FastFood/emptyGlass", empty);
-			var full = Prefab("fullGlass", "", "SCUEF");
-			full.tag = "C";
-			full.layer = 10;
-			Resources.Register("_FastFood/fullGlass", full);
+			EmptyGlass("_FastFood", "1,1(1I)");
+			Product("_FastFood", "fullGlass", "C", "Movement");
 			GameObject boostersHelp = Obj("boostersHelpPanel", uiRoot);
 			Set(db, "boostersHelpPanel", boostersHelp);
 			Wire("BoosterHelpCloseButton", boostersHelp, db, "BoosterHelpCloseButton");
@@ -199,17 +189,9 @@ namespace Player {
 		/// child 2 the burnt look, child 4 the detection that a plate reacts to), the lemon, parsley and sauce
 		/// (L, K, U on their plates), the soup stove (PopCornMachine, with its particle as child 0) and the juice glasses.
 		static void SeaFoodCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementSeaFood");
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSeaFood");
-			plateTray.SetActive(true);
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
+			Plates("SeaFood", 6, db, uiRoot);
 			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
-				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood");
-				foreach (GameObject item in items) {
-					item.transform.GetChild(4).tag = "Detection";
-					item.transform.GetChild(4).name = kind + "Detection";
-				}
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood"), kind);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
 				Set(tray, "fresh" + kind, items);
 				Set(db, kind.ToLower() + "PlateObj", tray);
@@ -219,29 +201,16 @@ namespace Player {
 			string[] toppings = { "lemonPlate", "L", "Lemon", "parsleyplate", "K", "Parsley", "saucePlate", "U", "Sauce" };
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject plate = Part(Obj(toppings[i], uiRoot), 'S');
-				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementSeaFood")[0];
-				topping.transform.GetChild(0).tag = "Detection";
-				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
-				topping.SetActive(true);
+				Item(toppings[i + 1], toppings[i + 1], plate, "MovementSeaFood", toppings[i + 2], "SCEWU");
 				Set(db, toppings[i], plate);
 				plate.SetActive(false);
 			}
 			// Guess: PopCornMachine sits on the soup stove itself, which is its popCornMachine.
-			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(stove, "popCornMachine", stove);
-			Set(db, "soupStoveObj", stove);
-			stove.SetActive(false);
-			Resources.Register("_SeaFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
-			foreach (string[] ready in new[] { new[] { "Soup", "S" }, new[] { "fullGlass", "J" } }) {
-				GameObject prefab = Prefab(ready[0], "", "SCUEW");
-				prefab.AddComponent<MovementSeaFood>();
-				prefab.tag = ready[1];
-				prefab.layer = 10;
-				Resources.Register("_SeaFood/" + ready[0], prefab);
-			}
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementSeaFood item in made.Select(g => g.GetComponent<MovementSeaFood>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			OwnMachine("SoupStove", uiRoot, "1P", db, "soupStoveObj");
+			EmptyGlass("_SeaFood", "1,1(1I)");
+			Product("_SeaFood", "Soup", "S", "MovementSeaFood", "SCUEW");
+			Product("_SeaFood", "fullGlass", "J", "MovementSeaFood", "SCUEW");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementSeaFood>() != null));
 		}
 		/// Chinese's counter: the Plates tray (on from the start) and the FreshChicken, FreshSpringroll and FreshMomos
 		/// trays that DBChinese turns on by level, with their pools (Plate: layer 10, served; the fresh items with the
@@ -249,13 +218,9 @@ namespace Player {
 		/// (L, O, A); the soup stove (PopCornMachine) and the tea glasses. Positions of slots come from ItemPlacingChinese.
 		static void ChineseCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementChinese");
-			GameObject[] chickens = Pool("FreshChicken", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
-			GameObject[] springrolls = Pool("FreshSpringroll", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
-			GameObject[] momos = Pool("FreshMomos", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese");
-			foreach (GameObject item in chickens.Concat(springrolls).Concat(momos)) {
-				item.transform.GetChild(4).tag = "Detection";
-				item.transform.GetChild(4).name = item.name.Substring(5) + "Detection";
-			}
+			GameObject[] chickens = Detected(Pool("FreshChicken", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Chicken");
+			GameObject[] springrolls = Detected(Pool("FreshSpringroll", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Springroll");
+			GameObject[] momos = Detected(Pool("FreshMomos", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Momos");
 			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingChinese"), chickenTray = Tray("ChickenTray", "FreshChicken", uiRoot, "ItemPlacingChinese");
 			GameObject springrollTray = Tray("SpringrollTray", "FreshSpringroll", uiRoot, "ItemPlacingChinese"), momosTray = Tray("MomosTray", "FreshMomos", uiRoot, "ItemPlacingChinese");
 			Set(plateTray, "plate", plates); Set(chickenTray, "freshChicken", chickens);
@@ -269,52 +234,29 @@ namespace Player {
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject plate = Part(Obj(toppings[i], null), 'S');
 				plate.transform.position = new Vector3(-2 + i, -6, 0);
-				GameObject topping = Part(Part(Part(Obj(toppings[i + 1], plate, "MovementChinese"), 'S'), 'C'), 'E');
-				topping.tag = toppings[i + 1];
-				Part(Obj(toppings[i + 2] + "Detection", topping), 'C').tag = "Detection";
+				Item(toppings[i + 1], toppings[i + 1], plate, "MovementChinese", toppings[i + 2], "SCE");
 				Set(db, toppings[i], plate);
 				plate.SetActive(false);
 			}
-			GameObject stove = Shape(Part(Part(Part(Obj("SoupStove", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
+			GameObject stove = OwnMachine("SoupStove", uiRoot, "1P", db, "soupStoveObj");
 			stove.transform.position = new Vector3(6, -6, 0);
-			Set(stove, "popCornMachine", stove);
-			Set(db, "soupStoveObj", stove);
-			stove.SetActive(false);
-			var soup = Prefab("Soup", "", "SCUEW");
-			soup.AddComponent<MovementChinese>();
-			soup.tag = "U";
-			soup.layer = 10;
-			Resources.Register("_ChineseFood/Soup", soup);
-			Resources.Register("_ChineseFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
-			var full = Prefab("fullGlass", "", "SCUE");
-			full.AddComponent<MovementChinese>();
-			full.tag = "T";
-			full.layer = 10;
-			Resources.Register("_ChineseFood/fullGlass", full);
+			GameObject soup = Product("_ChineseFood", "Soup", "U", "MovementChinese", "SCUEW");
+			EmptyGlass("_ChineseFood", "1,1(1I)");
+			GameObject full = Product("_ChineseFood", "fullGlass", "T", "MovementChinese");
 			// Guess: the scene wired each item's TweenPosition On Finished to EnablingBoxCollider, the counterpart of RR
 			// (which turns the colliders off for the tween back), called nowhere in src/.
-			foreach (GameObject item in plates.Concat(chickens).Concat(springrolls).Concat(momos).Concat(new[] { soup, full }))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
+			ColliderOnReturn(plates.Concat(chickens).Concat(springrolls).Concat(momos).Concat(new[] { soup, full }));
 		}
 		/// Barbecue's counter: the plate tray (always there) and the fish, veggies and chicken trays that DBBarbecue turns
 		/// on by level, with their pools (Plate: layer 10, served) and grills; the lemon, leaf and sauce plates, each
 		/// holding its item (L, K, S) that goes onto a plate; the ice-cream glasses and the juice mixer (PopCornMachine).
 		/// A tray's tag gives ItemPlacingBarbecue its role. Positions of slots come from ItemPlacingBarbecue itself.
 		static void BarbecueCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBarbecue");
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBarbecue");
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
-			plateTray.SetActive(true);
+			Plates("Barbecue", 6, db, uiRoot);
 			foreach (string item in new[] { "Fish", "Veggies", "Chicken" }) {
-				GameObject[] pool = Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue");
-				foreach (GameObject raw in pool) {
-					Transform detection = raw.transform.GetChild(4);
-					detection.tag = "Detection";
-					detection.name = item + "Detection";
-					// a small detection box (a guess) that meets only the plate that the item is carried onto
-					detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
-				}
+				GameObject[] pool = Detected(Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue"), item);
+				// a small detection box (a guess) that meets only the plate that the item is carried onto
+				foreach (GameObject raw in pool) raw.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
 				GameObject tray = Tray(item + "Tray", "Fresh" + item, uiRoot, "ItemPlacingBarbecue");
 				Set(tray, "fresh" + item, pool);
 				Set(db, item.ToLower() + "PlateObj", tray);
@@ -325,34 +267,19 @@ namespace Player {
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject source = Part(Obj(toppings[i], uiRoot), 'S');
 				source.transform.localPosition = new Vector3(1600, -1250 + 460 * (i / 3), 0);
-				GameObject item = Part(Part(Part(Part(Obj(toppings[i + 1], source, "MovementBarbecue"), 'S'), 'C'), 'E'), 'U');
-				item.tag = toppings[i + 1];
-				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
-				detection.tag = "Detection";
+				Item(toppings[i + 1], toppings[i + 1], source, "MovementBarbecue", toppings[i + 2]);
 				source.SetActive(false);
 				Set(db, toppings[i], source);
 			}
 			Set(db, "iceCreamMachineObj", Part(Obj("IceCreamMachine", uiRoot), 'S'));
-			Resources.Register("_BarbecueFood/emptyGlass", Prefab("emptyGlass", "1A", "SU"));
-			GameObject iceCream = Prefab("fullGlass", "", "SCUE");
-			iceCream.AddComponent<MovementBarbecue>();
-			iceCream.tag = "I";
-			iceCream.layer = 10;
-			Resources.Register("_BarbecueFood/fullGlass", iceCream);
+			EmptyGlass("_BarbecueFood", "1A");
+			Product("_BarbecueFood", "fullGlass", "I", "MovementBarbecue");
 			// the juice mixer: a tap starts it (PopCornMachine in scene 5's role); child 0 its particles, child 1 the mixer
-			GameObject mixer = Shape(Part(Part(Part(Obj("JuiceMixer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1A");
-			Set(mixer, "popCornMachine", mixer);
+			GameObject mixer = OwnMachine("JuiceMixer", uiRoot, "1P,1A", db, "juiceMachineObj");
 			Set(mixer, "mixerAnimator", mixer.transform.GetChild(1).gameObject);
-			Set(db, "juiceMachineObj", mixer);
-			mixer.SetActive(false);
-			GameObject juice = Prefab("Juice", "", "SCUE");
-			juice.AddComponent<MovementBarbecue>();
-			juice.tag = "J";
-			juice.layer = 10;
-			Resources.Register("_BarbecueFood/Juice", juice);
+			Product("_BarbecueFood", "Juice", "J", "MovementBarbecue");
 			// an item's collider comes back when its move back ends (RR turns it off): the tween's wired end (a guess)
-			foreach (GameObject go in made.Where(g => g.GetComponent<MovementBarbecue>() != null))
-				go.GetComponent<TweenPosition>().onFinished.AddPersistentListener(go, "EnablingBoxCollider");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementBarbecue>() != null));
 		}
 		/// Pizza's counter: the Plates tray (ItemPlacingPizza) with its pool of bases ("Base": white and black smoke,
 		/// layer 10, served), the topping trays that DBPizza turns on by level (inactive until then), each with its
@@ -365,7 +292,7 @@ namespace Player {
 			GameObject[] bases = Pool("Base", 6, uiRoot, "2P", 10, "MovementPizza");
 			// Guess: a base's collider, which MovementPizza.RR turns off, is on again when it is back in place (the
 			// end of its position tween), so that the toppings reach it.
-			foreach (GameObject pizza in bases) pizza.GetComponent<TweenPosition>().onFinished.AddPersistentListener(pizza, "EnablingBoxCollider");
+			ColliderOnReturn(bases);
 			foreach (GameObject smoke in bases.SelectMany(b => new[] { b.transform.GetChild(0).gameObject, b.transform.GetChild(1).gameObject })) {
 				smoke.AddComponent<ParticlesController>();
 				smoke.SetActive(false);
@@ -381,12 +308,8 @@ namespace Player {
 				string[] t = toppings[i].Split(' ');
 				GameObject tray = Part(Obj(t[0], uiRoot), 'S');
 				tray.transform.localPosition = new Vector3(-2600 + 400 * i, -1800, 0);
-				GameObject topping = Shape(Part(Part(Part(Obj(t[1], tray, "MovementPizza"), 'S'), 'C'), 'E'), "1C");
-				topping.tag = t[1];
-				Transform detection = topping.transform.GetChild(0);
-				detection.name = t[2] + "Detection";
-				detection.tag = "Detection";
-				detection.GetComponent<BoxCollider>().enabled = false;
+				GameObject topping = Item(t[1], t[1], tray, "MovementPizza", t[2], "SCE");
+				topping.transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
 				Set(db, t[0], tray);
 				tray.SetActive(false);
 			}
@@ -405,22 +328,11 @@ namespace Player {
 			GameObject wood = Shape(Part(Part(Obj("Cutted_Woods", uiRoot, "MovementPizza"), 'S'), 'C'), "1(1A)");
 			wood.transform.localPosition = new Vector3(-2400, 0, 0);
 			wood.transform.GetChild(0).gameObject.SetActive(false);
-			Resources.Register("_PizzaFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
-			GameObject full = Prefab("fullGlass", "", "SCUE"), fries = Prefab("FrenchFries", "", "SCUE");
-			full.tag = "C";
-			fries.tag = "F";
-			foreach (GameObject item in new[] { full, fries }) {
-				item.layer = 10;
-				item.AddComponent<MovementPizza>();
-			}
-			Resources.Register("_PizzaFood/fullGlass", full);
-			Resources.Register("_PizzaFood/FrenchFries", fries);
+			EmptyGlass("_PizzaFood", "");
+			Product("_PizzaFood", "fullGlass", "C", "MovementPizza");
+			Product("_PizzaFood", "FrenchFries", "F", "MovementPizza");
 			// Guess: the fryer is its own popCornMachine (the sprite that it swaps, its particles as child 0).
-			GameObject fryer = Shape(Part(Part(Part(Obj("FrenchFryer", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			fryer.transform.localPosition = new Vector3(1650, -1700, 0);
-			Set(fryer, "popCornMachine", fryer);
-			Set(db, "frenchFryerObj", fryer);
-			fryer.SetActive(false);
+			OwnMachine("FrenchFryer", uiRoot, "1P", db, "frenchFryerObj").transform.localPosition = new Vector3(1650, -1700, 0);
 		}
 		/// Indian's counter: the plate, batter and poori trays (ItemPlacingIndian by tag; DBIndian turns the poori tray
 		/// on by level) with their pools (Plate: layer 10, served; FreshDosa; FreshPoori), the dosa pans (child 0: the
@@ -434,13 +346,9 @@ namespace Player {
 		/// IS orders into IHS).
 		static void IndianCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementIndian");
-			GameObject[] dosas = Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), pooris = Pool("FreshPoori", 3, uiRoot, "4,1C", 0, "MovementIndian");
-			foreach (GameObject item in plates.Concat(dosas).Concat(pooris)) {
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
-				if (item.name == "Plate") continue;
-				item.transform.GetChild(4).tag = "Detection";
-				item.transform.GetChild(4).name = item.name == "FreshDosa" ? "DosaDetection" : "PooriDetection";
-			}
+			GameObject[] dosas = Detected(Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), "Dosa");
+			GameObject[] pooris = Detected(Pool("FreshPoori", 3, uiRoot, "4,1C", 0, "MovementIndian"), "Poori");
+			ColliderOnReturn(plates.Concat(dosas).Concat(pooris));
 			foreach (GameObject dosa in dosas) dosa.transform.GetChild(5).gameObject.SetActive(false);
 			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingIndian"), batterTray = Tray("BatterTray", "FreshDosa", uiRoot, "ItemPlacingIndian");
 			GameObject pooriTray = Tray("PooriTray", "FreshPoori", uiRoot, "ItemPlacingIndian");
@@ -458,8 +366,7 @@ namespace Player {
 				GameObject bowl = Part(Obj(bowls[i], uiRoot), 'S');
 				bowl.transform.localPosition = i < 3 ? new Vector3(800 * i, -2200, 0) : new Vector3(-2000 + 500 * (i - 3), -2000, 0);
 				bowl.transform.localScale = new Vector3(400, 400, 1);
-				GameObject item = Part(Part(Part(Obj("HSUMEO"[i].ToString(), bowl, "MovementIndian"), 'S'), 'C'), 'E');
-				item.tag = item.name;
+				GameObject item = Item("HSUMEO"[i].ToString(), "HSUMEO"[i].ToString(), bowl, "MovementIndian", null, "SCE");
 				GameObject detection = Obj(i < 3 ? "0" : detections[i - 3], item, i < 3 ? new string[0] : new[] { "MovementIndian" });
 				Part(detection, 'C').tag = "Detection";
 				if (i >= 3) {
@@ -474,22 +381,10 @@ namespace Player {
 				Set(db, bowls[i], bowl);
 				bowl.SetActive(false);
 			}
-			var empty = Prefab("emptyGlass", "", "SU");
-			Resources.Register("_IndianFood/emptyGlass", empty);
-			var full = Prefab("fullGlass", "", "SCUE");
-			full.AddComponent<MovementIndian>();
-			full.tag = "C";
-			full.layer = 10;
-			Resources.Register("_IndianFood/fullGlass", full);
-			var idly = Prefab("Idly", "", "SCUE");
-			idly.AddComponent<MovementIndian>();
-			idly.tag = "IHS";
-			idly.layer = 10;
-			Resources.Register("_IndianFood/Idly", idly);
-			GameObject machine = Shape(Part(Part(Part(Obj("IdlyMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(machine, "popCornMachine", machine);
-			Set(db, "idlyMachineObj", machine);
-			machine.SetActive(false);
+			EmptyGlass("_IndianFood", "");
+			Product("_IndianFood", "fullGlass", "C", "MovementIndian");
+			Product("_IndianFood", "Idly", "IHS", "MovementIndian");
+			OwnMachine("IdlyMachine", uiRoot, "1P", db, "idlyMachineObj");
 		}
 		/// USA's counter: the Plates, FreshPanCake and FreshEgg trays (ItemPlacingUSA by tag) with their pools (Plate:
 		/// layer 10, served; pancakes and eggs with the detection child that a plate looks for), the blueberry, butter,
@@ -497,19 +392,16 @@ namespace Player {
 		/// (PopCornMachine) and the coffee glasses. DBUSA turns on the trays, pans and machine of the unlocked items.
 		static void USACounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementUSA");
-			GameObject[] panCakes = Pool("FreshPanCake", 3, uiRoot, "4,1C", 0, "MovementUSA"), eggs = Pool("FreshEgg", 3, uiRoot, "4,1C", 0, "MovementUSA");
+			GameObject[] panCakes = Detected(Pool("FreshPanCake", 3, uiRoot, "4,1C", 0, "MovementUSA"), "PanCake");
+			GameObject[] eggs = Detected(Pool("FreshEgg", 3, uiRoot, "4,1C", 0, "MovementUSA"), "Egg");
 			// The scene's collider sizes are not in the repo: flat boxes (half as high as wide) keep a plate slot from
 			// touching the one above it and still meet an item that moves onto the plate before the move ends.
 			Vector3 flat = new Vector3(1, 0.5f, 1);
 			foreach (GameObject plate in plates) plate.GetComponent<BoxCollider>().size = flat;
 			// RR turns an item's collider off; the scene turns it on when the item's tween ends (guess: EnablingBoxCollider,
 			// which nothing in the scripts calls for these items, wired to TweenPosition's On Finished).
-			foreach (GameObject item in plates.Concat(panCakes).Concat(eggs)) item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
-			foreach (GameObject item in panCakes.Concat(eggs)) {
-				item.transform.GetChild(4).tag = "Detection";
-				item.transform.GetChild(4).name = item.name == "FreshPanCake" ? "PanCakeDetection" : "EggDetection";
-				item.transform.GetChild(4).GetComponent<BoxCollider>().size = flat;
-			}
+			ColliderOnReturn(plates.Concat(panCakes).Concat(eggs));
+			foreach (GameObject item in panCakes.Concat(eggs)) item.transform.GetChild(4).GetComponent<BoxCollider>().size = flat;
 			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingUSA"), panCakeTray = Tray("PanCakeTray", "FreshPanCake", uiRoot, "ItemPlacingUSA");
 			GameObject eggTray = Tray("EggTray", "FreshEgg", uiRoot, "ItemPlacingUSA");
 			Set(plateTray, "plate", plates); Set(panCakeTray, "freshPanCake", panCakes); Set(eggTray, "freshEgg", eggs);
@@ -519,12 +411,9 @@ namespace Player {
 			foreach (string topping in new[] { "Blueberry B", "Butter U", "Strawberry S", "Tomato T" }) {
 				string[] words = topping.Split(' ');
 				GameObject tray = Part(Obj(words[0] + "Tray", uiRoot), 'S');
-				GameObject item = Shape(Part(Part(Part(Obj(words[1], tray, "MovementUSA"), 'S'), 'C'), 'E'), "1C");
-				item.tag = words[1];
+				GameObject item = Item(words[1], words[1], tray, "MovementUSA", words[0], "SCE");
 				// guess: sized in the UI Root's units like the items that ItemPlacingUSA scales (400 to 600)
 				item.transform.localScale = new Vector3(400, 400, 1);
-				item.transform.GetChild(0).tag = "Detection";
-				item.transform.GetChild(0).name = words[0] + "Detection";
 				item.transform.GetChild(0).GetComponent<BoxCollider>().size = flat;
 				Set(db, words[0].ToLower() + "Obj", tray);
 				if (words[0] != "Blueberry") tray.SetActive(false);
@@ -532,22 +421,10 @@ namespace Player {
 			// DBUSA turns on as many pans as the database gives
 			hidden.Add("panCakePanPosition"); hidden.Add("eggPanPosition");
 			shapes["panCakePanPosition"] = shapes["eggPanPosition"] = "S";
-			GameObject machine = Shape(Part(Part(Part(Obj("DonutMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(machine, "popCornMachine", machine);
-			Set(db, "donutMachineObj", machine);
-			machine.SetActive(false);
-			var donut = Prefab("Donut", "", "SCUEW");
-			donut.AddComponent<MovementUSA>();
-			donut.GetComponent<TweenPosition>().onFinished.AddPersistentListener(donut, "EnablingBoxCollider");
-			donut.tag = "D";
-			donut.layer = 10;
-			Resources.Register("_USAFood/Donut", donut);
-			Resources.Register("_USAFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
-			var full = Prefab("fullGlass", "", "SCUEW");
-			full.AddComponent<MovementUSA>();
-			full.tag = "C";
-			full.layer = 10;
-			Resources.Register("_USAFood/fullGlass", full);
+			OwnMachine("DonutMachine", uiRoot, "1P", db, "donutMachineObj");
+			ColliderOnReturn(new[] { Product("_USAFood", "Donut", "D", "MovementUSA", "SCUEW") });
+			EmptyGlass("_USAFood", "");
+			Product("_USAFood", "fullGlass", "C", "MovementUSA", "SCUEW");
 		}
 		/// Sushi's counter: the Plates tray (ItemPlacingSushi, by its tag) and its plates (layer 10, served); the wooden
 		/// mat (tag Anim: bare) that takes rice, fish or veggies, whose animation lays a seaweed sheet on it at the end of
@@ -557,13 +434,9 @@ namespace Player {
 		/// (PopCornMachine), with the prefabs that they make (soups and milk shakes are served: layer 10). Positions of
 		/// slots come from the scripts themselves. A moving item finds its target through its child collider tagged Detection.
 		static void SushiCounter(GameObject db, GameObject uiRoot) {
-			GameObject Item(string name, GameObject parent, string detection) {
-				GameObject item = Part(Part(Part(Part(Obj(name, parent, "MovementSushi"), 'S'), 'C'), 'E'), 'U');
-				if (detection != null) {
-					GameObject child = Part(Obj(detection + "Detection", item), 'C');
-					child.tag = "Detection";
-					child.GetComponent<BoxCollider>().enabled = false;
-				}
+			GameObject SushiItem(string name, string tag, GameObject parent, string detection) {
+				GameObject item = Item(name, tag, parent, "MovementSushi", detection);
+				if (detection != null) item.transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
 				return item;
 			}
 			Obj("SushiAudios", null, "SushiAudios").AddComponent<AudioSource>();
@@ -588,8 +461,7 @@ namespace Player {
 			roll.events = new[] { "PlaceSeaweed" };
 			roll.length = 1;
 			roll.loop = true;
-			GameObject sushi = Item("FreshSushi", mat, "Sushi");
-			sushi.tag = "FreshSushi";
+			GameObject sushi = SushiItem("FreshSushi", "FreshSushi", mat, "Sushi");
 			sushi.transform.localScale = new Vector3(0.3f, 0.3f, 1);
 			foreach (GameObject go in new[] { tray, mat }) { Set(go, "woodenMat", mat); Set(go, "plate", plates); }
 			Set(db, "woodenMat", mat); Set(db, "plates", plates); Set(db, "PlatesObj", tray); Set(db, "dbsuf", db);
@@ -602,7 +474,7 @@ namespace Player {
 			for (int i = 0; i < trays.Length; i++) {
 				GameObject itemTray = Part(Obj(detections[i] + "Tray", uiRoot), 'S');
 				itemTray.transform.localPosition = at[i];
-				Item(names[i], itemTray, detections[i]).tag = names[i];
+				SushiItem(names[i], names[i], itemTray, detections[i]);
 				Set(db, trays[i], itemTray);
 				if (i == 0) Set(db, "fishTrayObj", itemTray.transform.GetChild(0).gameObject);
 				else itemTray.SetActive(false);
@@ -610,22 +482,19 @@ namespace Player {
 			string[] machines = { "RiceCooker", "SoupMachine", "NoodlesMachine" };
 			string[][] fields = { new[] { "riceCookerObj", "riceMachineObj" }, new[] { "soupMachineObj" }, new[] { "noodlesMachineObj" } };
 			for (int i = 0; i < machines.Length; i++) {
-				GameObject machine = Shape(Part(Part(Part(Obj(machines[i], uiRoot, "SushiInstantMachine"), 'S'), 'C'), 'U'), "1P");
+				GameObject machine = Machine(machines[i], uiRoot, "SushiInstantMachine", "1P");
 				machine.transform.localPosition = new Vector3(new[] { -2600, 1500, 2300 }[i], -300, 0);
 				foreach (string field in fields[i]) Set(db, field, machine);
 				if (i > 0) machine.SetActive(false);
 			}
-			GameObject shake = Shape(Part(Part(Part(Obj("MilkShakeMachine", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,2S");
-			shake.transform.localPosition = new Vector3(-3400, -300, 0);
-			Set(shake, "popCornMachine", shake);
+			OwnMachine("MilkShakeMachine", uiRoot, "1P,2S").transform.localPosition = new Vector3(-3400, -300, 0);
 			Resources.Register("_SushiFood/EmptyMilkShake", Prefab("EmptyMilkShake", "1", "S"));
 			// guess: what a machine makes can be touched (its collider on) once its tween ends, as the scene wired it
 			string[] made = { "Rice", "Soup", "Noodles", "MilkShake" }, tags = { "Rice", "M", "N", "J" };
 			for (int i = 0; i < made.Length; i++) {
-				GameObject prefab = Host.MakeAsset(Item(made[i], null, i == 0 || i == 2 ? made[i] : null));
-				prefab.tag = tags[i];
+				GameObject prefab = Host.MakeAsset(SushiItem(made[i], tags[i], null, i == 0 || i == 2 ? made[i] : null));
 				if (i % 2 == 1) prefab.layer = 10;
-				prefab.GetComponent<TweenPosition>().onFinished.AddPersistentListener(prefab, "EnablingBoxCollider");
+				ColliderOnReturn(new[] { prefab });
 				Resources.Register("_SushiFood/" + made[i], prefab);
 			}
 			foreach (string help in new[] { "SushiPlateTapHelp", "SushiRiceTapHelp", "SushiRicePickHelp", "SushiFishPickHelp", "SushiSeaweedTapHelp",
@@ -641,19 +510,12 @@ namespace Player {
 			foreach (string help in new[] { "chocoButterTapHelp", "chocoBatterPickHelp", "chocoFreezerWaitHelp", "chocoFreezerReadyHelp", "chocolatePanPosition", "candyPanPosition" })
 				hidden.Add(help);
 			shapes["chocolatePanPosition"] = shapes["candyPanPosition"] = "S";
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementChocolate");
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingChocolate");
-			plateTray.SetActive(true);
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
+			Plates("Chocolate", 6, db, uiRoot);
 			// Guess: the scene's butter and gelatin items are tagged W and Y (MovementChocolate.OnEnable takes their
 			// detection child only for those tags, before ItemPlacingChocolate tags them).
-			GameObject[] butters = Pool("FreshChocolate", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate"), gelatins = Pool("FreshCandy", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate");
-			foreach (GameObject item in butters.Concat(gelatins)) {
-				item.transform.GetChild(4).tag = "Detection";
-				item.transform.GetChild(4).name = item.name == "FreshChocolate" ? "ChocolateDetection" : "CandyDetection";
-				item.tag = item.name == "FreshChocolate" ? "W" : "Y";
-			}
+			GameObject[] butters = Detected(Pool("FreshChocolate", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate"), "Chocolate");
+			GameObject[] gelatins = Detected(Pool("FreshCandy", 3, uiRoot, "4,1C,1A", 0, "MovementChocolate"), "Candy");
+			foreach (GameObject item in butters.Concat(gelatins)) item.tag = item.name == "FreshChocolate" ? "W" : "Y";
 			GameObject butterTray = Tray("ButterTray", "FreshChocolate", uiRoot, "ItemPlacingChocolate"), gelatinTray = Shape(Tray("GelatinTray", "FreshCandy", uiRoot, "ItemPlacingChocolate"), "1S");
 			butterTray.SetActive(true);
 			Set(butterTray, "freshChocolate", butters); Set(gelatinTray, "freshCandy", gelatins);
@@ -664,45 +526,27 @@ namespace Player {
 			for (int i = 0; i < trays.Length; i += 3) {
 				GameObject tray = Part(Obj(trays[i], null), 'S');
 				tray.transform.position = new Vector3(-8 + i, -8, 0);
-				GameObject item = Pool(trays[i + 1], 1, tray, "1C", 0, "MovementChocolate")[0];
-				item.transform.GetChild(0).tag = "Detection";
-				item.transform.GetChild(0).name = trays[i + 2] + "Detection";
-				item.SetActive(true);
+				GameObject item = Item(trays[i + 1], trays[i + 1], tray, "MovementChocolate", trays[i + 2], "SCEWU");
 				Set(db, trays[i], tray);
 				if (trays[i + 1] == "S") { Set(butterTray, "sugarSpoon", item); Set(gelatinTray, "sugarSpoon", item); }
 				if (trays[i + 1] != "S" && trays[i + 1] != "P") tray.SetActive(false);
 			}
 			// Guess: the freezer has a body for its trigger; its FreezedItems wait beside it on the UI Root.
-			GameObject fridge = Shape(Part(Part(Part(Obj("Freezer", null, "Fridge"), 'S'), 'C'), 'U'), "3(1S,2),1S");
+			GameObject fridge = Machine("Freezer", null, "Fridge", "3(1S,2),1S");
 			fridge.transform.position = new Vector3(3, -6, 0);
 			fridge.AddComponent<Rigidbody>().isKinematic = true;
 			for (int i = 0; i < 3; i++) fridge.transform.GetChild(i).gameObject.SetActive(false);
-			GameObject[] frozen = Pool("FreezedItem", 3, uiRoot, "1,1C", 0, "MovementChocolate");
-			for (int i = 0; i < 3; i++) {
-				frozen[i].transform.GetChild(1).tag = "Detection";
-				frozen[i].transform.GetChild(1).name = "FreezedItemDetection";
-				frozen[i].transform.localPosition = new Vector3(900 + 200 * i, -2000, 0);
-			}
+			GameObject[] frozen = Detected(Pool("FreezedItem", 3, uiRoot, "1,1C", 0, "MovementChocolate"), "FreezedItem", 1);
+			for (int i = 0; i < 3; i++) frozen[i].transform.localPosition = new Vector3(900 + 200 * i, -2000, 0);
 			Set(fridge, "freezedItem", frozen);
 			Set(fridge, "dbchf", db);
 			Set(db, "freezerObj", fridge);
 			// Guess: PopCornMachine sits on the cotton-candy machine itself, which is its popCornMachine.
-			GameObject machine = Shape(Part(Part(Part(Obj("CottonCandyMachine", null, "PopCornMachine"), 'S'), 'C'), 'U'), "1P,1");
-			machine.transform.position = new Vector3(10, -8, 0);
-			Set(machine, "popCornMachine", machine);
-			Set(db, "cottonCandyMachineObj", machine);
-			machine.SetActive(false);
-			Resources.Register("_ChocolateFood/emptyGlass", Prefab("emptyGlass", "1,1(1I)", "SU"));
-			foreach (string[] ready in new[] { new[] { "CottonCandy", "N" }, new[] { "fullGlass", "J" } }) {
-				GameObject prefab = Prefab(ready[0], "", "SCUEW");
-				prefab.AddComponent<MovementChocolate>();
-				prefab.tag = ready[1];
-				prefab.layer = 10;
-				Resources.Register("_ChocolateFood/" + ready[0], prefab);
-			}
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementChocolate item in made.Select(g => g.GetComponent<MovementChocolate>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			OwnMachine("CottonCandyMachine", null, "1P,1", db, "cottonCandyMachineObj").transform.position = new Vector3(10, -8, 0);
+			EmptyGlass("_ChocolateFood", "1,1(1I)");
+			Product("_ChocolateFood", "CottonCandy", "N", "MovementChocolate", "SCUEW");
+			Product("_ChocolateFood", "fullGlass", "J", "MovementChocolate", "SCUEW");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementChocolate>() != null));
 		}
 		/// Tribal's counter: the Plates, FreshFish and FreshChicken trays (ItemPlacingTribal by tag; nothing in Tribal's
 		/// code turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
@@ -711,20 +555,11 @@ namespace Player {
 		/// BambooRicePot machines (TribalInstantMachine by name, child 0 the particle) and the "_TribalFood/" products
 		/// they make (B and O served, BR put on a plate); DBTribal.butterMilkHelp, hidden until the tutorial shows it.
 		static void TribalCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementTribal");
 			// Guess: a plate carries the kinematic body that MovementTribal gives it back (AddRigidbody), so that the
 			// triggers of the items put on it reach it from its first use.
-			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingTribal");
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
-			plateTray.SetActive(true);
+			foreach (GameObject plate in Plates("Tribal", 6, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
 			foreach (string kind in new[] { "Fish", "Chicken" }) {
-				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal");
-				foreach (GameObject item in items) {
-					item.transform.GetChild(4).tag = "Detection";
-					item.transform.GetChild(4).name = kind + "Detection";
-				}
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal"), kind);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingTribal");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
@@ -734,33 +569,21 @@ namespace Player {
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject plate = Part(Obj(toppings[i], null), 'S');
 				plate.transform.position = new Vector3(-4 + i, -6, 0);
-				GameObject topping = Pool(toppings[i + 1], 1, plate, "1C", 0, "MovementTribal")[0];
-				topping.transform.GetChild(0).tag = "Detection";
-				topping.transform.GetChild(0).name = toppings[i + 2] + "Detection";
-				topping.SetActive(true);
+				Item(toppings[i + 1], toppings[i + 1], plate, "MovementTribal", toppings[i + 2], "SCEWU");
 			}
 			GameObject[] machine = new[] { "ButterMilkPot", "CoconutBunch", "BambooRicePot" }
-				.Select(name => Shape(Part(Part(Part(Obj(name, null, "TribalInstantMachine"), 'S'), 'C'), 'U'), "1P")).ToArray();
+				.Select(name => Machine(name, null, "TribalInstantMachine", "1P")).ToArray();
 			for (int i = 0; i < machine.Length; i++) {
 				machine[i].transform.position = new Vector3(3 + 2 * i, -6, 0);
 				Set(machine[i], "butterMilkPot", machine[0]); Set(machine[i], "coconutBunch", machine[1]); Set(machine[i], "bambooRicePot", machine[2]);
 			}
-			string[] products = { "ButterMilk", "B", "Coconut", "O", "BambooRice", "BR" };
-			for (int i = 0; i < products.Length; i += 2) {
-				GameObject product = Prefab(products[i], products[i] == "BambooRice" ? "1C" : "", "SCUEW");
-				if (product.transform.childCount > 0) {
-					product.transform.GetChild(0).name = "BambooRiceDetection";
-					product.transform.GetChild(0).tag = "Detection";
-				}
-				product.AddComponent<MovementTribal>();
-				product.tag = products[i + 1];
-				product.layer = 10;
-				Resources.Register("_TribalFood/" + products[i], product);
-			}
+			Product("_TribalFood", "ButterMilk", "B", "MovementTribal", "SCUEW");
+			Product("_TribalFood", "Coconut", "O", "MovementTribal", "SCUEW");
+			Transform rice = Product("_TribalFood", "BambooRice", "BR", "MovementTribal", "SCUEW", "1C").transform.GetChild(0);
+			rice.name = "BambooRiceDetection";
+			rice.tag = "Detection";
 			hidden.Add("butterMilkHelp");
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementTribal item in made.Select(g => g.GetComponent<MovementTribal>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementTribal>() != null));
 		}
 		/// Salad's counter: the Plates tray (ItemPlacingSalad) with its plates (layer 10, served; also DBSalad.plates); the
 		/// mango, strawberry, kiwi and cheese trays, each holding its item (M, S, K, C: child 0 the detection that a plate
@@ -786,9 +609,7 @@ namespace Player {
 				GameObject tray = Part(Obj(words[0], uiRoot), 'S');
 				tray.transform.localPosition = new Vector3(i < 4 ? -2400 + 400 * i : 1500 + 400 * (i - 4), -2300, 0);
 				tray.transform.localScale = new Vector3(300, 300, 1);
-				GameObject item = Part(Part(Part(Part(Obj(words[1], tray, "MovementSalad"), 'S'), 'C'), 'E'), 'U');
-				item.tag = words[1];
-				Part(Obj(words[2] + "Detection", item), 'C').tag = "Detection";
+				GameObject item = Item(words[1], words[1], tray, "MovementSalad", words[2]);
 				if (i >= 4) {
 					item.AddComponent<Animator>().enabled = false;
 					vegetables.Add(item.GetComponent<BoxCollider>());
@@ -809,15 +630,9 @@ namespace Player {
 			GameObject machine = Shape(Part(Obj("JuiceMachine", uiRoot), 'S'), "1SA");
 			machine.transform.localPosition = new Vector3(-2800, -700, 0);
 			Set(db, "juiceMachineObj", Shared(machine, "colaMachine"));
-			Resources.Register("_SaladFood/emptyGlass", Prefab("emptyGlass", "1P,1(1I)", "SU"));
-			GameObject full = Prefab("fullGlass", "", "SCUE");
-			full.AddComponent<MovementSalad>();
-			full.tag = "J";
-			full.layer = 10;
-			Resources.Register("_SaladFood/fullGlass", full);
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementSalad item in made.Select(g => g.GetComponent<MovementSalad>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			EmptyGlass("_SaladFood", "1P,1(1I)");
+			Product("_SaladFood", "fullGlass", "J", "MovementSalad");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementSalad>() != null));
 		}
 		/// Snow's counter: the Plates and FreshMeat trays (ItemPlacingSnow by tag; nothing in Snow's code turns them on by
 		/// level) with their pools (Plate: layer 10, served, also DBSnow.plates; FreshMeat: children 0-3 the looks that the
@@ -828,28 +643,19 @@ namespace Player {
 		/// glasses; the soup vessel and the sewing machine (SnowInstantMachine by name: child 0 the particle, 1-3 the sewing
 		/// machine's Animators) and the "_SnowFood/" soup and sweater they make. Positions of slots come from the scripts.
 		static void SnowCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 4, uiRoot, "", 10, "MovementSnow");
 			// Guess: a plate carries the kinematic body that MovementSnow gives it back (AddRigidbody), so that the triggers
 			// of the items put on it reach it from its first use.
-			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingSnow");
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
-			plateTray.SetActive(true);
-			GameObject[] meats = Pool("FreshMeat", 3, uiRoot, "4,1C", 0, "MovementSnow");
-			foreach (GameObject meat in meats) {
-				meat.transform.GetChild(4).tag = "Detection";
-				meat.transform.GetChild(4).name = "MeatDetection";
-				// a small detection box (a guess) that meets only the plate that the meat is carried onto
-				meat.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
-			}
+			foreach (GameObject plate in Plates("Snow", 4, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
+			GameObject[] meats = Detected(Pool("FreshMeat", 3, uiRoot, "4,1C", 0, "MovementSnow"), "Meat");
+			// a small detection box (a guess) that meets only the plate that the meat is carried onto
+			foreach (GameObject meat in meats) meat.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
 			// Guess: the tray stands where MovementSnow puts a new meat (OnEnable), the start of the paths into the grill.
 			GameObject meatTray = Tray("MeatTray", "FreshMeat", uiRoot, "ItemPlacingSnow");
 			meatTray.transform.localPosition = new Vector3(-2843, -1576, 0);
 			Set(meatTray, "freshMeat", meats);
 			meatTray.SetActive(true);
 			// Guess: the grill's collider is off until it holds meat (ItemPlacingSnow turns it on with a meat, off when roasted).
-			GameObject grill = Shape(Part(Part(Part(Obj("MeatGrill", uiRoot, "ItemPlacingSnow"), 'S'), 'C'), 'U'), "1A,1P");
+			GameObject grill = Machine("MeatGrill", uiRoot, "ItemPlacingSnow", "1A,1P");
 			grill.tag = "MeatGrill";
 			grill.GetComponent<BoxCollider>().enabled = false;
 			Set(db, "meatGrillDoor", grill.transform.GetChild(0).gameObject);
@@ -867,36 +673,26 @@ namespace Player {
 			for (int i = 0; i < toppings.Length; i += 2) {
 				GameObject tray = Part(Obj(toppings[i + 1] + "Tray", uiRoot), 'S');
 				tray.transform.localPosition = new Vector3(-1600 + 500 * i, -2300, 0);
-				GameObject topping = Pool(toppings[i], 1, tray, "1C", 0, "MovementSnow")[0];
+				GameObject topping = Item(toppings[i], toppings[i], tray, "MovementSnow", toppings[i + 1], "SCEWU");
 				topping.transform.localScale = new Vector3(400, 400, 1);
-				Transform detection = topping.transform.GetChild(0);
-				detection.tag = "Detection";
-				detection.name = toppings[i + 1] + "Detection";
-				detection.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
-				detection.GetComponent<BoxCollider>().enabled = false;
+				BoxCollider detection = topping.transform.GetChild(0).GetComponent<BoxCollider>();
+				detection.size = new Vector3(0.2f, 0.2f, 1);
+				detection.enabled = false;
 				topping.GetComponent<SpriteRenderer>().enabled = false;
-				topping.SetActive(true);
 			}
 			GameObject[] teaMachines = Enumerable.Range(0, 3).Select(i => Part(Obj("TeaMachine" + i, uiRoot), 'A')).ToArray();
 			Set(db, "teaMachineObj", teaMachines);
-			Resources.Register("_SnowFood/emptyGlass", Prefab("emptyGlass", "", "SU"));
-			GameObject soupVessel = Shape(Part(Part(Part(Obj("SoupMachine", uiRoot, "SnowInstantMachine"), 'S'), 'C'), 'U'), "1P");
-			GameObject sewingMachine = Shape(Part(Part(Part(Obj("SewingMachine", uiRoot, "SnowInstantMachine"), 'S'), 'C'), 'U'), "1P,3A");
+			EmptyGlass("_SnowFood", "");
+			GameObject soupVessel = Machine("SoupMachine", uiRoot, "SnowInstantMachine", "1P");
+			GameObject sewingMachine = Machine("SewingMachine", uiRoot, "SnowInstantMachine", "1P,3A");
 			soupVessel.transform.localPosition = new Vector3(-200, -2000, 0);
 			sewingMachine.transform.localPosition = new Vector3(1800, -500, 0);
 			foreach (GameObject machine in new[] { soupVessel, sewingMachine }) Set(machine, "soupMachine", soupVessel);
 			Set(db, "sewingMachineReference", sewingMachine);
-			string[] products = { "fullGlass", "J", "Soup", "S", "Sweater", "W" };
-			for (int i = 0; i < products.Length; i += 2) {
-				GameObject product = Prefab(products[i], "", "SCUEW");
-				product.AddComponent<MovementSnow>();
-				product.tag = products[i + 1];
-				product.layer = 10;
-				Resources.Register("_SnowFood/" + products[i], product);
-			}
-			// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene).
-			foreach (MovementSnow item in made.Select(g => g.GetComponent<MovementSnow>()).Where(m => m != null))
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item.gameObject, "EnablingBoxCollider");
+			Product("_SnowFood", "fullGlass", "J", "MovementSnow", "SCUEW");
+			Product("_SnowFood", "Soup", "S", "MovementSnow", "SCUEW");
+			Product("_SnowFood", "Sweater", "W", "MovementSnow", "SCUEW");
+			ColliderOnReturn(made.Where(g => g.GetComponent<MovementSnow>() != null));
 		}
 		/// Beach's counter: the Plates, FreshLobster and FreshOctopus trays (ItemPlacingBeach by tag; nothing in Beach's code
 		/// turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
@@ -905,32 +701,20 @@ namespace Player {
 		/// the juice's particles, child 1 the filling image) and the corn grill (PopCornMachine in scene 14's role, its
 		/// particles as child 0) with its corn. Positions of slots come from ItemPlacingBeach and PopCornMachine.
 		static void BeachCounter(GameObject db, GameObject uiRoot) {
-			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementBeach");
 			// Guess: a plate carries the kinematic body that MovementBeach gives it back (AddRigidbody), so that the
 			// detection of the item put on it reaches it from its first use.
-			foreach (GameObject plate in plates) plate.AddComponent<Rigidbody>().isKinematic = true;
-			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingBeach");
-			Set(plateTray, "plate", plates);
-			Set(db, "plates", plates);
-			plateTray.SetActive(true);
+			foreach (GameObject plate in Plates("Beach", 6, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
 			foreach (string kind in new[] { "Lobster", "Octopus" }) {
-				GameObject[] items = Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach");
-				foreach (GameObject item in items) item.transform.GetChild(4).tag = "Detection";
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach"), null);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingBeach");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
 			}
-			Resources.Register("_BeachFood/emptyGlass", Prefab("emptyGlass", "1P,1(1I)", "SU"));
-			GameObject[] products = { Prefab("fullGlass", "", "SCUE"), Prefab("Corn", "", "SCUE") };
-			for (int i = 0; i < products.Length; i++) {
-				products[i].AddComponent<MovementBeach>();
-				products[i].tag = i == 0 ? "J" : "C";
-				products[i].layer = 10;
-				Resources.Register("_BeachFood/" + products[i].name, products[i]);
-			}
+			EmptyGlass("_BeachFood", "1P,1(1I)");
+			Product("_BeachFood", "fullGlass", "J", "MovementBeach");
+			Product("_BeachFood", "Corn", "C", "MovementBeach");
 			// Guess: PopCornMachine sits on the corn grill itself, which is its popCornMachine.
-			GameObject grill = Shape(Part(Part(Part(Obj("CornGrill", uiRoot, "PopCornMachine"), 'S'), 'C'), 'U'), "1P");
-			Set(grill, "popCornMachine", grill);
+			OwnMachine("CornGrill", uiRoot, "1P");
 		}
 		/// IceCream's counter: the GlassCups and PaperCups trays and the ConeMachine (ItemPlacingIceCream by tag; DBIceCream
 		/// turns nothing on by level, so they are out from the start) with their pools of cups ("Plate", as MovementIceCream
@@ -945,10 +729,8 @@ namespace Player {
 			GameObject[] cones = Pool("Cone", 3, uiRoot, "1A", 10, "MovementIceCream");
 			// Guess: an item's collider, which RR turns off when it comes out, is on again when its tween ends (EnablingBoxCollider,
 			// which nothing in the scripts calls for cups and cones, wired to TweenPosition's On Finished in the scene).
-			foreach (GameObject item in glassCups.Concat(paperCups).Concat(cones)) {
-				item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
-				if (item.transform.childCount > 0) item.transform.GetChild(0).gameObject.SetActive(false);
-			}
+			ColliderOnReturn(glassCups.Concat(paperCups).Concat(cones));
+			foreach (GameObject item in glassCups.Concat(cones)) item.transform.GetChild(0).gameObject.SetActive(false);
 			GameObject glassTray = Tray("GlassCups", "GlassCups", uiRoot, "ItemPlacingIceCream"), paperTray = Tray("PaperCups", "PaperCups", uiRoot, "ItemPlacingIceCream");
 			Set(glassTray, "glassCup", glassCups); Set(paperTray, "paperCup", paperCups);
 			Set(db, "glassCupsObjs", glassCups); Set(db, "paperCupObjs", paperCups);
@@ -969,27 +751,15 @@ namespace Player {
 			for (int i = 0; i < toppings.Length; i += 3) {
 				GameObject tub = Part(Obj(toppings[i + 2] + "Tray", null), 'S');
 				tub.transform.position = new Vector3(x[i / 3], -4.5f, 0);
-				GameObject item = Part(Part(Part(Part(Obj(toppings[i], tub, "MovementIceCream"), 'S'), 'C'), 'E'), 'U');
-				item.tag = toppings[i + 1];
-				GameObject detection = Part(Obj(toppings[i + 2] + "Detection", item), 'C');
-				detection.tag = "Detection";
-				detection.GetComponent<BoxCollider>().enabled = false;
+				GameObject item = Item(toppings[i], toppings[i + 1], tub, "MovementIceCream", toppings[i + 2]);
+				item.transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
 				if (i < 6) Part(Obj("1", tub), 'S');
 			}
 			GameObject chocolate = Part(Obj("HotChocolateMachine", null), 'S');
 			chocolate.transform.position = new Vector3(0.5f, -4.5f, 0);
-			GameObject hot = Shape(Part(Part(Part(Part(Obj("H", chocolate, "MovementIceCream"), 'S'), 'C'), 'E'), 'U'), "1C,1(1I),1(1,1P)");
-			hot.tag = "H";
-			hot.transform.GetChild(0).name = "HotChocolateDetection";
-			hot.transform.GetChild(0).tag = "Detection";
-			var empty = Prefab("emptyGlass", "1,1(1I)", "SU");
-			empty.transform.GetChild(1).gameObject.AddComponent<Canvas>();
-			Resources.Register("_IceCreamFood/emptyGlass", empty);
-			var full = Prefab("fullGlass", "", "SCUE");
-			full.AddComponent<MovementIceCream>();
-			full.tag = "J";
-			full.layer = 10;
-			Resources.Register("_IceCreamFood/fullGlass", full);
+			Shape(Item("H", "H", chocolate, "MovementIceCream", "HotChocolate"), "1(1I),1(1,1P)");
+			EmptyGlass("_IceCreamFood", "1,1(1I)").transform.GetChild(1).gameObject.AddComponent<Canvas>();
+			Product("_IceCreamFood", "fullGlass", "J", "MovementIceCream");
 		}
 		/// Inactive items of a pool: the parts that Movement uses, and children (see Shape).
 		static GameObject[] Pool(string name, int count, GameObject parent, string children, int layer = 0, string script = "Movement") {
@@ -1007,9 +777,7 @@ namespace Player {
 		static GameObject Topping(string name, string item, string tag, string detection, GameObject uiRoot, float x) {
 			GameObject tray = Part(Obj(name, uiRoot), 'S');
 			tray.transform.localPosition = new Vector3(x, 0, 0);
-			GameObject topping = Part(Part(Part(Part(Obj(item, tray, "Movement"), 'S'), 'C'), 'E'), 'U');
-			topping.tag = tag;
-			Part(Obj(detection, topping), 'C').tag = "Detection";
+			GameObject topping = Item(item, tag, tray, "Movement", detection);
 			Obj("1", tray);
 			tray.SetActive(false);
 			return topping;
@@ -1021,6 +789,70 @@ namespace Player {
 			Set(tray, "databaseObject", Named("DBMS", typeof(GameObject)));
 			tray.SetActive(false);
 			return tray;
+		}
+		/// The PlateTray (out from the start) and its pool of plates (layer 10, served), also the database's plates, with the
+		/// restaurant's ItemPlacing and Movement scripts ("SeaFood": ItemPlacingSeaFood, MovementSeaFood). Returns the plates.
+		static GameObject[] Plates(string restaurant, int count, GameObject db, GameObject uiRoot) {
+			GameObject[] plates = Pool("Plate", count, uiRoot, "", 10, "Movement" + restaurant);
+			GameObject tray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacing" + restaurant);
+			Set(tray, "plate", plates);
+			Set(db, "plates", plates);
+			tray.SetActive(true);
+			return plates;
+		}
+		/// Tags each pool item's detection child (child 4, or the one given) Detection and names it "<detection>Detection"
+		/// (a null detection keeps its name): the child whose trigger a plate reacts to. Returns the pool.
+		static GameObject[] Detected(GameObject[] pool, string detection, int child = 4) {
+			foreach (GameObject item in pool) {
+				item.transform.GetChild(child).tag = "Detection";
+				if (detection != null) item.transform.GetChild(child).name = detection + "Detection";
+			}
+			return pool;
+		}
+		/// An item that a Movement script carries, with parts (see Part: by default sprite, collider, position tween, sound) and
+		/// the detection child "<detection>Detection" (a box collider tagged Detection) that a plate's trigger finds (none for null).
+		static GameObject Item(string name, string tag, GameObject parent, string script, string detection, string parts = "SCEU") {
+			GameObject item = Obj(name, parent, script);
+			foreach (char part in parts) Part(item, part);
+			item.tag = tag;
+			if (detection != null) Part(Obj(detection + "Detection", item), 'C').tag = "Detection";
+			return item;
+		}
+		/// A machine on the counter: its script, sprite, collider and sound, and children (see Shape).
+		static GameObject Machine(string name, GameObject parent, string script, string children) {
+			return Shape(Part(Part(Part(Obj(name, parent, script), 'S'), 'C'), 'U'), children);
+		}
+		/// A machine that PopCornMachine runs as its own popCornMachine (child 0 its particles). Given a field, the database
+		/// holds it there and it is inactive until the game turns it on; without one it is out from the start.
+		static GameObject OwnMachine(string name, GameObject parent, string children, GameObject db = null, string field = null) {
+			GameObject machine = Machine(name, parent, "PopCornMachine", children);
+			Set(machine, "popCornMachine", machine);
+			if (field != null) {
+				Set(db, field, machine);
+				machine.SetActive(false);
+			}
+			return machine;
+		}
+		/// The empty glass that the game fills (sprite, sound, children: see Shape), a prefab in the restaurant's Resources folder.
+		static GameObject EmptyGlass(string folder, string children) {
+			GameObject glass = Prefab("emptyGlass", children, "SU");
+			Resources.Register(folder + "/emptyGlass", glass);
+			return glass;
+		}
+		/// A ready product, a prefab in the restaurant's Resources folder that its Movement script carries to a customer:
+		/// tagged by its order, on layer 10 (served).
+		static GameObject Product(string folder, string name, string tag, string script, string parts = "SCUE", string children = "") {
+			GameObject product = Prefab(name, children, parts);
+			product.AddComponent(game.GetType(script, true));
+			product.tag = tag;
+			product.layer = 10;
+			Resources.Register(folder + "/" + name, product);
+			return product;
+		}
+		/// An item's way back to its place ends in EnablingBoxCollider (its tween's On Finished in the scene), which turns
+		/// on again the collider that RR turned off.
+		static void ColliderOnReturn(IEnumerable<GameObject> items) {
+			foreach (GameObject item in items) item.GetComponent<TweenPosition>().onFinished.AddPersistentListener(item, "EnablingBoxCollider");
 		}
 
 		/// A booster button (shown from level 3) with its count text; a tap calls the game controller.
