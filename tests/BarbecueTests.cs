@@ -10,16 +10,6 @@ namespace Tests {
 	public class BarbecueTests {
 		static readonly string[] bases = { "Fish", "Veggies", "Chicken" };
 
-		/// A new install with Barbecue unlocked on the map and downloaded from the local web folder.
-		static void Unlocked() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
-			Game.Run("set CFBarbequeUnlocked 1");
-			Game.Run("scene 0");
-			Game.Run("press barbequeLock");
-			Game.Run("wait 3");
-			Assert.Equal(1, PlayerPrefs.GetInt("CFBarbequealreadyDownloaded"));
-		}
-
 		/// Makes a plate: the grilled item (F fish, V veggies, C chicken) from its tray onto a plate, then its
 		/// toppings (L lemon, K leaf, S sauce), as the scene's wiring calls them. With the grill empty, a tap puts
 		/// an item on it for each of the next orders of that kind (two slots), as a quick player does.
@@ -62,29 +52,14 @@ namespace Tests {
 				Game.Run("wait 0.5");
 			}
 		}
-		static MainGameController Controller() { return GameObject.Find("GameController").GetComponent<MainGameController>(); }
 
 		[Fact]
 		public void LevelOnePlaysFromTheMapToAWonResult() {
-			Unlocked();
+			Download("Barbeque", "barbequeLock");
 			Play(1, "barbequeLock");
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 40);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.Equal("0", Scene());
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press barbequeLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			PlayToTheEnd(ServeAll);
+			AssertWon(40);
+			AssertLevelTwoOpen("barbequeLock");
 			Assert.Empty(Host.Errors);
 		}
 
@@ -92,17 +67,11 @@ namespace Tests {
 		/// veggies with toppings, ice cream and juice; a fish left on the grill burns and goes only to the dustbin.
 		[Fact]
 		public void EachDishIsServedForCoinsAndABurntFishGoesToTheDustbinForItsPrice() {
-			Unlocked();
-			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
-			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=16" }, "1=1");
+			Download("Barbeque", "barbequeLock");
 			// a plate at a time is slower than a player who works on several: the grills and machines take 3 s here
-			db.updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
-			Game.Run("scene 0");
-			Play(16, "barbequeLock");
-			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 12, 3)) {
-				Assert.True(Until(() => Orders().Length > 0, 60));
-				ServeAll();
-			}
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
+			OpenAndPlay(16, "barbequeLock");
+			ServeUntilEarned(ServeAll, 12, 60);
 			if (!Host.Named("FreshFish").Any(g => g.activeInHierarchy)) Game.Run("tap FishTray");
 			Assert.True(Until(() => Item("FreshFish", "LastFish") != null, 25));
 			Game.Run("tap PlateTray");
@@ -111,17 +80,10 @@ namespace Tests {
 			Game.Run("wait 1");
 			Assert.NotNull(Item("FreshFish", "LastFish"));
 			Assert.NotNull(Item("Plate", "Plates"));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshFish ThrowBurntItemToDustbin");
-			Game.Run("wait 1");
+			AssertThrownFor(12, "FreshFish ThrowBurntItemToDustbin");
 			Assert.Null(Item("FreshFish", "LastFish"));
-			Assert.Equal(before - 12, PlayerPrefs.GetInt("Earnings"));
 
-			string[] kinds = { "C", "CL", "CK", "CS", "FS", "VS", "I", "J" };
-			while (kinds.Except(Controller().itemsServed).Any()) {
-				Assert.True(Until(() => Orders().Length > 0, 60));
-				ServeAll();
-			}
+			ServeEach(new[] { "C", "CL", "CK", "CS", "FS", "VS", "I", "J" }, ServeAll, 60);
 			Game.Run("wait 3");
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 96);
 			Assert.Empty(Host.Errors);

@@ -9,17 +9,6 @@ using static Tests.Game;
 namespace Tests {
 	/// Beach levels played from the map, as a player does it through the Player's commands.
 	public class BeachTests {
-		static readonly string web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
-
-		/// A new install with Beach unlocked and downloaded from the map (its level screen open).
-		static void Download() {
-			Game.Start(web);
-			Game.Run("set CFBeachFoodUnlocked 1");
-			Game.Run("press beachLock");
-			Game.Run("wait 3");
-			Assert.Equal(1, PlayerPrefs.GetInt("CFBeachFoodalreadyDownloaded"));
-		}
-
 		/// A lobster (L) or octopus (O) plate: a plate from its tray (one plate at a time, so that `call Plate` names it),
 		/// the item from its tray onto its grill, then, grilled, onto the plate.
 		static void Make(string dish) {
@@ -50,49 +39,26 @@ namespace Tests {
 				Game.Run("wait 0.5");
 			}
 		}
-		static void PlayToTheEnd() {
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-		}
 
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapAndWon() {
-			Download();
-			Game.Run("press levels/0");
-			Game.Run("wait 5");
+			Download("BeachFood", "beachLock");
+			Play(1, "beachLock");
 			Assert.Equal("14", Scene());
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "J", "L" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 60);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.Equal("0", Scene());
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press beachLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Beach") || e.StackTrace.Contains("MainGameController"));
+			AssertWon(60);
+			AssertLevelTwoOpen("beachLock");
+			AssertNoErrorsIn("Beach");
 		}
 
 		/// Level 10 asks for every dish: lobster and octopus plates, juice and corn. A lobster left on its grill burns, is
 		/// refused by the plates and the customers and costs its price in the dustbin.
 		[Fact]
 		public void EachDishIsMadeAndServedAndABurntLobsterCostsItsPrice() {
-			Download();
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=10" }, "1=1");
-			Game.Run("scene 0");
-			Play(10, "beachLock");
-			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 15, 3)) {
-				Assert.True(Until(() => Orders().Length > 0, 30));
-				ServeAll();
-			}
+			Download("BeachFood", "beachLock");
+			OpenAndPlay(10, "beachLock");
+			ServeUntilEarned(ServeAll, 15);
 			Game.Run("tap LobsterTray");
 			Assert.True(Until(() => Item("FreshLobster", "LastLobster") != null, 25));
 			Game.Run("tap PlateTray");
@@ -101,14 +67,11 @@ namespace Tests {
 			Game.Run("wait 1");
 			Assert.NotNull(Item("FreshLobster", "LastLobster"));
 			Assert.NotNull(Item("Plate", "Plates"));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshLobster ThrowToDustbin");
-			Game.Run("wait 2");
+			AssertThrownFor(15, "FreshLobster ThrowToDustbin", 2);
 			Assert.Null(Item("FreshLobster", "LastLobster"));
-			Assert.Equal(before - 15, PlayerPrefs.GetInt("Earnings"));
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "L", "O", "J", "C" });
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Beach") || e.StackTrace.Contains("MainGameController"));
+			AssertNoErrorsIn("Beach");
 		}
 	}
 }

@@ -8,12 +8,6 @@ using static Tests.Game;
 namespace Tests {
 	/// A Chocolate level played from the map, as a player does it through the Player's commands.
 	public class ChocolateTests {
-		/// A new install with the Chocolate restaurant unlocked; its bundle downloads from the local web folder.
-		static void StartUnlocked() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
-			PlayerPrefs.SetInt("CFChocolateFoodUnlocked", 1);
-		}
-
 		/// Makes and serves one order: juice and cotton candy from their machines; a chocolate (H) or candy (C) from its
 		/// tray's pan through the freezer onto a plate, then its strawberry (T) and kiwi (K).
 		static void Serve(string order) {
@@ -41,13 +35,14 @@ namespace Tests {
 			}
 			Game.Run("wait 0.5");
 		}
+		static void ServeAll() { foreach (string order in Orders()) Serve(order); }
 		static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 		/// The first play of level 1 shows the chocolate tutorial step by step; the level is won (coins, stars in
 		/// Score_Table, level 2 open), and level 2 shows no tutorial.
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapWithItsTutorialToAWonResult() {
-			StartUnlocked();
+			StartUnlocked("ChocolateFood");
 			Play(1, "chocolateLock");
 			Assert.True(Until(() => Shown("chocoButterTapHelp"), 40));
 			Assert.Equal(new[] { "H" }, Orders());
@@ -62,17 +57,13 @@ namespace Tests {
 			Game.Run("wait 0.5");
 			Assert.Equal(1, PlayerPrefs.GetInt("ChocolateDemoCompleted"));
 			Game.Run("call Plate ServeItem");
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				foreach (string order in Orders()) Serve(order);
-			}
-			Game.Run("wait 3");
+			PlayToTheEnd(ServeAll);
+			AssertWon(40);
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 40);
-			Assert.Equal(PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips"), PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Play(2, "chocolateLock");
+			AssertLevelTwoOpen("chocolateLock");
+			Assert.Equal("1", Scene());
+			Game.Run("wait 5");
+			Assert.Equal("10", Scene());
 			Assert.Equal("called DBChocolate.getLevelNo = 2", Game.Run("call DBMS getLevelNo"));
 			Assert.True(Until(() => Orders().Length > 0, 40));
 			Assert.False(Shown("chocoButterTapHelp"));
@@ -83,32 +74,19 @@ namespace Tests {
 		/// kiwi, and cotton candy. Then a chocolate left on its pan burns and goes only to the dustbin, for its price.
 		[Fact]
 		public void EachOtherDishIsServedAndABurntChocolateGoesOnlyToTheDustbin() {
-			StartUnlocked();
+			Download("ChocolateFood", "chocolateLock");
 			PlayerPrefs.SetInt("ChocolateDemoCompleted", 1);
-			Game.Run("press chocolateLock");
-			Game.Run("wait 3");
-			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
-			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=12" }, "1=1");
 			// pans, freezer and machines take 1 s: one plate after the other still serves the customers in their patience
-			db.updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=1" }, "Preparation_Time>0");
-			Game.Run("scene 0");
-			Play(12, "chocolateLock");
-			string[] kinds = { "C", "HT", "HK", "HTK", "CT", "CK", "CTK", "N" };
-			var game = GameObject.Find("GameController").GetComponent<MainGameController>();
-			while (kinds.Except(game.itemsServed).Any()) {
-				Assert.True(Until(() => Orders().Length > 0, 60));
-				foreach (string order in Orders()) Serve(order);
-			}
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=1" }, "Preparation_Time>0");
+			OpenAndPlay(12, "chocolateLock");
+			ServeEach(new[] { "C", "HT", "HK", "HTK", "CT", "CK", "CTK", "N" }, ServeAll, 60);
 			Game.Run("tap ButterTray");
 			Assert.True(Until(() => Item("FreshChocolate", "LastChocolate") != null, 20));
 			Game.Run("call FreshChocolate CheckFreezerPlacement");
 			Game.Run("wait 1");
 			Assert.NotNull(Item("FreshChocolate", "LastChocolate"));
-			int earnings = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshChocolate ThrowBurntItemToDustbin");
-			Game.Run("wait 1");
+			AssertThrownFor(12, "FreshChocolate ThrowBurntItemToDustbin");
 			Assert.Null(Item("FreshChocolate", "LastChocolate"));
-			Assert.Equal(earnings - 12, PlayerPrefs.GetInt("Earnings"));
 			Assert.Empty(Host.Errors);
 		}
 	}

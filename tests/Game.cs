@@ -9,6 +9,9 @@ using Xunit;
 namespace Tests {
 	/// Starts the Player as a new install would, in a fresh data folder, and runs its commands.
 	public static class Game {
+		/// The local folder that stands in for the web (tests/web beside the tests): the offers and the restaurants' bundles.
+		public static readonly string Web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
+
 		public static void Start(string web = null) {
 			Host.Reset();
 			Host.DataPath = Path.Combine(Path.GetTempPath(), "cf-test-" + System.Guid.NewGuid().ToString("N"));
@@ -50,6 +53,92 @@ namespace Tests {
 			Assert.Equal("1", Scene());
 			Run("wait 5");
 			Assert.Equal((PlayerPrefs.GetInt("StateSelected") + 1).ToString(), Scene());
+		}
+
+		/// A new install on the local web with that restaurant unlocked on the map (PlayerPrefs CF<key>Unlocked, with the key
+		/// that MainUIScript gives it: SeaFood, ChineseFood, Barbeque ...): its lock downloads it.
+		public static void StartUnlocked(string key) {
+			Start(Web);
+			PlayerPrefs.SetInt("CF" + key + "Unlocked", 1);
+		}
+		/// A new install with that restaurant unlocked and downloaded from the map: its lock pressed, its level screen open.
+		public static void Download(string key, string shopLock) {
+			StartUnlocked(key);
+			Run("press " + shopLock);
+			Run("wait 3");
+			Assert.Equal(1, PlayerPrefs.GetInt("CF" + key + "alreadyDownloaded"));
+		}
+		/// Opens the levels up to that one (Main_Table.Level_Unlocked, as the won levels before it leave it) in the database
+		/// of the restaurant chosen on the map (its lock pressed), and plays it from the map.
+		public static void OpenAndPlay(int level, string shopLock = "fastFoodLock") {
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=" + level }, "1=1");
+			Run("scene 0");
+			Play(level, shopLock);
+		}
+
+		/// Plays the level to its end: serve serves the seated customers' orders each time they show some.
+		public static void PlayToTheEnd(Action serve) {
+			while (!Ended()) {
+				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
+				serve();
+			}
+		}
+		/// Serves the first customers' orders once they show and waits for their coins: the earnings go above that.
+		public static void ServeTheFirst(Action serve, int earnings, float seconds = 10) {
+			Assert.True(Until(() => Orders().Length > 0, 30));
+			serve();
+			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > earnings, seconds));
+		}
+		/// Serves the seated customers' orders each time they show some (waiting that long for them) until the earnings go
+		/// above that.
+		public static void ServeUntilEarned(Action serve, int earnings, float seconds = 30) {
+			while (!Until(() => PlayerPrefs.GetInt("Earnings") > earnings, 3)) {
+				Assert.True(Until(() => Orders().Length > 0, seconds));
+				serve();
+			}
+		}
+		/// Serves the seated customers' orders each time they show some (waiting that long for them) until each of those
+		/// dishes has been served (MainGameController.itemsServed), in at most that many rounds.
+		public static void ServeEach(string[] dishes, Action serve, float seconds = 30, int rounds = int.MaxValue) {
+			for (int round = 0; dishes.Except(MainGameController.instance.itemsServed).Any(); round++) {
+				Assert.True(round < rounds, "not served: " + string.Join(", ", dishes.Except(MainGameController.instance.itemsServed)));
+				Assert.True(Until(() => Orders().Length > 0, seconds));
+				serve();
+			}
+		}
+
+		/// The result of a won level, 3 s after it shows: the earnings and tips, at least the level's target, are the coins
+		/// that the new install now has.
+		public static void AssertWon(int target) {
+			Run("wait 3");
+			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
+			Assert.True(earned >= target);
+			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+		}
+		/// From the result of a won level 1 to the map (MenuClick): the level has its star, and the restaurant's lock and
+		/// its level screen open level 2.
+		public static void AssertLevelTwoOpen(string shopLock) {
+			Run("press MenuClick");
+			Run("wait 2");
+			Assert.Equal("0", Scene());
+			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
+			Run("press " + shopLock);
+			Run("wait 1");
+			Run("press levelsButton");
+			Run("wait 1");
+			Assert.Equal("pressed levels/1", Run("press levels/1"));
+		}
+		/// Throws an item in the dustbin with the scene's call on it ("NAME METHOD"): it costs its price, taken from the
+		/// earnings within that wait.
+		public static void AssertThrownFor(int price, string call, int wait = 1) {
+			int before = PlayerPrefs.GetInt("Earnings");
+			Run("call " + call);
+			Run("wait " + wait);
+			Assert.Equal(before - price, PlayerPrefs.GetInt("Earnings"));
+		}
+		/// No error came from that restaurant's scripts (its name in the stack) or from MainGameController.
+		public static void AssertNoErrorsIn(string restaurant) {
+			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains(restaurant) || e.StackTrace.Contains("MainGameController"));
 		}
 	}
 }

@@ -9,12 +9,6 @@ namespace Tests {
 	/// IceCream levels played from the map, as a player does it through the Player's commands: the restaurant unlocked,
 	/// its bundle downloaded from the local web folder, the dishes made with its cups, toppings and machines and served.
 	public class IceCreamTests {
-		static void Unlocked() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
-			PlayerPrefs.SetInt("CFIceCreamFoodUnlocked", 1);
-			Game.Run("scene 0");
-		}
-
 		/// A cup of the dish: a glass cup with pink cream, fruits and hot chocolate (P, PH, PFH, PF) or a paper cup with green
 		/// cream and sprinkles (G, GS); one cup at a time, so that `call Plate` names it. The hot chocolate goes on once its
 		/// machine has filled it again (its collider is on).
@@ -73,52 +67,27 @@ namespace Tests {
 
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
-			Unlocked();
+			StartUnlocked("IceCreamFood");
 			Play(1, "iceCreamLock");
 			Assert.Equal(1, PlayerPrefs.GetInt("CFIceCreamFoodalreadyDownloaded"));
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 40);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press iceCreamLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			PlayToTheEnd(ServeAll);
+			AssertWon(40);
+			AssertLevelTwoOpen("iceCreamLock");
 			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
 		public void EveryOtherDishIsServedAtLevelFourAndACupThrownAwayCostsItsPrice() {
-			Unlocked();
-			Game.Run("press iceCreamLock");
-			Game.Run("wait 3");
+			Download("IceCreamFood", "iceCreamLock");
 			// levels 1-3 won: the cone machine unlocks at 4
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=4" }, "1=1");
-			Game.Run("scene 0");
-			Play(4, "iceCreamLock");
-			string[] kinds = { "GS", "PH", "PFH", "WC", "XC", "YC" };
-			for (int round = 0; round < 10 && !kinds.All(MainGameController.instance.itemsServed.Contains); round++) {
-				Assert.True(Until(() => Orders().Length > 0, 30));
-				ServeAll();
-			}
-			foreach (string kind in kinds) Assert.Contains(kind, MainGameController.instance.itemsServed);
+			OpenAndPlay(4, "iceCreamLock");
+			ServeEach(new[] { "GS", "PH", "PFH", "WC", "XC", "YC" }, ServeAll, 30, 10);
 			// a glass cup of pink cream and fruits, which no one orders: its coins' worth goes
 			Make("PF");
 			Assert.True(Until(() => MainGameController.instance.coinsInScene.Count == 0, 5));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Assert.True(before > 14);
-			Game.Run("call Plate ThrowToDustbin");
-			Game.Run("wait 1");
+			Assert.True(PlayerPrefs.GetInt("Earnings") > 14);
+			AssertThrownFor(14, "Plate ThrowToDustbin");
 			Assert.Null(Item("Plate", "PF"));
-			Assert.Equal(before - 14, PlayerPrefs.GetInt("Earnings"));
 			Assert.Empty(Host.Errors);
 		}
 	}

@@ -9,19 +9,6 @@ namespace Tests {
 	/// Indian levels played from the map, as a player does it through the Player's commands: dosas and pooris on the
 	/// table's plates with their fillings and bowls, the idly machine and the coffee glasses.
 	public class IndianTests {
-		static readonly string Web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
-
-		/// A new install with Indian unlocked and downloaded from the map (the level screen opens).
-		static void Unlocked() {
-			Game.Start(Web);
-			PlayerPrefs.SetInt("CFIndianFoodUnlocked", 1);
-			Game.Run("scene 0");
-			Game.Run("press indianLock");
-			Game.Run("wait 3");
-			Assert.Equal(1, PlayerPrefs.GetInt("CFIndianFoodalreadyDownloaded"));
-			Game.Run("scene 0");
-		}
-
 		/// Makes a dish on a new plate and serves it: a dosa (the batter, with M, E or O while it cooks) or a poori from
 		/// its pan, then chutney H, sambar S or curry U from their bowls; the idly from its machine; the coffee's glass.
 		static void Serve(string dish) {
@@ -57,23 +44,12 @@ namespace Tests {
 
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
-			Unlocked();
+			Download("IndianFood", "indianLock");
 			Play(1, "indianLock");
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-			Game.Run("wait 3");
+			PlayToTheEnd(ServeAll);
+			AssertWon(35);
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 35);
-			Assert.Equal(PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips"), PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press indianLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			AssertLevelTwoOpen("indianLock");
 			Assert.Empty(Host.Errors);
 		}
 
@@ -81,19 +57,11 @@ namespace Tests {
 		/// the plates and costs its price in the dustbin.
 		[Fact]
 		public void EveryDishIsServedAndABurntDosaGoesToTheDustbin() {
-			Unlocked();
+			Download("IndianFood", "indianLock");
 			PlayerPrefs.SetInt("DosaDemoCompleted", 1);
-			Game.Run("press indianLock");
-			Game.Run("wait 1");
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=40" }, "1=1");
-			Game.Run("scene 0");
-			Play(40, "indianLock");
+			OpenAndPlay(40, "indianLock");
 			string[] dishes = { "C", "DH", "DS", "DHS", "DHM", "DSM", "DHSM", "DHE", "DSE", "DHSE", "DHO", "DSO", "DHSO", "PH", "PU", "PHU", "IHS" };
-			var served = GameObject.Find("GameController").GetComponent<MainGameController>().itemsServed;
-			while (dishes.Except(served).Any()) {
-				Assert.True(Until(() => Orders().Length > 0, 30));
-				Serve(Orders()[0]);
-			}
+			ServeEach(dishes, () => Serve(Orders()[0]));
 			Assert.True(PlayerPrefs.GetInt("Earnings") > 10);
 			Game.Run("tap PlateTray");
 			Game.Run("tap BatterTray");
@@ -102,11 +70,8 @@ namespace Tests {
 			Game.Run("call FreshDosa CheckDosaPlacement");
 			Game.Run("wait 0.5");
 			Assert.NotNull(Item("Plate", "Plates"));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshDosa ThrowBurntItemToDustbin");
-			Game.Run("wait 1");
+			AssertThrownFor(10, "FreshDosa ThrowBurntItemToDustbin");
 			Assert.Null(Item("FreshDosa", "LastDosa"));
-			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
 			Assert.Empty(Host.Errors);
 		}
 	}

@@ -51,12 +51,6 @@ namespace Tests {
 				Game.Run("wait 0.5");
 			}
 		}
-		static void PlayToTheEnd() {
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-		}
 
 		[Fact]
 		public void TheLoadingSceneShowsTipsAndOpensTheKitchen() {
@@ -77,14 +71,14 @@ namespace Tests {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 30);
 			Game.Run("press Reload");
 			Game.Run("wait 5");
 			Assert.Equal("called DatabaseManagement.getLevelNo = 2", Game.Run("call DBMS getLevelNo"));
 			Assert.True(Until(() => Orders().Contains("HD"), 120));
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 40);
 			Assert.Empty(Host.Errors);
@@ -95,23 +89,13 @@ namespace Tests {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
-			PlayToTheEnd();
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
+			PlayToTheEnd(ServeAll);
+			AssertWon(30);
 			Assert.Contains("text=\"Cola Dispenser\"", Game.Run("show UpgradeItemName"));
 			PlayerPrefs.SetInt("CFTotalCoins", 5000);
 			Game.Run("press UpgradeButton");
 			Assert.True(PlayerPrefs.GetInt("CFTotalCoins") < 5000);
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.Equal("0", Scene());
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press fastFoodLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			AssertLevelTwoOpen("fastFoodLock");
 		}
 
 		[Fact]
@@ -119,14 +103,9 @@ namespace Tests {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
-			Assert.True(Until(() => Orders().Length > 0, 30));
-			ServeAll();
-			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 0, 10));
-			int before = PlayerPrefs.GetInt("Earnings");
+			ServeTheFirst(ServeAll, 0);
 			Game.Run("tap BunTray");
-			Game.Run("call B0 ThrowBurgerToDustbin");
-			Game.Run("wait 2");
-			Assert.Equal(before - 5, PlayerPrefs.GetInt("Earnings"));
+			AssertThrownFor(5, "B0 ThrowBurgerToDustbin", 2);
 		}
 
 		[Fact]
@@ -135,19 +114,12 @@ namespace Tests {
 			SkipTutorials();
 			Game.Run("press fastFoodLock");
 			Game.Run("wait 1");
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=19" }, "1=1");
-			Game.Run("scene 0");
-			Play(19);
-			Assert.True(Until(() => Orders().Length > 0, 30));
-			ServeAll();
-			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 10, 10));
-			int before = PlayerPrefs.GetInt("Earnings");
+			OpenAndPlay(19);
+			ServeTheFirst(ServeAll, 10);
 			Assert.DoesNotContain("N", Orders());
 			Game.Run("tap NoodlesTray");
-			Game.Run("call N0 ThrowNoodlesToDustbin");
-			Game.Run("wait 2");
-			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
-			PlayToTheEnd();
+			AssertThrownFor(10, "N0 ThrowNoodlesToDustbin", 2);
+			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
 			// the level's end counts each served dish into the achievements
 			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
@@ -175,20 +147,13 @@ namespace Tests {
 
 		[Fact]
 		public void BoostersCookAtOnceAndMoreTimeContinuesTheLevel() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
+			Game.Start(Web);
 			SkipTutorials();
 			Game.Run("press fastFoodLock");
 			Game.Run("wait 1");
-			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
-			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=3" }, "1=1");
-			db.updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=3");
-			Game.Run("scene 0");
-			Game.Run("press fastFoodLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Game.Run("press levels/2");
-			Game.Run("wait 8");
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=3");
+			OpenAndPlay(3);
+			Game.Run("wait 3");
 			Assert.NotNull(GameObject.Find("boostersHelpPanel"));
 			Game.Run("press BoosterHelpCloseButton");
 			Assert.Null(GameObject.Find("boostersHelpPanel"));

@@ -7,7 +7,6 @@ using static Tests.Game;
 namespace Tests {
 	/// The menu's jobs (scene 0), as a player does them from the Player's start.
 	public class MenuTests {
-		static string Web { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"); } }
 		static string Bundles { get { return Path.Combine(Web, "assets.example/media/mobile-apps/cookingfest/assetbundles/v1.20"); } }
 
 		static void Rich() { PlayerPrefs.SetInt("CFTotalCoins", 30000); PlayerPrefs.SetInt("CFTotalDiamonds", 40); }

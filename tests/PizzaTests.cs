@@ -13,14 +13,6 @@ namespace Tests {
 			{ 'S', "AddStrawberryToBase" }, { 'O', "AddOlivesToBase" }, { 'Y', "AddYellowCheeseToBase" }, { 'M', "AddMushroomToBase" },
 			{ 'W', "AddWhiteCheeseToBase" }, { 'P', "AddPepperoniToBase" } };
 
-		/// A new install with Pizza unlocked on the map (its bundle downloads from the local web folder), tutorial done.
-		static void StartUnlocked() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
-			PlayerPrefs.SetInt("CFPizzaFoodUnlocked", 1);
-			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
-			Game.Run("scene 0");
-		}
-
 		/// A base from the Plates tray with the dish's toppings, in the order of its letters ("BYMOR": Y, M, O).
 		static void MakePizza(string dish) {
 			Game.Run("tap Plates");
@@ -62,42 +54,25 @@ namespace Tests {
 
 		[Fact]
 		public void LevelOneIsWonFromTheMapAndSavesCoinsStarsAndLevelTwo() {
-			StartUnlocked();
+			StartUnlocked("PizzaFood");
+			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
 			Play(1, "pizzaLock");
-			while (!Ended()) ServeAll();
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 40);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press pizzaLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			PlayToTheEnd(ServeAll);
+			AssertWon(40);
+			AssertLevelTwoOpen("pizzaLock");
 			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
 		public void EachOtherDishIsMadeAndServedForCoinsAndAThrownPizzaCostsItsPrice() {
-			StartUnlocked();
-			Play(1, "pizzaLock");
-			Game.Run("call DBMS setMainLevel 12");
-			Game.Run("scene 0");
-			Play(12, "pizzaLock");
-			ServeAll();
-			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 14, 10));
+			Download("PizzaFood", "pizzaLock");
+			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
+			OpenAndPlay(12, "pizzaLock");
+			ServeTheFirst(ServeAll, 14);
 			int before = PlayerPrefs.GetInt("Earnings");
 			MakePizza("BHR");
-			Game.Run("call Base ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Equal(before - 14, PlayerPrefs.GetInt("Earnings"));
-			string[] dishes = { "BHSR", "BHOR", "BHSOR", "BYR", "BYOR", "BYMR", "BYMOR", "BWR", "BWPR", "F" };
-			List<string> served = MainGameController.instance.itemsServed;
-			while (!Ended() && dishes.Except(served).Any()) ServeAll();
-			Assert.Empty(dishes.Except(served));
+			AssertThrownFor(14, "Base ThrowToDustbin");
+			ServeEach(new[] { "BHSR", "BHOR", "BHSOR", "BYR", "BYOR", "BYMR", "BYMOR", "BWR", "BWPR", "F" }, ServeAll, 60);
 			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > before, 10));
 			Assert.Empty(Host.Errors);
 		}

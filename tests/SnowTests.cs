@@ -9,18 +9,6 @@ using static Tests.Game;
 namespace Tests {
 	/// Snow levels played from the map, as a player does it through the Player's commands.
 	public class SnowTests {
-		static readonly string web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
-
-		/// A new install with Snow unlocked and downloaded from the map (its level screen open).
-		static void Download() {
-			Game.Start(web);
-			Game.Run("wait 1");
-			Game.Run("set CFSnowFoodUnlocked 1");
-			Game.Run("press snowLock");
-			Game.Run("wait 3");
-			Assert.Equal(1, PlayerPrefs.GetInt("CFSnowFoodalreadyDownloaded"));
-		}
-
 		/// A meat plate: a plate from its tray (one plate at a time, so that `call Plate` names it; it grows in for a second,
 		/// and a meat put on it before that misses it), a roasted meat from the grill (if none is there or roasting, one
 		/// is put in first, or two when more customers want meat), then each topping.
@@ -68,35 +56,17 @@ namespace Tests {
 				Game.Run("wait 0.5");
 			}
 		}
-		static void PlayToTheEnd() {
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-		}
 
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapAndWon() {
-			Download();
-			Game.Run("press levels/0");
-			Game.Run("wait 5");
+			Download("SnowFood", "snowLock");
+			Play(1, "snowLock");
 			Assert.Equal("13", Scene());
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "J", "M" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
-			Game.Run("wait 3");
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 30);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.Equal("0", Scene());
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press snowLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Snow") || e.StackTrace.Contains("MainGameController"));
+			AssertWon(30);
+			AssertLevelTwoOpen("snowLock");
+			AssertNoErrorsIn("Snow");
 		}
 
 		/// Level 10 asks for every dish: meat plain and with leaf, tomato and lemon, tea, soup and sweater. Its first dish
@@ -104,10 +74,8 @@ namespace Tests {
 		/// by the plates and costs its price in the dustbin.
 		[Fact]
 		public void EachDishIsMadeAndServedAndABurntMeatCostsItsPrice() {
-			Download();
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=10" }, "1=1");
-			Game.Run("scene 0");
-			Play(10, "snowLock");
+			Download("SnowFood", "snowLock");
+			OpenAndPlay(10, "snowLock");
 			Assert.True(Until(() => Orders().Length > 0, 30));
 			string first = Orders()[0];
 			Grill(2);
@@ -119,14 +87,11 @@ namespace Tests {
 			Game.Run("wait 1");
 			Assert.NotNull(Item("FreshMeat", "LastMeat"));
 			Assert.NotNull(Item("Plate", "Plates"));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshMeat ThrowBurntItemToDustbin");
-			Game.Run("wait 2");
+			AssertThrownFor(10, "FreshMeat ThrowBurntItemToDustbin", 2);
 			Assert.Null(Item("FreshMeat", "LastMeat"));
-			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "M", "ML", "MT", "MN", "MLT", "MLN", "MTN", "MLTN", "J", "S", "W" });
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Snow") || e.StackTrace.Contains("MainGameController"));
+			AssertNoErrorsIn("Snow");
 		}
 	}
 }

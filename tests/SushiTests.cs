@@ -11,14 +11,10 @@ namespace Tests {
 	public class SushiTests {
 		readonly List<string> served = new List<string>();
 
-		/// A new install with Sushi unlocked and its tutorials seen; the map's lock downloads it from the local web.
+		/// A new install with Sushi unlocked and downloaded from the map, its tutorials seen.
 		static void Open() {
-			Game.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web"));
-			PlayerPrefs.SetInt("CFSushiFoodUnlocked", 1);
+			Download("SushiFood", "sushiLock");
 			foreach (string seen in new[] { "SushiDemoCompleted", "SushiMangoDemoCompleted", "RamenDemoCompleted" }) PlayerPrefs.SetInt(seen, 1);
-			Game.Run("press sushiLock");
-			Assert.True(Until(() => PlayerPrefs.GetInt("CFSushiFoodalreadyDownloaded") == 1, 10));
-			Game.Run("scene 0");
 		}
 
 		/// What a machine made can be taken once it can be touched (its collider on).
@@ -71,31 +67,15 @@ namespace Tests {
 			foreach (string machine in new[] { "RiceCooker", "SoupMachine", "NoodlesMachine" }) Game.Run("tap " + machine);
 			foreach (string dish in Orders().Take(1)) Serve(dish);
 		}
-		void PlayToTheEnd() {
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeFirst();
-			}
-			Game.Run("wait 3");
-		}
 
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
 			Open();
 			Play(1, "sushiLock");
-			PlayToTheEnd();
+			PlayToTheEnd(ServeFirst);
 			Assert.Equal(new[] { "J", "RFS" }, served.Distinct().OrderBy(d => d));
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 40);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press sushiLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
+			AssertWon(40);
+			AssertLevelTwoOpen("sushiLock");
 			Assert.Empty(Host.Errors);
 		}
 
@@ -104,20 +84,12 @@ namespace Tests {
 		[Fact]
 		public void TheOtherDishesAreMadeAndServedAtLevelSevenAndAnItemThrownAwayCostsItsPrice() {
 			Open();
-			Game.Run("press sushiLock");
-			Game.Run("wait 1");
-			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=7" }, "1=1");
-			Game.Run("scene 0");
-			Play(7, "sushiLock");
-			Assert.True(Until(() => Orders().Length > 0, 30));
-			ServeFirst();
-			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > 0, 60));
-			int before = PlayerPrefs.GetInt("Earnings");
+			OpenAndPlay(7, "sushiLock");
+			ServeTheFirst(ServeFirst, 0, 60);
 			Assert.True(Until(() => Ready("Rice(Clone)", "Rice"), 15));
-			Game.Run("call Rice(Clone) ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Equal(before - 5, PlayerPrefs.GetInt("Earnings"));
-			PlayToTheEnd();
+			AssertThrownFor(5, "Rice(Clone) ThrowToDustbin");
+			PlayToTheEnd(ServeFirst);
+			Game.Run("wait 3");
 			Assert.Equal(new[] { "J", "MNL", "MNLE", "MNPL", "MNPLE", "RVSUG" }, served.Distinct().OrderBy(d => d));
 			Assert.True(PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips") >= 96);
 			Assert.Empty(Host.Errors);

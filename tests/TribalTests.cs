@@ -9,17 +9,7 @@ using static Tests.Game;
 namespace Tests {
 	/// Tribal levels played from the map, as a player does it through the Player's commands.
 	public class TribalTests {
-		static readonly string web = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web");
 		bool helpShown;
-
-		/// A new install with Tribal unlocked and downloaded from the map (its level screen open).
-		static void Download() {
-			Game.Start(web);
-			Game.Run("set CFTribalFoodUnlocked 1");
-			Game.Run("press tribalLock");
-			Game.Run("wait 3");
-			Assert.Equal(1, PlayerPrefs.GetInt("CFTribalFoodalreadyDownloaded"));
-		}
 
 		/// A fish, chicken or bamboo-rice plate: a plate from its tray (one plate at a time, so that `call Plate` names it),
 		/// the grilled item or the rice from its machine, then each topping.
@@ -65,68 +55,41 @@ namespace Tests {
 				Game.Run("wait 0.5");
 			}
 		}
-		void PlayToTheEnd() {
-			while (!Ended()) {
-				Assert.True(Until(() => Orders().Length > 0 || Ended(), 60));
-				ServeAll();
-			}
-		}
 
 		/// A first play of level 1 shows the butter milk help with the second customer; a tap on the pot closes it.
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapAndWon() {
-			Download();
-			Game.Run("press levels/0");
-			Game.Run("wait 5");
+			Download("TribalFood", "tribalLock");
+			Play(1, "tribalLock");
 			Assert.Equal("11", Scene());
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "B", "F" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
-			Game.Run("wait 3");
+			AssertWon(30);
 			Assert.True(helpShown);
 			Assert.Null(GameObject.Find("butterMilkHelp"));
 			Assert.Equal(1, PlayerPrefs.GetInt("TribalDemoCompleted"));
-			int earned = PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips");
-			Assert.True(earned >= 30);
-			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
-			Game.Run("press MenuClick");
-			Game.Run("wait 2");
-			Assert.Equal("0", Scene());
-			Assert.True(GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1) >= 1);
-			Game.Run("press tribalLock");
-			Game.Run("wait 1");
-			Game.Run("press levelsButton");
-			Game.Run("wait 1");
-			Assert.Equal("pressed levels/1", Game.Run("press levels/1"));
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Tribal") || e.StackTrace.Contains("MainGameController"));
+			AssertLevelTwoOpen("tribalLock");
+			AssertNoErrorsIn("Tribal");
 		}
 
 		/// Level 24 asks for every dish: fish, chicken and bamboo rice with and without lemon and green chilli, butter milk
 		/// and coconut. A fish left on its grill burns, is refused by the plates and costs its price in the dustbin.
 		[Fact]
 		public void EachDishIsMadeAndServedAndABurntFishCostsItsPrice() {
-			Download();
-			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
-			db.updateFieldstoDatabse("'Main_Table'", new[] { "Level_Unlocked=24" }, "1=1");
+			Download("TribalFood", "tribalLock");
 			// a plate at a time is slower than a player who works on several: the grills and machines take 3 s here
-			db.updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
-			Game.Run("scene 0");
-			Play(24, "tribalLock");
-			while (!Until(() => PlayerPrefs.GetInt("Earnings") > 10, 3)) {
-				Assert.True(Until(() => Orders().Length > 0, 30));
-				ServeAll();
-			}
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=3" }, "Preparation_Time>3");
+			OpenAndPlay(24, "tribalLock");
+			ServeUntilEarned(ServeAll, 10);
 			Game.Run("tap FishTray");
 			Assert.True(Until(() => Item("FreshFish", "LastFish") != null, 20));
 			Assert.Equal("called MovementTribal.CheckFishPlacement", Game.Run("call FreshFish CheckFishPlacement"));
 			Assert.NotNull(Item("FreshFish", "LastFish"));
-			int before = PlayerPrefs.GetInt("Earnings");
-			Game.Run("call FreshFish ThrowBurntItemToDustbin");
-			Game.Run("wait 2");
+			AssertThrownFor(10, "FreshFish ThrowBurntItemToDustbin", 2);
 			Assert.Null(Item("FreshFish", "LastFish"));
-			Assert.Equal(before - 10, PlayerPrefs.GetInt("Earnings"));
-			PlayToTheEnd();
+			PlayToTheEnd(ServeAll);
 			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "F", "FL", "FG", "FLG", "C", "CL", "CG", "CLG", "R", "RL", "RG", "RLG", "B", "O" });
-			Assert.DoesNotContain(Host.Errors, e => e.StackTrace.Contains("Tribal") || e.StackTrace.Contains("MainGameController"));
+			AssertNoErrorsIn("Tribal");
 		}
 	}
 }
