@@ -14,6 +14,9 @@ namespace Tests {
 
 		public static void Start(string web = null) {
 			Host.Reset();
+			// a new install is a new process: the result's upgrade offer, which goes round through statics, starts again
+			GameOverUpdate.loopCompleted = false;
+			GameOverUpdate.itemShownIndex = 0;
 			Host.DataPath = Path.Combine(Path.GetTempPath(), "cf-test-" + System.Guid.NewGuid().ToString("N"));
 			Host.WebFolder = web;
 			Player.Program.Start();
