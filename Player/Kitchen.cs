@@ -1,5 +1,5 @@
 // Scenes 2..15: a restaurant's kitchen, one setup shared by the restaurants; what differs per restaurant is in
-// the tables below and in its own method (FastFood's counter). Names are the ones that the scripts look up or
+// the tables below and in its own method (FastFoodCounter ... IceCreamCounter). Names are the ones that the scripts look up or
 // have assigned; buttons are named after the method that the scene wired to them.
 using System.Collections.Generic;
 using System.Linq;
