@@ -191,7 +191,7 @@ namespace Player {
 		static void SeaFoodCounter(GameObject db, GameObject uiRoot) {
 			Plates("SeaFood", 6, db, uiRoot);
 			foreach (string kind in new[] { "Fish", "Prawn", "Crab" }) {
-				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood"), kind);
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "2,1SPW,1,1C", 0, "MovementSeaFood"), kind, small: true);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingSeaFood");
 				Set(tray, "fresh" + kind, items);
 				Set(db, kind.ToLower() + "PlateObj", tray);
@@ -218,9 +218,9 @@ namespace Player {
 		/// (L, O, A); the soup stove (PopCornMachine) and the tea glasses. Positions of slots come from ItemPlacingChinese.
 		static void ChineseCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementChinese");
-			GameObject[] chickens = Detected(Pool("FreshChicken", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Chicken");
-			GameObject[] springrolls = Detected(Pool("FreshSpringroll", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Springroll");
-			GameObject[] momos = Detected(Pool("FreshMomos", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Momos");
+			GameObject[] chickens = Detected(Pool("FreshChicken", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Chicken", small: true);
+			GameObject[] springrolls = Detected(Pool("FreshSpringroll", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Springroll", small: true);
+			GameObject[] momos = Detected(Pool("FreshMomos", 3, uiRoot, "2,1PS,1,1C", 0, "MovementChinese"), "Momos", small: true);
 			GameObject plateTray = Tray("PlateTray", "Plates", uiRoot, "ItemPlacingChinese"), chickenTray = Tray("ChickenTray", "FreshChicken", uiRoot, "ItemPlacingChinese");
 			GameObject springrollTray = Tray("SpringrollTray", "FreshSpringroll", uiRoot, "ItemPlacingChinese"), momosTray = Tray("MomosTray", "FreshMomos", uiRoot, "ItemPlacingChinese");
 			Set(plateTray, "plate", plates); Set(chickenTray, "freshChicken", chickens);
@@ -254,9 +254,7 @@ namespace Player {
 		static void BarbecueCounter(GameObject db, GameObject uiRoot) {
 			Plates("Barbecue", 6, db, uiRoot);
 			foreach (string item in new[] { "Fish", "Veggies", "Chicken" }) {
-				GameObject[] pool = Detected(Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue"), item);
-				// a small detection box (a guess) that meets only the plate that the item is carried onto
-				foreach (GameObject raw in pool) raw.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+				GameObject[] pool = Detected(Pool("Fresh" + item, 3, uiRoot, "4,1C,1", 0, "MovementBarbecue"), item, small: true);
 				GameObject tray = Tray(item + "Tray", "Fresh" + item, uiRoot, "ItemPlacingBarbecue");
 				Set(tray, "fresh" + item, pool);
 				Set(db, item.ToLower() + "PlateObj", tray);
@@ -559,7 +557,7 @@ namespace Player {
 			// triggers of the items put on it reach it from its first use.
 			foreach (GameObject plate in Plates("Tribal", 6, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
 			foreach (string kind in new[] { "Fish", "Chicken" }) {
-				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal"), kind);
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementTribal"), kind, small: true);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingTribal");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
@@ -646,9 +644,7 @@ namespace Player {
 			// Guess: a plate carries the kinematic body that MovementSnow gives it back (AddRigidbody), so that the triggers
 			// of the items put on it reach it from its first use.
 			foreach (GameObject plate in Plates("Snow", 4, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
-			GameObject[] meats = Detected(Pool("FreshMeat", 3, uiRoot, "4,1C", 0, "MovementSnow"), "Meat");
-			// a small detection box (a guess) that meets only the plate that the meat is carried onto
-			foreach (GameObject meat in meats) meat.transform.GetChild(4).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+			GameObject[] meats = Detected(Pool("FreshMeat", 3, uiRoot, "4,1C", 0, "MovementSnow"), "Meat", small: true);
 			// Guess: the tray stands where MovementSnow puts a new meat (OnEnable), the start of the paths into the grill.
 			GameObject meatTray = Tray("MeatTray", "FreshMeat", uiRoot, "ItemPlacingSnow");
 			meatTray.transform.localPosition = new Vector3(-2843, -1576, 0);
@@ -705,7 +701,7 @@ namespace Player {
 			// detection of the item put on it reaches it from its first use.
 			foreach (GameObject plate in Plates("Beach", 6, db, uiRoot)) plate.AddComponent<Rigidbody>().isKinematic = true;
 			foreach (string kind in new[] { "Lobster", "Octopus" }) {
-				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach"), null);
+				GameObject[] items = Detected(Pool("Fresh" + kind, 3, uiRoot, "4,1C", 0, "MovementBeach"), null, small: true);
 				GameObject tray = Tray(kind + "Tray", "Fresh" + kind, uiRoot, "ItemPlacingBeach");
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
@@ -801,11 +797,13 @@ namespace Player {
 			return plates;
 		}
 		/// Tags each pool item's detection child (child 4, or the one given) Detection and names it "<detection>Detection"
-		/// (a null detection keeps its name): the child whose trigger a plate reacts to. Returns the pool.
-		static GameObject[] Detected(GameObject[] pool, string detection, int child = 4) {
+		/// (a null detection keeps its name): the child whose trigger a plate reacts to. Small (a guess), its box meets only
+		/// the plate that the item is carried onto, of plates that stand close together. Returns the pool.
+		static GameObject[] Detected(GameObject[] pool, string detection, int child = 4, bool small = false) {
 			foreach (GameObject item in pool) {
 				item.transform.GetChild(child).tag = "Detection";
 				if (detection != null) item.transform.GetChild(child).name = detection + "Detection";
+				if (small) item.transform.GetChild(child).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
 			}
 			return pool;
 		}
