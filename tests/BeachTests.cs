@@ -26,15 +26,7 @@ namespace Tests {
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order)) continue;
 				if (order == "C" && GameObject.Find("Corn(Clone)") == null) Game.Run("tap CornGrill");
-				if (order == "C" || order == "J") {
-					string product = order == "C" ? "Corn(Clone)" : "fullGlass(Clone)";
-					Assert.True(Until(() => GameObject.Find(product) != null, 15));
-					Game.Run("call " + product + " ServeItem");
-				} else {
-					Make(order);
-					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
-				}
-				Game.Run("wait 0.5");
+				ServeOrder(order, order == "C" ? "Corn(Clone)" : order == "J" ? "fullGlass(Clone)" : null, Make);
 			}
 		}
 

@@ -86,6 +86,18 @@ namespace Tests {
 				serve();
 			}
 		}
+		/// Serves one order of the seated customers: a ready product (the name of its object, e.g. "fullGlass(Clone)") once
+		/// it is there, else a plate that make makes, thrown in the dustbin when its customer left meanwhile; then waits.
+		public static void ServeOrder(string order, string product, Action<string> make, float wait = 0.5f) {
+			if (product != null) {
+				Assert.True(Until(() => GameObject.Find(product) != null, 15));
+				Run("call " + product + " ServeItem");
+			} else {
+				make(order);
+				Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
+			}
+			Run("wait " + wait.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
 		/// Serves the first customers' orders once they show and waits for their coins: the earnings go above that.
 		public static void ServeTheFirst(Action serve, int earnings, float seconds = 10) {
 			Assert.True(Until(() => Orders().Length > 0, 30));

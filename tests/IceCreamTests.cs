@@ -32,14 +32,7 @@ namespace Tests {
 			if (Orders().Any(o => o.EndsWith("C"))) Game.Run("tap ConeMachine");
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order) || order.EndsWith("C")) continue;
-				if (order == "J") {
-					Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
-					Game.Run("call fullGlass(Clone) ServeItem");
-				} else {
-					Make(order);
-					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
-				}
-				Game.Run("wait 1");
+				ServeOrder(order, order == "J" ? "fullGlass(Clone)" : null, Make, 1);
 			}
 			ServeCones();
 		}

@@ -37,14 +37,7 @@ namespace Tests {
 		static void ServeAll() {
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order) || order.Length == 1 && order != "J") continue;
-				if (order == "J") {
-					Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
-					Game.Run("call fullGlass(Clone) ServeItem");
-				} else {
-					Make(order);
-					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
-				}
-				Game.Run("wait 0.5");
+				ServeOrder(order, order == "J" ? "fullGlass(Clone)" : null, Make);
 			}
 			Game.Run("wait 0.5");
 		}

@@ -44,15 +44,7 @@ namespace Tests {
 			}
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order)) continue;
-				if (order == "J" || order == "S" || order == "W") {
-					string product = order == "J" ? "fullGlass(Clone)" : order == "S" ? "Soup(Clone)" : "Sweater(Clone)";
-					Assert.True(Until(() => GameObject.Find(product) != null, 15));
-					Game.Run("call " + product + " ServeItem");
-				} else {
-					Make(order);
-					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
-				}
-				Game.Run("wait 0.5");
+				ServeOrder(order, order == "J" ? "fullGlass(Clone)" : order == "S" ? "Soup(Clone)" : order == "W" ? "Sweater(Clone)" : null, Make);
 			}
 		}
 

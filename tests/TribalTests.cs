@@ -42,15 +42,7 @@ namespace Tests {
 			}
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order)) continue;
-				if (order == "B" || order == "O") {
-					string product = order == "B" ? "ButterMilk(Clone)" : "Coconut(Clone)";
-					Assert.True(Until(() => GameObject.Find(product) != null, 15));
-					Game.Run("call " + product + " ServeItem");
-				} else {
-					Make(order);
-					Game.Run(Orders().Contains(order) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
-				}
-				Game.Run("wait 0.5");
+				ServeOrder(order, order == "B" ? "ButterMilk(Clone)" : order == "O" ? "Coconut(Clone)" : null, Make);
 			}
 		}
 
