@@ -693,7 +693,8 @@ namespace Player {
 		/// Beach's counter: the Plates, FreshLobster and FreshOctopus trays (ItemPlacingBeach by tag; nothing in Beach's code
 		/// turns them on by level, so they are out from the start) with their pools (Plate: layer 10, served, also
 		/// DBBeach.plates; FreshLobster/FreshOctopus: children 0-3 the looks that grilling and burning switch, 4 the detection
-		/// that a plate reacts to); the juice glasses that MainGameController fills by itself (child 0 of the empty glass
+		/// that a plate reacts to); the leaf, lemon and tomato trays (DBBeach.toppingTrays), each with its item (child 0 the
+		/// detection); the juice glasses that MainGameController fills by itself (child 0 of the empty glass
 		/// the juice's particles, child 1 the filling image) and the corn grill (PopCornMachine in scene 14's role, its
 		/// particles as child 0) with its corn. Positions of slots come from ItemPlacingBeach and PopCornMachine.
 		static void BeachCounter(GameObject db, GameObject uiRoot) {
@@ -706,6 +707,18 @@ namespace Player {
 				Set(tray, "fresh" + kind, items);
 				tray.SetActive(true);
 			}
+			// The leaf, lemon and tomato (E, M, B: the letters that ItemMatching reads on a plate) on their trays, which DBBeach
+			// shows from their unlock level; they stand apart from the plates and grills (guess), sized like the counter's items.
+			string[] toppings = { "Leaf", "E", "Lemon", "M", "Tomato", "B" };
+			GameObject[] trays = new GameObject[toppings.Length / 2];
+			for (int i = 0; i < toppings.Length; i += 2) {
+				trays[i / 2] = Part(Obj(toppings[i] + "Tray", uiRoot), 'S');
+				trays[i / 2].transform.localPosition = new Vector3(-1600 + 500 * i, -2300, 0);
+				GameObject topping = Item(toppings[i], toppings[i + 1], trays[i / 2], "MovementBeach", toppings[i]);
+				topping.transform.localScale = new Vector3(400, 400, 1);
+				topping.transform.GetChild(0).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+			}
+			Set(db, "toppingTrays", trays);
 			EmptyGlass("_BeachFood", "1P,1(1I)");
 			Product("_BeachFood", "fullGlass", "J", "MovementBeach");
 			Product("_BeachFood", "Corn", "C", "MovementBeach");

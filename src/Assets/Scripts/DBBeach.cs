@@ -22,11 +22,11 @@ public class DBBeach : MonoBehaviour
     string cornGrill;
     string corn;
 
-    string _lobster, _octopus;
+    string _lobster, _octopus, _leaf, _lemon, _tomato;
 
     int level_no;
     int no_customer, target_Coins, gameTime;
-    int juicePrice, lobsterPrice, octopusPrice, cornPrice;
+    int juicePrice, lobsterPrice, octopusPrice, cornPrice, leafPrice, lemonPrice, tomatoPrice;
     int lg1, og1, tt1, cg1, cgp1, jv1, jvp1;
 
     Color beachJuiceColor;
@@ -48,6 +48,9 @@ public class DBBeach : MonoBehaviour
     public int cornGrillPreparationTime;
 
     public GameObject[] plates;
+
+    //The Leaf, Lemon And Tomato Trays:-
+    public GameObject[] toppingTrays;
 
     private readonly string[] upgradeItems = {"JuiceMachine","LobsterGrill",
         "TableTop","OctopusGrill","CornGrill"};
@@ -203,15 +206,34 @@ public class DBBeach : MonoBehaviour
     }
     void Init()
     {
-        string[] columns = { "Lobster", "Octopus" };
+        string[] columns = { "Lobster", "Octopus", "Leaf", "Lemon", "Tomato" };
         IDataReader Reader = db.fetchFromDatabase("'Current_Items_Table'", columns, null);
         while (Reader.Read())
         {
             _lobster = Reader.GetString(0);
             _octopus = Reader.GetString(1);
+            _leaf = Reader.GetString(2);
+            _lemon = Reader.GetString(3);
+            _tomato = Reader.GetString(4);
         }
         Reader.Close();
         Reader = null;
+        leafPrice = getPrice(_leaf);
+        lemonPrice = getPrice(_lemon);
+        tomatoPrice = getPrice(_tomato);
+
+        //To Show The Toppings From Their Unlock Level:-
+        string[] toppings = { _leaf, _lemon, _tomato };
+        for (int i = 0; i < toppingTrays.Length; i++)
+        {
+            IDataReader unlock_rdr = db.fetchFromDatabase("'Items_Table'", new string[] { "Unlock_Level" }, "Ingredient_Id='" + toppings[i] + "'");
+            while (unlock_rdr.Read())
+            {
+                toppingTrays[i].SetActive(levelUnlocked >= unlock_rdr.GetInt32(0));
+            }
+            unlock_rdr.Close();
+            unlock_rdr = null;
+        }
 
     }
     void setItemsFromDatabase(string tempJuiceMachine, string tempJuice, string tempLobsterGrill,
@@ -459,6 +481,26 @@ public class DBBeach : MonoBehaviour
     public string getOImage()
     {
         return _octopus;
+    }
+
+    //A Plate's Dish: L Lobster, O Octopus, With E Leaf, M Lemon, B Tomato:-
+    public string getDishImage(string dish)
+    {
+        string image = null;
+        foreach (char item in dish)
+        {
+            image += item == 'L' ? _lobster : item == 'O' ? _octopus : item == 'E' ? _leaf : item == 'M' ? _lemon : item == 'B' ? _tomato : null;
+        }
+        return image;
+    }
+    public int getDishPrice(string dish)
+    {
+        int price = 0;
+        foreach (char item in dish)
+        {
+            price += item == 'L' ? lobsterPrice : item == 'O' ? octopusPrice : item == 'E' ? leafPrice : item == 'M' ? lemonPrice : item == 'B' ? tomatoPrice : 0;
+        }
+        return price;
     }
 
     public void setLevel(int newLevel, int oldLevel)

@@ -157,13 +157,9 @@ public class MovementBeach : MonoBehaviour
 
 	void CalculateProductRate()
 	{
-		if(gameObject.CompareTag("L"))
+		if(gameObject.name == "Plate")
 		{
-			productRate = dbbf.getLobsterPrice();
-		}
-		else if(gameObject.CompareTag("O"))
-		{
-			productRate = dbbf.getOctopusPrice();
+			productRate = dbbf.getDishPrice(gameObject.tag);
 		}
 		else if(gameObject.CompareTag("C"))
 		{
@@ -235,6 +231,41 @@ public class MovementBeach : MonoBehaviour
 				OctopusPicking();
 
 				iTween.MoveTo(gameObject, iTween.Hash("position", DBBeach.instance.plates[i].transform.position, "time", .2f, "onstart", "pauseBurstingOctopus", "easetype", "easeOutCubic", "oncomplete", "Itemsmatching"));
+			}
+			else
+			{
+				PunchItem();
+			}
+		}
+	}
+
+	public void AddLeafToPlates()
+	{
+		AddToPlates("E");
+	}
+
+	public void AddLemonToPlates()
+	{
+		AddToPlates("M");
+	}
+
+	public void AddTomatoToPlates()
+	{
+		AddToPlates("B");
+	}
+
+	void AddToPlates(string topping)
+	{
+		for(int i = 0; i < DBBeach.instance.plates.Length; i++)
+		{
+			if(DBBeach.instance.plates[i].activeInHierarchy && !DBBeach.instance.plates[i].CompareTag("Plates") && !(DBBeach.instance.plates[i].tag.Contains(topping))
+			   && !isItemBusy && !(DBBeach.instance.plates[i].GetComponent<MovementBeach>().isTweening))
+			{
+				isItemBusy = true;
+
+				UpdateSortingLayer();
+
+				iTween.MoveTo(gameObject, iTween.Hash("position", DBBeach.instance.plates[i].transform.position, "time", .2f, "easetype", "easeOutCubic", "oncomplete", "Itemsmatching"));
 			}
 			else
 			{
@@ -605,7 +636,7 @@ public class MovementBeach : MonoBehaviour
 
 	public void CheckingDustbin()
 	{
-		if(gameObject.CompareTag("L") || gameObject.CompareTag("O"))
+		if(gameObject.name == "Plate")
 		{
 			trash(ItemPlacingBeach.platePosition, ItemPlacingBeach.tmpPlatePosition, gameObject, productRate);
 		}
@@ -651,6 +682,26 @@ public class MovementBeach : MonoBehaviour
 
 				OctopusSeat();
 			}
+			else if((gameObject.CompareTag("E") || gameObject.CompareTag("M") || gameObject.CompareTag("B")) && !itemMatchingProdDetected.CompareTag("Plates")
+			        && !itemMatchingProdDetected.tag.Contains(gameObject.tag))
+			{
+				//The Dish Keeps Its Toppings In The Order E Leaf, M Lemon, B Tomato:-
+				string dish = itemMatchingProdDetected.tag.Substring(0, 1);
+
+				foreach(string topping in new string[] { "E", "M", "B" })
+				{
+					if(itemMatchingProdDetected.tag.Contains(topping) || gameObject.CompareTag(topping))
+						dish += topping;
+				}
+
+				detectedSpr.sprite = AssetBundleManager.bundleManagerInstance.bundle[12].LoadAsset<Sprite>(dbbf.getDishImage(dish));
+
+				itemMatchingProdDetected.gameObject.tag = dish;
+
+				spritee.sortingOrder = initialSortingOrder;
+
+				transform.localPosition = initialPos;
+			}
 			else
 			{
 				Reposition();
@@ -687,7 +738,7 @@ public class MovementBeach : MonoBehaviour
 		{
 			if(gameObject.CompareTag(productDetected.tag) && productDetected.layer == 10)
 			{
-				if(gameObject.CompareTag("L") || gameObject.CompareTag("O"))
+				if(gameObject.name == "Plate")
 				{
 					orderDelivery(productDetected, ItemPlacingBeach.platePosition, ItemPlacingBeach.tmpPlatePosition, productRate);
 				}
