@@ -344,7 +344,7 @@ namespace Player {
 		/// IS orders into IHS).
 		static void IndianCounter(GameObject db, GameObject uiRoot) {
 			GameObject[] plates = Pool("Plate", 6, uiRoot, "", 10, "MovementIndian");
-			GameObject[] dosas = Detected(Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), "Dosa");
+			GameObject[] dosas = Detected(Pool("FreshDosa", 3, uiRoot, "4,1C,1A,1S", 0, "MovementIndian"), "Dosa", small: true);
 			GameObject[] pooris = Detected(Pool("FreshPoori", 3, uiRoot, "4,1C", 0, "MovementIndian"), "Poori");
 			ColliderOnReturn(plates.Concat(dosas).Concat(pooris));
 			foreach (GameObject dosa in dosas) dosa.transform.GetChild(5).gameObject.SetActive(false);

@@ -51,8 +51,8 @@ namespace Tests {
 			Assert.Empty(Host.Errors);
 		}
 
-		/// Level 40 orders every dish: each is made and served for coins; then a dosa left on its pan burns, stays off
-		/// the plates and costs its price in the dustbin.
+		/// Level 40 orders every dish: each is made and served for coins; then of two dosas the first goes onto the front one
+		/// of two plates, and the other, left on its pan, burns, stays off the plates and costs its price in the dustbin.
 		[Fact]
 		public void EveryDishIsServedAndABurntDosaGoesToTheDustbin() {
 			Download("IndianFood", "indianLock");
@@ -62,8 +62,14 @@ namespace Tests {
 			ServeEach(dishes, () => Serve(Orders()[0]));
 			Assert.True(PlayerPrefs.GetInt("Earnings") > 10);
 			Game.Run("tap PlateTray");
+			Game.Run("tap PlateTray");
+			Game.Run("tap BatterTray");
 			Game.Run("tap BatterTray");
 			Assert.True(Until(() => Item("FreshDosa", "B") != null, 10));
+			// a cooked dosa goes onto the front plate of two (its detection box meets only that one)
+			Game.Run("call FreshDosa CheckDosaPlacement");
+			Game.Run("wait 0.5");
+			Assert.Equal(new[] { "D", "Plates" }, Host.Named("Plate").Where(p => p.activeInHierarchy).OrderBy(p => p.transform.position.y).Select(p => p.tag));
 			Assert.True(Until(() => Item("FreshDosa", "LastDosa") != null, 11));
 			Game.Run("call FreshDosa CheckDosaPlacement");
 			Game.Run("wait 0.5");
