@@ -51,7 +51,8 @@ namespace Player {
 				switch (words[0]) {
 				case "scene": Host.LoadScene(int.Parse(words[1])); Host.Frame(); return "scene " + words[1];
 				case "wait": Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); return "time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture);
-				case "tap": return Frame(Host.Tap(Find(words[1])) ? "tapped " + words[1] : words[1] + " cannot be tapped now (its collider is off)");
+				case "tap": GameObject tapped = Find(words[1]); if (!tapped.activeInHierarchy) return words[1] + " cannot be tapped now";
+					return Frame(Host.Tap(tapped) ? "tapped " + words[1] : words[1] + " cannot be tapped now (its collider is off)");
 				case "press": return Press(words[1]);
 				case "drag": return Drag(Find(words[1]), Find(words[2]));
 				case "call": return Call(Find(words[1]), words[2], words.Skip(3).ToArray());
@@ -64,7 +65,7 @@ namespace Player {
 				case "push": FirebaseMessaging.Deliver(words.Skip(1).Select(w => w.Split('=')).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : ""), "Cooking Fest", "message"); return Frame("pushed " + string.Join(" ", words.Skip(1)));
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); return Frame("key " + words[1]);
 				case "find": return string.Join("\n", Host.All().Where(g => g.activeInHierarchy && g.GetComponent(words[1]) != null).Select(Show).DefaultIfEmpty("no active " + words[1]));
-				case "show": return string.Join("\n", (words[1].Contains("/") ? new[] { Find(words[1]) } : Host.Named(words[1])).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
+				case "show": return string.Join("\n", (words[1].IndexOfAny(new[] { '/', '#' }) >= 0 ? new[] { Find(words[1]) } : Host.Named(words[1])).Select(Show).DefaultIfEmpty(words[1] + ": no such object"));
 				default: return "unknown command: " + words[0] + " (scene, wait, tap, press, drag, call, slide, key, notification, push, pref, set, show, find, quit)";
 				}
 			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
@@ -75,10 +76,10 @@ namespace Player {
 			}
 		}
 
-		/// The object of that name, the active one first; a path "A/B" names a child B of A.
+		/// The object of that name, the active one first; "NAME#N" names the Nth active one; a path "A/B" names a child B of A.
 		static GameObject Find(string name) {
-			string[] path = name.Split('/');
-			GameObject go = Host.Named(path[0]).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+			string[] path = name.Split('/'), nth = path[0].Split('#');
+			GameObject go = Host.Named(nth[0]).OrderBy(g => g.activeInHierarchy ? 0 : 1).Skip(nth.Length > 1 ? int.Parse(nth[1]) - 1 : 0).FirstOrDefault(g => nth.Length == 1 || g.activeInHierarchy);
 			for (int i = 1; go != null && i < path.Length; i++) {
 				int index;
 				Transform child = go.transform.Find(path[i]) ?? (int.TryParse(path[i], out index) && index < go.transform.childCount ? go.transform.GetChild(index) : null);
