@@ -130,6 +130,15 @@ namespace Tests {
 			Assert.True(earned >= target);
 			Assert.Equal(earned, PlayerPrefs.GetInt("CFTotalCoins"));
 		}
+		/// The level's end (endProcess) has counted a served dish into each of those achievements (Achievement_Id).
+		public static void AssertAchievementsCounted(params string[] ids) {
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			foreach (string id in ids) {
+				var served = db.fetchFromDatabase("'Achievement_Table'", new[] { "Item_Served" }, "Achievement_Id='" + id + "'");
+				Assert.True(served.Read() && int.Parse(served.GetString(0)) > 0, "achievement " + id + " was not counted");
+				served.Close();
+			}
+		}
 		/// From the result of a won level 1 to the map (MenuClick): the level has its star, and the restaurant's lock and
 		/// its level screen open level 2.
 		public static void AssertLevelTwoOpen(string shopLock) {

@@ -79,6 +79,10 @@ namespace Tests {
 			Assert.True(PlayerPrefs.GetInt("Earnings") > 14);
 			AssertThrownFor(14, "Plate ThrowToDustbin");
 			Assert.Null(Item("Plate", "PF"));
+			// the level's end counts each served dish into its achievements: GS, PH, PFH (6 and 7), WC, XC, YC
+			PlayToTheEnd(ServeAll);
+			Game.Run("wait 2");
+			AssertAchievementsCounted("4", "5", "6", "7", "8", "9", "10");
 			Assert.Empty(Host.Errors);
 		}
 	}

@@ -119,13 +119,8 @@ namespace Tests {
 			AssertThrownFor(10, "N0 ThrowNoodlesToDustbin", 2);
 			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
-			// the level's end counts each served dish into the achievements
-			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
-			foreach (string dish in new[] { "N", "NS", "BML", "BMT", "BMLT", "P" }) {
-				var served = db.fetchFromDatabase("'Achievement_Table'", new[] { "Item_Served" }, "Item_Name='" + dish + "'");
-				Assert.True(served.Read() && int.Parse(served.GetString(0)) > 0, dish + " was not served");
-				served.Close();
-			}
+			// the level's end counts each served dish into its achievements: N, NS, BML (6 and 7), BMT, BMLT, P
+			AssertAchievementsCounted("4", "5", "6", "7", "8", "9", "10");
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 87);
 			Assert.Empty(Host.Errors);
 		}

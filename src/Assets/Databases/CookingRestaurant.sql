@@ -178,7 +178,7 @@ INSERT INTO Achievement_Table VALUES
 	('3','HD',0,'150','0','100','Serve 150 Bread Omlette','Achievement Completed' || char(10) || char(10) || '150 Bread Omlette Served'),
 	('4','N',0,'100','0','75','Serve 100 Noodles','Achievement Completed' || char(10) || char(10) || '100 Noodles Served'),
 	('5','NS',0,'100','0','100','Serve 100 Noodles Sauce','Achievement Completed' || char(10) || char(10) || '100 Noodles Sauce Served'),
-	('6','BL',0,'100','0','100','Serve 100 Burgers with Leaf','Achievement Completed' || char(10) || char(10) || '100 Burgers with Leaf Served'),
+	('6','BML',0,'100','0','100','Serve 100 Burgers with Leaf','Achievement Completed' || char(10) || char(10) || '100 Burgers with Leaf Served'),
 	('7','BML',0,'100','0','100','Serve 100 Burgers with Patty and Leaf','Achievement Completed' || char(10) || char(10) || '100 Burgers with Patty and Leaf Served'),
 	('8','BMT',0,'100','0','100','Serve 100 Burgers with Patty and Tomato','Achievement Completed' || char(10) || char(10) || '100 Burgers with Patty and Tomato Served'),
 	('9','BMLT',0,'150','0','150','Serve 150 Burgers with Patty, Leaf and Tomato','Achievement Completed' || char(10) || char(10) || '150 Burgers with Patty, Leaf and Tomato Served'),

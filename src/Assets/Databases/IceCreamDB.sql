@@ -186,7 +186,7 @@ INSERT INTO Achievement_Table VALUES
 	('4','GS',0,'15','0','75','Serve 15 Pista Cream with Sprinkles','15 Pista Cream with Sprinkles served'),
 	('5','PH',0,'15','0','75','Serve 15 Strawberry Cream with Hot Chocolate','15 Strawberry Cream with Hot Chocolate served'),
 	('6','PFH',0,'20','0','100','Serve 20 Strawberry Cream with Fruits and Hot Chocolate','20 Strawberry Cream with Fruits and Hot Chocolate served'),
-	('7','PSH',0,'20','0','100','Serve 20 Strawberry Cream with Sprinkles and Hot Chocolate','20 Strawberry Cream with Sprinkles and Hot Chocolate served'),
+	('7','PFH',0,'20','0','100','Serve 20 Strawberry Cream with Fruits and Hot Chocolate','20 Strawberry Cream with Fruits and Hot Chocolate served'),
 	('8','WC',0,'20','0','100','Serve 20 Vanilla Cones','20 Vanilla Cones served'),
 	('9','XC',0,'25','0','125','Serve 25 Strawberry Cones','25 Strawberry Cones served'),
 	('10','YC',0,'25','0','125','Serve 25 Pista Cones','25 Pista Cones served');
