@@ -716,7 +716,7 @@ namespace Player {
 				trays[i / 2].transform.localPosition = new Vector3(-1600 + 500 * i, -2300, 0);
 				GameObject topping = Item(toppings[i], toppings[i + 1], trays[i / 2], "MovementBeach", toppings[i]);
 				topping.transform.localScale = new Vector3(400, 400, 1);
-				topping.transform.GetChild(0).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 1);
+				Detected(new[] { topping }, null, 0, small: true);
 			}
 			Set(db, "toppingTrays", trays);
 			EmptyGlass("_BeachFood", "1P,1(1I)");
