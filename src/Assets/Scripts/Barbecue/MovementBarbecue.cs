@@ -274,7 +274,7 @@ public class MovementBarbecue : MonoBehaviour
             sortingLayer = false;
         }
 
-        if (gameObject.CompareTag("S"))
+        if (gameObject.CompareTag("J"))
         {
             audioRef.PlayOneShot(juiceLiftSound);
         }
