@@ -207,11 +207,11 @@ public class ItemPlacingBarbecue : MonoBehaviour {
 				}
 
 				if(i == 0||i ==3){
-					layerID = (int) -1;
+					layerID = -1;
 				}else if(i == 1||i ==4){
-					layerID = (int) -2;
+					layerID = -2;
 				}else {
-					layerID = (int) -3;
+					layerID = -3;
 				}
 
 				GameObject tempPortion = null;

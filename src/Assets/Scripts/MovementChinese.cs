@@ -1696,8 +1696,7 @@ public class MovementChinese : MonoBehaviour
 	void orderDelivery (GameObject deliveryItem,Vector3[] itemPositions, bool[] itemState, int price)
 	{
 		GameObject grandParent       		  	= deliveryItem.transform.root.gameObject;
-		GameObject parent      				    = grandParent.gameObject;
-		CustomerController customerCntlr 		= parent.GetComponent<CustomerController> ();
+		CustomerController customerCntlr 		= grandParent.GetComponent<CustomerController> ();
 
 		if (customerCntlr.healthbar.counter > 0)
 		{

@@ -1538,9 +1538,8 @@ public class MovementPizza : MonoBehaviour {
 		productDetected = null;
 
 		GameObject tmp = deliveryItem.transform.root.gameObject;
-		GameObject tmp2 = tmp.gameObject;
 
-		CustomerController tmpCusCother = tmp2.GetComponent<CustomerController> ();
+		CustomerController tmpCusCother = tmp.GetComponent<CustomerController> ();
 
 		if (tmpCusCother.healthbar.counter > 0) {
 

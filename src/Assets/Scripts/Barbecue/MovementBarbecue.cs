@@ -1722,8 +1722,7 @@ public class MovementBarbecue : MonoBehaviour
 
     private void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState, int price)
     {
-        GameObject deliveryItemRoot = deliveryItem.transform.root.gameObject;
-        GameObject customer = deliveryItemRoot.gameObject;
+        GameObject customer = deliveryItem.transform.root.gameObject;
         CustomerController customerScript = customer.GetComponent<CustomerController>();
         if (customerScript.healthbar.counter > 0)
         {
