@@ -388,15 +388,15 @@ public class DBChinese : MonoBehaviour {
 	}
 
 	public int getPreparationTime(string item_id) {
-		int teaPreparationTim = 0;
+		int preparationTime = 0;
 		string[] connString = new string[] { "Preparation_Time" };
 		IDataReader reader = db.fetchFromDatabase("'Items_Table'", connString, "Ingredient_Id='" + item_id + "'");
 		while (reader.Read()) {
-			teaPreparationTim = reader.GetInt32(0); //Preparation_Time for Item
+			preparationTime = reader.GetInt32(0); //Preparation_Time for Item
 		}
 		reader.Close();
 		reader = null;
-		return teaPreparationTim;
+		return preparationTime;
 	}
 
 	public int getPrice(string item_id) {

@@ -1695,8 +1695,8 @@ public class MovementChinese : MonoBehaviour
 
 	void orderDelivery (GameObject deliveryItem,Vector3[] itemPositions, bool[] itemState, int price)
 	{
-		GameObject grandParent       		  	= deliveryItem.transform.root.gameObject;
-		CustomerController customerCntlr 		= grandParent.GetComponent<CustomerController> ();
+		GameObject customer       		  	= deliveryItem.transform.root.gameObject;
+		CustomerController customerCntlr 		= customer.GetComponent<CustomerController> ();
 
 		if (customerCntlr.healthbar.counter > 0)
 		{

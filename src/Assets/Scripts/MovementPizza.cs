@@ -665,16 +665,16 @@ public class MovementPizza : MonoBehaviour {
 
 	private void PunchItem(){
 
-		GameObject detection = null;
+		GameObject punchItem = null;
 		float punchScale;
 
 		if (gameObject.name == "S" || gameObject.name == "M" || gameObject.name == "P" || gameObject.name == "O" || gameObject.name == "H" || gameObject.name == "Y" || gameObject.name == "W") { 
 
-			detection = gameObject.transform.parent.gameObject;
+			punchItem = gameObject.transform.parent.gameObject;
 
 		} else {
 
-			detection = gameObject;
+			punchItem = gameObject;
 
 		}
 
@@ -1537,35 +1537,35 @@ public class MovementPizza : MonoBehaviour {
 
 		productDetected = null;
 
-		GameObject tmp = deliveryItem.transform.root.gameObject;
+		GameObject customer = deliveryItem.transform.root.gameObject;
 
-		CustomerController tmpCusCother = tmp.GetComponent<CustomerController> ();
+		CustomerController customerCntlr = customer.GetComponent<CustomerController> ();
 
-		if (tmpCusCother.healthbar.counter > 0) {
+		if (customerCntlr.healthbar.counter > 0) {
 
-			if (tmpCusCother.customerNeeds == 1) {
-				PlayerPrefs.SetInt ("Temp" + tmpCusCother.mySeatIndex, PlayerPrefs.GetInt ("Temp" + tmpCusCother.mySeatIndex) + price); 
-			} else if (tmpCusCother.customerNeeds == 2) {
-				PlayerPrefs.SetInt ("Temp" + tmpCusCother.mySeatIndex, PlayerPrefs.GetInt ("Temp" + tmpCusCother.mySeatIndex) + price); 
-			} else if (tmpCusCother.customerNeeds == 3) {
-				PlayerPrefs.SetInt ("Temp" + tmpCusCother.mySeatIndex, PlayerPrefs.GetInt ("Temp" + tmpCusCother.mySeatIndex) + price); 
+			if (customerCntlr.customerNeeds == 1) {
+				PlayerPrefs.SetInt ("Temp" + customerCntlr.mySeatIndex, PlayerPrefs.GetInt ("Temp" + customerCntlr.mySeatIndex) + price); 
+			} else if (customerCntlr.customerNeeds == 2) {
+				PlayerPrefs.SetInt ("Temp" + customerCntlr.mySeatIndex, PlayerPrefs.GetInt ("Temp" + customerCntlr.mySeatIndex) + price); 
+			} else if (customerCntlr.customerNeeds == 3) {
+				PlayerPrefs.SetInt ("Temp" + customerCntlr.mySeatIndex, PlayerPrefs.GetInt ("Temp" + customerCntlr.mySeatIndex) + price); 
 			}
 
-			tmpCusCother.customerNeeds--;
+			customerCntlr.customerNeeds--;
 
-			tmpCusCother.customerNeedProducts.Remove (deliveryItem);
+			customerCntlr.customerNeedProducts.Remove (deliveryItem);
 			spritee.sprite = null;
 
 			deliveryItem.GetComponent<TweenScale> ().PlayReverse ();
 			deliveryItem.SetActive (false);
 
-			for (int i = 0; i < tmpCusCother.customerNeedProducts.Count; i++) {
-				if (tmpCusCother.customerNeedProducts [i].activeInHierarchy && !MainGameController.activeProd.Contains (tmpCusCother.customerNeedProducts [i])) {
-					MainGameController.activeProd.Add (tmpCusCother.customerNeedProducts [i]);
+			for (int i = 0; i < customerCntlr.customerNeedProducts.Count; i++) {
+				if (customerCntlr.customerNeedProducts [i].activeInHierarchy && !MainGameController.activeProd.Contains (customerCntlr.customerNeedProducts [i])) {
+					MainGameController.activeProd.Add (customerCntlr.customerNeedProducts [i]);
 				}
 			}
 
-			tmpCusCother.fillCustomerPatience();
+			customerCntlr.fillCustomerPatience();
 
 			if (!gameObject.CompareTag ("C") && !gameObject.CompareTag ("F")) {
 				coldr.size = coldrSize;
@@ -1602,7 +1602,7 @@ public class MovementPizza : MonoBehaviour {
 				}
 			}
 
-			tmpCusCother.orderIsOk_ (tmpCusCother.mySeatIndex);
+			customerCntlr.orderIsOk_ (customerCntlr.mySeatIndex);
 
 			gameCntlr.itemsServed.Add (gameObject.tag);
 
@@ -1620,15 +1620,15 @@ public class MovementPizza : MonoBehaviour {
 
 			if (gameObject.CompareTag ("C")) {
 
-				GameObject Queue = (GameObject)Instantiate (Resources.Load ("_PizzaFood/emptyGlass", typeof(GameObject))); 
-				Queue.GetComponent<SpriteRenderer> ().sprite = AssetBundleManager.bundleManagerInstance.bundle[4].LoadAsset<Sprite> (dbpf.getCola () + "empty"); 
+				GameObject emptyGlass = (GameObject)Instantiate (Resources.Load ("_PizzaFood/emptyGlass", typeof(GameObject))); 
+				emptyGlass.GetComponent<SpriteRenderer> ().sprite = AssetBundleManager.bundleManagerInstance.bundle[4].LoadAsset<Sprite> (dbpf.getCola () + "empty"); 
 						
-				Queue.transform.parent 	= uiRoot.transform;
-				Queue.transform.localScale 	= new Vector3 (400, 400, 0);
-				Queue.transform.localPosition = initialPos;
-				Queue.GetComponent<AudioSource> ().volume = dbpf.getSound ();
+				emptyGlass.transform.parent 	= uiRoot.transform;
+				emptyGlass.transform.localScale 	= new Vector3 (400, 400, 0);
+				emptyGlass.transform.localPosition = initialPos;
+				emptyGlass.GetComponent<AudioSource> ().volume = dbpf.getSound ();
 
-				gameCntlr.fillEmptyGlass (Queue, true, initialPos, Queue.transform.localScale);
+				gameCntlr.fillEmptyGlass (emptyGlass, true, initialPos, emptyGlass.transform.localScale);
 
 				audioRef.PlayOneShot (colaServed);
                 
@@ -1661,15 +1661,15 @@ public class MovementPizza : MonoBehaviour {
 
 		if (gameObject.CompareTag ("C")) {
 
-			GameObject Queue = (GameObject)Instantiate (Resources.Load ("_PizzaFood/emptyGlass", typeof(GameObject))); 
-			Queue.GetComponent<SpriteRenderer> ().sprite = AssetBundleManager.bundleManagerInstance.bundle[4].LoadAsset<Sprite> (dbpf.getCola () + "empty"); 
+			GameObject emptyGlass = (GameObject)Instantiate (Resources.Load ("_PizzaFood/emptyGlass", typeof(GameObject))); 
+			emptyGlass.GetComponent<SpriteRenderer> ().sprite = AssetBundleManager.bundleManagerInstance.bundle[4].LoadAsset<Sprite> (dbpf.getCola () + "empty"); 
 
-			Queue.transform.parent 	= uiRoot.transform;
-			Queue.transform.localScale 	= new Vector3 (400, 400, 0);
-			Queue.transform.localPosition = initialPos;
-			Queue.GetComponent<AudioSource> ().volume = dbpf.getSound ();
+			emptyGlass.transform.parent 	= uiRoot.transform;
+			emptyGlass.transform.localScale 	= new Vector3 (400, 400, 0);
+			emptyGlass.transform.localPosition = initialPos;
+			emptyGlass.GetComponent<AudioSource> ().volume = dbpf.getSound ();
 
-			gameCntlr.fillEmptyGlass (Queue, true, initialPos, Queue.transform.localScale);
+			gameCntlr.fillEmptyGlass (emptyGlass, true, initialPos, emptyGlass.transform.localScale);
 		}
 
 		if (gameObject.CompareTag ("F")) {

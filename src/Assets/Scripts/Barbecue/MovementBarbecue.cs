@@ -614,18 +614,18 @@ public class MovementBarbecue : MonoBehaviour
     /**************************/
     private void PunchItem()
     {
-        GameObject itemTemp=null;
-        float randomValue=0;
+        GameObject punchItem=null;
+        float punchSize=0;
         if (gameObject.name == "L" || gameObject.name == "K" || gameObject.name == "S")
         {
-            itemTemp = gameObject.transform.parent.gameObject;
+            punchItem = gameObject.transform.parent.gameObject;
         }
         else
         {
-            itemTemp = gameObject;
+            punchItem = gameObject;
         }
-        randomValue = 300;
-        iTween.PunchScale(itemTemp, iTween.Hash("x", randomValue, "y", randomValue, "time", 1F));
+        punchSize = 300;
+        iTween.PunchScale(punchItem, iTween.Hash("x", punchSize, "y", punchSize, "time", 1F));
     }
 
     public void ServeItem()
@@ -806,22 +806,22 @@ public class MovementBarbecue : MonoBehaviour
             fishBurstTime += Time.deltaTime;
             if (fishBurstTime >= time && !MainGameController.overBurntProtection)
             {
-                string inputStringTemp=null;
+                string assetName=null;
                 if (dbbf.getFish() == "F0")
                 {
-                    inputStringTemp = "LastFishF0";
+                    assetName = "LastFishF0";
                 }
                 else if (dbbf.getFish() == "F1")
                 {
-                    inputStringTemp = "LastFishF1";
+                    assetName = "LastFishF1";
                 }
                 else if (dbbf.getFish() == "F2")
                 {
-                    inputStringTemp = "LastFishF2";
+                    assetName = "LastFishF2";
                 }
                 else if (dbbf.getFish() == "F3")
                 {
-                    inputStringTemp = "LastFishF3";
+                    assetName = "LastFishF3";
                 }
                 startFishBurstTime = false;
                 StopCoroutine(fishMeatColour);
@@ -829,7 +829,7 @@ public class MovementBarbecue : MonoBehaviour
                 audioRef.PlayOneShot(afterBurn);
                 gameObject.transform.GetChild(2).gameObject.SetActive(true);
                 spritee.color = new Color(1, 1, 1, 1);
-                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(inputStringTemp);
+                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(assetName);
             }
             yield return 0;
         }
@@ -909,22 +909,22 @@ public class MovementBarbecue : MonoBehaviour
             veggiesBurstTime += Time.deltaTime;
             if (veggiesBurstTime >= time && !MainGameController.overBurntProtection)
             {
-                string inputStringTemp = null;
+                string assetName = null;
                 if (dbbf.getVeggies() == "V0")
                 {
-                    inputStringTemp = "LastVeggiesV0";
+                    assetName = "LastVeggiesV0";
                 }
                 else if (dbbf.getVeggies() == "V1")
                 {
-                    inputStringTemp = "LastVeggiesV1";
+                    assetName = "LastVeggiesV1";
                 }
                 else if (dbbf.getVeggies() == "V2")
                 {
-                    inputStringTemp = "LastVeggiesV2";
+                    assetName = "LastVeggiesV2";
                 }
                 else if (dbbf.getVeggies() == "V3")
                 {
-                    inputStringTemp = "LastVeggiesV3";
+                    assetName = "LastVeggiesV3";
                 }
                 startVeggiesBurstTime = false;
                 StopCoroutine(veggiesMeatColour);
@@ -932,7 +932,7 @@ public class MovementBarbecue : MonoBehaviour
                 audioRef.PlayOneShot(afterBurn);
                 gameObject.transform.GetChild(2).gameObject.SetActive(true);
                 spritee.color = new Color(1, 1, 1, 1);
-                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(inputStringTemp);
+                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(assetName);
             }
 
             yield return 0;
@@ -1013,22 +1013,22 @@ public class MovementBarbecue : MonoBehaviour
             chickenBurstTime += Time.deltaTime;
             if (chickenBurstTime >= time && !MainGameController.overBurntProtection)
             {
-                string inputStringTemp = null;
+                string assetName = null;
                 if (dbbf.getChicken() == "C0")
                 {
-                    inputStringTemp = "LastChickenC0";
+                    assetName = "LastChickenC0";
                 }
                 else if (dbbf.getChicken() == "C1")
                 {
-                    inputStringTemp = "LastChickenC1";
+                    assetName = "LastChickenC1";
                 }
                 else if (dbbf.getChicken() == "C2")
                 {
-                    inputStringTemp = "LastChickenC2";
+                    assetName = "LastChickenC2";
                 }
                 else if (dbbf.getChicken() == "C3")
                 {
-                    inputStringTemp = "LastChickenC3";
+                    assetName = "LastChickenC3";
                 }
                 startChickenBurstTime = false;
                 StopCoroutine(chickenMeatColour);
@@ -1036,7 +1036,7 @@ public class MovementBarbecue : MonoBehaviour
                 audioRef.PlayOneShot(afterBurn);
                 gameObject.transform.GetChild(2).gameObject.SetActive(true);
                 spritee.color = new Color(1, 1, 1, 1);
-                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(inputStringTemp);
+                spritee.sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(assetName);
             }
             yield return 0;
         }
@@ -1775,13 +1775,13 @@ public class MovementBarbecue : MonoBehaviour
             }
             if (gameObject.CompareTag("I"))
             {
-                GameObject temp = Instantiate(Resources.Load("_BarbecueFood/emptyGlass", typeof(GameObject))) as GameObject;
-                temp.GetComponent<SpriteRenderer>().sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(dbbf.getIceCream() + "empty");
-                temp.transform.parent = uiRoot.transform;
-                temp.transform.localScale = new Vector3(250, 250, 0);
-                temp.transform.localPosition = initialPos;
-                temp.GetComponent<AudioSource>().volume = dbbf.getSound();
-                gameCntlr.fillEmptyGlass(temp, true, initialPos, temp.transform.localScale);
+                GameObject emptyGlass = Instantiate(Resources.Load("_BarbecueFood/emptyGlass", typeof(GameObject))) as GameObject;
+                emptyGlass.GetComponent<SpriteRenderer>().sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(dbbf.getIceCream() + "empty");
+                emptyGlass.transform.parent = uiRoot.transform;
+                emptyGlass.transform.localScale = new Vector3(250, 250, 0);
+                emptyGlass.transform.localPosition = initialPos;
+                emptyGlass.GetComponent<AudioSource>().volume = dbbf.getSound();
+                gameCntlr.fillEmptyGlass(emptyGlass, true, initialPos, emptyGlass.transform.localScale);
                 audioRef.PlayOneShot(colaServed);
             }
             else
@@ -1847,13 +1847,13 @@ public class MovementBarbecue : MonoBehaviour
         iTween.PunchScale(dustbinSprite.gameObject,iTween.Hash("y",0.2f,"time",1f));
         if (gameObject.CompareTag("I"))
         {
-            GameObject temp = Instantiate(Resources.Load("_BarbecueFood/emptyGlass", typeof(GameObject))) as GameObject;
-            temp.GetComponent<SpriteRenderer>().sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(dbbf.getIceCream() + "empty");
-            temp.transform.parent = uiRoot.transform;
-            temp.transform.localScale = new Vector3(250, 250, 0);
-            temp.transform.localPosition = initialPos;
-            temp.GetComponent<AudioSource>().volume = dbbf.getSound();
-            gameCntlr.fillEmptyGlass(temp, true, initialPos, temp.transform.localScale);
+            GameObject emptyGlass = Instantiate(Resources.Load("_BarbecueFood/emptyGlass", typeof(GameObject))) as GameObject;
+            emptyGlass.GetComponent<SpriteRenderer>().sprite = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite>(dbbf.getIceCream() + "empty");
+            emptyGlass.transform.parent = uiRoot.transform;
+            emptyGlass.transform.localScale = new Vector3(250, 250, 0);
+            emptyGlass.transform.localPosition = initialPos;
+            emptyGlass.GetComponent<AudioSource>().volume = dbbf.getSound();
+            gameCntlr.fillEmptyGlass(emptyGlass, true, initialPos, emptyGlass.transform.localScale);
         }
         for (int i = 0; i < itemPositions.Length; i++)
         {
