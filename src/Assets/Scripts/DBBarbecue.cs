@@ -76,7 +76,6 @@ public class DBBarbecue : MonoBehaviour {
         chickenPrice = getPrice(chicken);
         lemonPrice = getPrice(lemon);
         leafPrice = getPrice(leaf);
-        juicePrice = getPrice(juice);
         saucePrice = getPrice(sauce);
 
 

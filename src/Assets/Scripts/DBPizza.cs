@@ -226,7 +226,7 @@ public class DBPizza : MonoBehaviour
         while(readerDb1.Read()){
 			_cola = readerDb1.GetString(0);
 			_pizzaBase = readerDb1.GetString(1); 
-			_chocolateCheese = "H"+"";
+			_chocolateCheese = "H";
 			_strawberry = readerDb1.GetString(3);
 			_olives = readerDb1.GetString(4);
 			_yellowCheese = readerDb1.GetString(5);

@@ -612,7 +612,7 @@ public class MovementPizza : MonoBehaviour {
 
 		for (int i = 0; i < DBPizza.instance.baseList.Count; i++) {
 					
-			if(DBPizza.instance.baseList[i].activeInHierarchy && !DBPizza.instance.baseList[i].tag.Contains("W") && !DBPizza.instance.baseList[i].tag.Contains("Y") && !DBPizza.instance.baseList[i].tag.Contains("M") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("S") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("R") && !DBPizza.isPizzaBusy && !DBPizza.instance.baseList[i].GetComponent<MovementPizza>().isTweening) {
+			if(DBPizza.instance.baseList[i].activeInHierarchy && !DBPizza.instance.baseList[i].tag.Contains("W") && !DBPizza.instance.baseList[i].tag.Contains("Y") && !DBPizza.instance.baseList[i].tag.Contains("M") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("S") && !DBPizza.instance.baseList[i].tag.Contains("R") && !DBPizza.isPizzaBusy && !DBPizza.instance.baseList[i].GetComponent<MovementPizza>().isTweening) {
 					
 				for(int j=0; j< ItemPlacingPizza.tmpBasePosition.Length; j++){
 					
@@ -640,7 +640,7 @@ public class MovementPizza : MonoBehaviour {
 
 		for (int i = 0; i < DBPizza.instance.baseList.Count; i++) {
 							
-			if(DBPizza.instance.baseList[i].activeInHierarchy && !DBPizza.instance.baseList[i].tag.Contains("P") && !DBPizza.instance.baseList[i].tag.Contains("Y") && !DBPizza.instance.baseList[i].tag.Contains("M") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("S") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("R") && !DBPizza.instance.baseList[i].GetComponent<MovementPizza>().isTweening) {
+			if(DBPizza.instance.baseList[i].activeInHierarchy && !DBPizza.instance.baseList[i].tag.Contains("P") && !DBPizza.instance.baseList[i].tag.Contains("Y") && !DBPizza.instance.baseList[i].tag.Contains("M") && !DBPizza.instance.baseList[i].tag.Contains("O") && !DBPizza.instance.baseList[i].tag.Contains("H") && !DBPizza.instance.baseList[i].tag.Contains("S") && !DBPizza.instance.baseList[i].tag.Contains("R") && !DBPizza.instance.baseList[i].GetComponent<MovementPizza>().isTweening) {
 					
 				for(int j=0; j< ItemPlacingPizza.tmpBasePosition.Length; j++){
 					
