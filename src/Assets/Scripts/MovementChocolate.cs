@@ -172,7 +172,7 @@ public class MovementChocolate : MonoBehaviour
     void OnEnable()
     {
 
-        dbchf = GameObject.Find("DBMS").gameObject.GetComponent<DBChocolate>();
+        dbchf = GameObject.Find("DBMS").GetComponent<DBChocolate>();
 		dustBinCloseObj = GameObject.Find ("Dustbin");
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
         coldr = gameObject.GetComponent<BoxCollider>();
@@ -399,8 +399,6 @@ public class MovementChocolate : MonoBehaviour
 			productRate = dbchf.getSugarPrice () + dbchf.getChocoPowderPrice ();
 		} else if (gameObject.CompareTag ("QY")) {
 			productRate = dbchf.getSugarPrice () + dbchf.getGelatinPrice ();
-		} else if (gameObject.CompareTag ("YZ")) {
-			productRate = dbchf.getGelatinPrice () + dbchf.getColorPrice ();
 		} else if (gameObject.CompareTag ("YZ")) {
 			productRate = dbchf.getGelatinPrice () + dbchf.getColorPrice ();
 		} else if (gameObject.CompareTag ("T")) {
@@ -1274,8 +1272,7 @@ public class MovementChocolate : MonoBehaviour
     //	Sub method to check order placing
     void orderDelivery(GameObject deliveryItem, Vector3 [] itemPositions, bool [] itemState, int price)
     {
-		GameObject customerParent = deliveryItem.transform.root.gameObject;
-		GameObject customerGameObj = customerParent.gameObject;
+		GameObject customerGameObj = deliveryItem.transform.root.gameObject;
 		CustomerController custCntlr = customerGameObj.GetComponent<CustomerController> ();
 		if (custCntlr.healthbar.counter>0)
         {
@@ -1405,8 +1402,6 @@ public class MovementChocolate : MonoBehaviour
 	{
 		if (other.gameObject.name == "FreezedItemDetection" && gameObject.name == "Plate") {
 			zoomOutPlate ();
-		} else if (other.gameObject.name == "FreezedItemDetection" && gameObject.name == "Plate") {
-			zoomOutPlate ();
 		} else if (other.gameObject.name == "StrawberryDetection" && gameObject.name == "Plate") {
 			zoomOutPlate ();
 		} else if (other.gameObject.name == "KiwiDetection" && gameObject.name == "Plate") {
@@ -1427,8 +1422,6 @@ public class MovementChocolate : MonoBehaviour
 		}
 		if (zoom && gameObject.name == "Plate") {
 			if (other.gameObject.name == "FreezedItemDetection" && gameObject.name == "Plate" && !gameObject.tag.Contains ("C") && !gameObject.tag.Contains ("H")) {
-				zoomInPlate ();
-			} else if (other.gameObject.name == "FreezedItemDetection" && gameObject.name == "Plate" && !gameObject.tag.Contains ("C") && !gameObject.tag.Contains ("H")) {
 				zoomInPlate ();
 			} else if (other.gameObject.name == "StrawberryDetection" && gameObject.name == "Plate" && !gameObject.tag.Contains ("T")) {
 				zoomInPlate ();

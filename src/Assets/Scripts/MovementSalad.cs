@@ -42,7 +42,7 @@ public class MovementSalad : MonoBehaviour {
 	void OnEnable(){
 		
 		isVegReady = false;
-		dbsaf = GameObject.Find("DBMS").gameObject.GetComponent<DBSalad>();
+		dbsaf = GameObject.Find("DBMS").GetComponent<DBSalad>();
         dustBinCloseObj = GameObject.Find("Dustbin");
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 		coldr = gameObject.GetComponent<BoxCollider>();
@@ -50,7 +50,6 @@ public class MovementSalad : MonoBehaviour {
 		coldrCenter = coldr.center;
 		if(gameObject.name == "T" || gameObject.name == "U" ||gameObject.name=="L"||gameObject.name=="A")
 			vegColdrSize = coldr.size;
-		coldrCenter = coldr.center;
 		isTweening = false;
 		isItemBusy = false;
 		searched = false;
@@ -1057,8 +1056,7 @@ public class MovementSalad : MonoBehaviour {
 	private void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState,int price)
 	{
 		GameObject customerGameObj = deliveryItem.transform.root.gameObject;
-		GameObject conGameObj = customerGameObj.gameObject;
-		CustomerController customer = conGameObj.GetComponent<CustomerController>();
+		CustomerController customer = customerGameObj.GetComponent<CustomerController>();
 		if(customer.healthbar.counter > 0){
 			for (int i = 0; i < itemPositions.Length; i++)
 			{

@@ -84,7 +84,7 @@ public class MovementTribal : MonoBehaviour
 
 	void OnEnable(){
 
-		dbtf = GameObject.Find("DBMS").gameObject.GetComponent<DBTribal>();
+		dbtf = GameObject.Find("DBMS").GetComponent<DBTribal>();
 
 		dustBinCloseObj = GameObject.Find("Dustbin");
 
@@ -124,10 +124,10 @@ public class MovementTribal : MonoBehaviour
 
 
 		if(gameObject.CompareTag("FreshFish")||gameObject.CompareTag("FreshChicken"))
-			child4 = gameObject.transform.GetChild(4).gameObject.GetComponent <BoxCollider>() as BoxCollider;
+			child4 = gameObject.transform.GetChild(4).gameObject.GetComponent <BoxCollider>();
 
 		if(gameObject.name == "L" || gameObject.name == "G" || gameObject.name == "BambooRice(Clone)")
-			child0 = gameObject.transform.GetChild(0).gameObject.GetComponent <BoxCollider>() as BoxCollider;
+			child0 = gameObject.transform.GetChild(0).gameObject.GetComponent <BoxCollider>();
 
 		audioRef = GlobalAudioSource.instance.gameObject.GetComponent<AudioSource> ();
 
@@ -1274,9 +1274,7 @@ public class MovementTribal : MonoBehaviour
 	{
 		GameObject chair = deliveryItem.transform.root.gameObject;
 		
-		GameObject seat = chair.gameObject;
-		
-		CustomerController custCtlr = seat.GetComponent<CustomerController>();
+		CustomerController custCtlr = chair.GetComponent<CustomerController>();
 		
 						if (custCtlr.healthbar.counter > 0) {
 								for (int i = 0; i < itemPositions.Length; i++) {
@@ -1299,7 +1297,7 @@ public class MovementTribal : MonoBehaviour
 				
 								spritee.sprite = null;
 				
-								(deliveryItem.GetComponent("TweenScale") as TweenScale).PlayReverse();
+								deliveryItem.GetComponent<TweenScale>().PlayReverse();
 
 								deliveryItem.SetActive(false);
 				
