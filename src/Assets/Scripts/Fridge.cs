@@ -189,14 +189,14 @@ public class Fridge : MonoBehaviour
         gameObject.transform.GetChild(position).GetChild(1).gameObject.SetActive(true);
         gameObject.transform.GetChild(position).GetChild(2).gameObject.SetActive(true);
         sprite.sprite = AssetBundleManager.bundleManagerInstance.bundle[8].LoadAsset<Sprite>(dbchf.getFridge() + "close");
-        StartCoroutine(popCornPreparing(item, position));
+        StartCoroutine(Freezing(item, position));
     }
-    IEnumerator popCornPreparing(string item, int position)
+    IEnumerator Freezing(string item, int position)
     {
         float time = 0;
-        bool b = false;
+        bool frozen = false;
         int i = 0;
-        while (!b)
+        while (!frozen)
         {
             time += Time.deltaTime;
 
@@ -250,7 +250,7 @@ public class Fridge : MonoBehaviour
 
                 noFreezeItem.GetComponent<TweenPosition>().from = availablePosition[position];
                 noFreezeItem.GetComponent<TweenPosition>().to = availablePosition[position];
-                b = true;
+                frozen = true;
                 break;
             }
             yield return 0;
