@@ -24,10 +24,10 @@ INSERT INTO Level_Info VALUES (1,4,40,150),(2,5,60,150),(3,6,80,180),
 	(32,15,225,325),(33,16,230,330),(34,16,235,335),(35,16,240,340),(36,17,245,345),(37,17,250,350),(38,17,255,355),
 	(39,18,260,360),(40,18,265,365);
 
--- Tags are the ones a served item carries (MovementChocolate.OrdersChecking, :1238-1256): H chocolate on a plate,
+-- Tags are the ones a served item carries (MovementChocolate.OrdersChecking, :1236-1254): H chocolate on a plate,
 -- with strawberry T / kiwi K (HT, HK, HTK); C candy on a plate (CT, CK, CTK); J juice; N cotton candy.
 -- The batter stages (W, QW, WX, QWX, Y, QY, YZ, QYZ, LH, LC, FH, FC) are never served. The first customer of
--- level 1 orders the chocolate: the chocolate demo ends when the frozen chocolate is put on a plate (tag H, :1021-1031).
+-- level 1 orders the chocolate: the chocolate demo ends when the frozen chocolate is put on a plate (tag H, :1019-1029).
 -- The toppings alone (T, K, TK) are never ordered: OrdersChecking delivers only chocolate and candy plates, juice and
 -- cotton candy. One row per customer, Level1..Level40 in order, ten a line.
 CREATE TABLE Order_Management (Level1 TEXT, Level2 TEXT, Level3 TEXT, Level4 TEXT, Level5 TEXT, Level6 TEXT, Level7 TEXT, Level8 TEXT, Level9 TEXT, Level10 TEXT, Level11 TEXT, Level12 TEXT, Level13 TEXT, Level14 TEXT, Level15 TEXT, Level16 TEXT, Level17 TEXT, Level18 TEXT, Level19 TEXT, Level20 TEXT, Level21 TEXT, Level22 TEXT, Level23 TEXT, Level24 TEXT, Level25 TEXT, Level26 TEXT, Level27 TEXT, Level28 TEXT, Level29 TEXT, Level30 TEXT, Level31 TEXT, Level32 TEXT, Level33 TEXT, Level34 TEXT, Level35 TEXT, Level36 TEXT, Level37 TEXT, Level38 TEXT, Level39 TEXT, Level40 TEXT);
