@@ -492,6 +492,7 @@ public class MovementIceCream : MonoBehaviour {
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(a, MainGameController.activeProd[a]));
+                    break;
                 }else if (!gameObject.CompareTag("GlassCups") && !gameObject.CompareTag("PaperCups")){
                     if (GetComponent<Rigidbody>() != null) {
                         Destroy(GetComponent<Rigidbody>());

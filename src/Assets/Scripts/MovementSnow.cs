@@ -649,6 +649,7 @@ public class MovementSnow : MonoBehaviour
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+                    break;
                 }
                 else
                 {

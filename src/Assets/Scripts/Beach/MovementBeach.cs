@@ -344,6 +344,8 @@ public class MovementBeach : MonoBehaviour
 					CalculateProductRate();
 
 					StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+
+					break;
 				}
 				else if(!gameObject.CompareTag("Plates"))
 				{
