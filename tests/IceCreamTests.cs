@@ -91,6 +91,14 @@ namespace Tests {
 			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
 			AssertAchievementsCounted("4", "5", "6", "7", "8", "9", "10");
+			// a cone made and left in the machine stays in its level: the level played again makes its own first
+			for (int plays = 0; plays < 2; plays++) {
+				Run("scene 0");
+				Play(4, "iceCreamLock");
+				Game.Run("tap ConeMachine");
+				Game.Run(plays == 0 ? "wait 11" : "wait 4");
+			}
+			Assert.Null(Item("Cone", "WC"));
 			Assert.Empty(Host.Errors);
 		}
 	}

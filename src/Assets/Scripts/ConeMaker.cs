@@ -54,6 +54,7 @@ public class ConeMaker : MonoBehaviour {
 	{
 		audioRef=gameObject.GetComponent<AudioSource> ();
 		ConePreparing = false;   
+		coneCount=0;
 	}
 	// Use this for initialization
 	void Start () {
