@@ -135,20 +135,10 @@ public class ConeMaker : MonoBehaviour {
 	}
 	void PreparingFood()
 	{
-		if (boolPosition [0] || boolPosition [1] || boolPosition [2]) {
-			if (ConePreparing == false)
-			{
-				StartCoroutine (conePreparing (instantFoodNames [index - 2], item));
-			}
+		if (ConePreparing == false)
+		{
+			StartCoroutine (conePreparing (instantFoodNames [index - 2], item));
 		}
-		else {
-			if (ConePreparing == false)
-			{
-
-				StartCoroutine (conePreparing (instantFoodNames [index - 2], item));
-			}
-		}
-
 	}
 	public void stoppingCoroutine()
 	{

@@ -157,20 +157,9 @@ public class SnowInstantMachine : MonoBehaviour {
 	} 
 	void PreparingFood(bool[] boolPosition, int itemPreparing , bool preparing, int timee, SpriteRenderer machineSprite, Sprite[] emptyMachine , int machineToggle,ParticleSystem particle,Vector3[] availablePosition, Vector3[] scale, int index, string item)
 	{
-		if (boolPosition [0] || boolPosition [1] || boolPosition [2]) 
+		if (!preparing) 
 		{
-			if (!preparing) 
-			{
-
-				StartCoroutine (popCornPreparing (boolPosition,itemPreparing ,timee , machineSprite, emptyMachine,machineToggle,particle,availablePosition,scale,instantFoodNames[index], item));		
-			}
-		} 
-		else 
-		{
-			if (!preparing) 
-			{
-				StartCoroutine (popCornPreparing (boolPosition,itemPreparing ,timee , machineSprite, emptyMachine,machineToggle,particle,availablePosition,scale,instantFoodNames[index],item));		
-			}
+			StartCoroutine (popCornPreparing (boolPosition,itemPreparing ,timee , machineSprite, emptyMachine,machineToggle,particle,availablePosition,scale,instantFoodNames[index], item));		
 		}
 	}
 	IEnumerator popCornPreparing(bool[] boolPosition,int itemPreparing ,int timee, SpriteRenderer machineSprite, Sprite[] emptyMachine, int machineToggle, ParticleSystem particle,Vector3[] availablePosition,Vector3[] scale, string load, string item)
