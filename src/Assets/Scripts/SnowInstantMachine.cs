@@ -159,10 +159,10 @@ public class SnowInstantMachine : MonoBehaviour {
 	{
 		if (!preparing) 
 		{
-			StartCoroutine (popCornPreparing (boolPosition,itemPreparing ,timee , machineSprite, emptyMachine,machineToggle,particle,availablePosition,scale,instantFoodNames[index], item));		
+			StartCoroutine (instantFoodPreparing (boolPosition,itemPreparing ,timee , machineSprite, emptyMachine,machineToggle,particle,availablePosition,scale,instantFoodNames[index], item));		
 		}
 	}
-	IEnumerator popCornPreparing(bool[] boolPosition,int itemPreparing ,int timee, SpriteRenderer machineSprite, Sprite[] emptyMachine, int machineToggle, ParticleSystem particle,Vector3[] availablePosition,Vector3[] scale, string load, string item)
+	IEnumerator instantFoodPreparing(bool[] boolPosition,int itemPreparing ,int timee, SpriteRenderer machineSprite, Sprite[] emptyMachine, int machineToggle, ParticleSystem particle,Vector3[] availablePosition,Vector3[] scale, string load, string item)
 	{
 		float time = 0;
 		bool preparingComplete = false;
