@@ -61,6 +61,14 @@ namespace Tests {
 			StartUnlocked("IceCreamFood");
 			Play(1, "iceCreamLock");
 			Assert.Equal(1, PlayerPrefs.GetInt("CFIceCreamFoodalreadyDownloaded"));
+			// a plate thrown away while seated customers want its dish goes to one of them, and the others' orders stay
+			Make("P");
+			Assert.True(Until(() => Orders().Count(o => o == "P") > 1 && Orders().Length > 2, 60));
+			int wanted = Orders().Count(o => o == "P");
+			Game.Run("call Plate ThrowToDustbin");
+			Game.Run("wait 1");
+			Assert.Equal(new[] { "P" }, MainGameController.instance.itemsServed);
+			Assert.Equal(wanted - 1, Orders().Count(o => o == "P"));
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("iceCreamLock");
@@ -83,6 +91,14 @@ namespace Tests {
 			PlayToTheEnd(ServeAll);
 			Game.Run("wait 2");
 			AssertAchievementsCounted("4", "5", "6", "7", "8", "9", "10");
+			// a cone made and left in the machine stays in its level: the level played again makes its own first
+			for (int plays = 0; plays < 2; plays++) {
+				Run("scene 0");
+				Play(4, "iceCreamLock");
+				Game.Run("tap ConeMachine");
+				Game.Run(plays == 0 ? "wait 11" : "wait 4");
+			}
+			Assert.Null(Item("Cone", "WC"));
 			Assert.Empty(Host.Errors);
 		}
 	}
