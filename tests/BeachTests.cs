@@ -47,14 +47,8 @@ namespace Tests {
 			Download("BeachFood", "beachLock");
 			Play(1, "beachLock");
 			Assert.Equal("14", Scene());
-			// a plate thrown away while seated customers want its dish goes to one of them, and the others' orders stay
 			Make("L");
-			Assert.True(Until(() => Orders().Count(o => o == "L") > 1 && Orders().Length > 2, 60));
-			int wanted = Orders().Count(o => o == "L");
-			Game.Run("call Plate ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Equal(new[] { "L" }, MainGameController.instance.itemsServed);
-			Assert.Equal(wanted - 1, Orders().Count(o => o == "L"));
+			AssertThrownPlateServesOne("L");
 			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "J", "L" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
 			AssertWon(60);

@@ -152,6 +152,16 @@ namespace Tests {
 			Run("wait 1");
 			Assert.Equal("pressed levels/1", Run("press levels/1"));
 		}
+		/// Throws away a plate of that dish (made beforehand) once more than one seated customer wants it: it goes to one
+		/// of them (ThrowToDustbin serves an item that a customer ordered), and the others' orders of it stay.
+		public static void AssertThrownPlateServesOne(string dish) {
+			Assert.True(Until(() => Orders().Count(o => o == dish) > 1 && Orders().Length > 2, 60));
+			int wanted = Orders().Count(o => o == dish);
+			Run("call Plate ThrowToDustbin");
+			Run("wait 1");
+			Assert.Equal(new[] { dish }, MainGameController.instance.itemsServed);
+			Assert.Equal(wanted - 1, Orders().Count(o => o == dish));
+		}
 		/// Throws an item in the dustbin with the scene's call on it ("NAME METHOD"): it costs its price, taken from the
 		/// earnings within that wait.
 		public static void AssertThrownFor(int price, string call, int wait = 1) {

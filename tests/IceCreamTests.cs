@@ -61,14 +61,8 @@ namespace Tests {
 			StartUnlocked("IceCreamFood");
 			Play(1, "iceCreamLock");
 			Assert.Equal(1, PlayerPrefs.GetInt("CFIceCreamFoodalreadyDownloaded"));
-			// a plate thrown away while seated customers want its dish goes to one of them, and the others' orders stay
 			Make("P");
-			Assert.True(Until(() => Orders().Count(o => o == "P") > 1 && Orders().Length > 2, 60));
-			int wanted = Orders().Count(o => o == "P");
-			Game.Run("call Plate ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Equal(new[] { "P" }, MainGameController.instance.itemsServed);
-			Assert.Equal(wanted - 1, Orders().Count(o => o == "P"));
+			AssertThrownPlateServesOne("P");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("iceCreamLock");

@@ -53,14 +53,8 @@ namespace Tests {
 			Download("SnowFood", "snowLock");
 			Play(1, "snowLock");
 			Assert.Equal("13", Scene());
-			// a plate thrown away while seated customers want its dish goes to one of them, and the others' orders stay
 			Make("M");
-			Assert.True(Until(() => Orders().Count(o => o == "M") > 1 && Orders().Length > 2, 60));
-			int wanted = Orders().Count(o => o == "M");
-			Game.Run("call Plate ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Equal(new[] { "M" }, MainGameController.instance.itemsServed);
-			Assert.Equal(wanted - 1, Orders().Count(o => o == "M"));
+			AssertThrownPlateServesOne("M");
 			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "J", "M" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
 			AssertWon(30);
