@@ -709,6 +709,8 @@ public class MovementIndian : MonoBehaviour {
 			trash(ItemPlacingIndian.platePosition, ItemPlacingIndian.tmpPlatePosition, gameObject, productRate);
 		}else if(gameObject.CompareTag ("I") || gameObject.CompareTag ("IH") || gameObject.CompareTag ("IS") || gameObject.CompareTag ("IHS")){
 			trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+		}else if(gameObject.CompareTag("C")){
+			trash(new Vector3[0], new bool[0], gameObject, productRate);
 		}
 	}
 	
