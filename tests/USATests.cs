@@ -67,5 +67,19 @@ namespace Tests {
 			Assert.Null(Item("FreshPanCake", "LastPanCake"));
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A coffee thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void ACoffeeThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			StartUnlocked("USAFood");
+			Play(1, "usaLock");
+			Assert.True(Until(() => Orders().Length > 0 && GameObject.Find("fullGlass(Clone)") != null, 30));
+			Assert.DoesNotContain("C", Orders());
+			PlayerPrefs.SetInt("Earnings", 50);
+			AssertThrownFor(DBUSA.instance.getCoffeePrice(), "fullGlass(Clone) ThrowToDustbin");
+			Assert.Null(GameObject.Find("fullGlass(Clone)"));
+			Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -888,6 +888,10 @@ public class MovementUSA : MonoBehaviour
         {
             trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
         }
+        else if (gameObject.CompareTag("C"))
+        {
+            trash(new Vector3[0], new bool[0], gameObject, productRate);
+        }
     }
     public void Itemsmatching()
     {
