@@ -93,5 +93,24 @@ namespace Tests {
 			Assert.True(PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips") >= 96);
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A roll thrown away costs its price and is back on the mat, where the next one is made.
+		[Fact]
+		public void ARollThrownAwayCostsItsPriceAndIsBackOnTheMat() {
+			Open();
+			Play(1, "sushiLock");
+			Game.Run("tap RiceCooker");
+			Assert.True(Until(() => Ready("Rice(Clone)", "Rice"), 15));
+			Game.Run("call Rice(Clone) AddRiceToSeaweed");
+			Game.Run("call Fish AddFishToSeaweed");
+			Assert.True(Until(() => Item("FreshSushi", "WXY") != null, 3));
+			GameObject roll = Item("FreshSushi", "WXY");
+			Vector3 onTheMat = roll.transform.position;
+			DBSushi db = DBSushi.instance;
+			PlayerPrefs.SetInt("Earnings", 50);
+			AssertThrownFor(db.getRicePrice() + db.getFishPrice() + db.getSeaweedPrice(), "FreshSushi ThrowToDustbin");
+			Assert.Equal(onTheMat, roll.transform.position);
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -1461,6 +1461,7 @@ public class MovementSushi : MonoBehaviour {
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<BoxCollider>().enabled=false;
 			ItemPlacingSushi.instance.woodenMat.GetComponent<BoxCollider>().enabled=true;
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
+			transform.localPosition = initialPos;
 		}
 		else if (gameObject.CompareTag("Fish") || gameObject.CompareTag("U") || gameObject.CompareTag("P")||gameObject.CompareTag("Veg")|| gameObject.CompareTag("E")|| gameObject.CompareTag("G")|| gameObject.CompareTag("L"))
 			DisablingSprite ();
