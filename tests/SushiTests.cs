@@ -94,11 +94,13 @@ namespace Tests {
 			Assert.Empty(Host.Errors);
 		}
 
-		/// A roll thrown away costs its price and is back on the mat, where the next one is made.
+		/// A roll thrown away costs its price and is back on the mat, where the next one is made; a milk shake thrown
+		/// away while no customer waits for one costs its price and goes.
 		[Fact]
-		public void ARollThrownAwayCostsItsPriceAndIsBackOnTheMat() {
+		public void ARollOrAMilkShakeThrownAwayCostsItsPriceAndLeavesItsPlace() {
 			Open();
 			Play(1, "sushiLock");
+			Game.Run("tap MilkShakeMachine");
 			Game.Run("tap RiceCooker");
 			Assert.True(Until(() => Ready("Rice(Clone)", "Rice"), 15));
 			Game.Run("call Rice(Clone) AddRiceToSeaweed");
@@ -110,6 +112,10 @@ namespace Tests {
 			PlayerPrefs.SetInt("Earnings", 50);
 			AssertThrownFor(db.getRicePrice() + db.getFishPrice() + db.getSeaweedPrice(), "FreshSushi ThrowToDustbin");
 			Assert.Equal(onTheMat, roll.transform.position);
+			Assert.True(Until(() => Ready("MilkShake(Clone)", "J"), 15));
+			Assert.DoesNotContain("J", Orders());
+			AssertThrownFor(db.getJuicePrice(), "MilkShake(Clone) ThrowToDustbin");
+			Assert.Null(Item("MilkShake(Clone)", "J"));
 			Assert.Empty(Host.Errors);
 		}
 	}

@@ -645,6 +645,8 @@ public class MovementSushi : MonoBehaviour {
 			trash(SushiInstantMachine.noodlesAvailablePosition,SushiInstantMachine.noodlesBoolPosition,gameObject,productRate);
         else if (gameObject.CompareTag("WXY") || gameObject.CompareTag("WZY"))
 			trash(ItemPlacingSushi.woodenAvailablePosition,null,gameObject,productRate);
+        else if (gameObject.CompareTag("J"))
+			trash(PopCornMachine.availablePosition,PopCornMachine.boolPosition,gameObject,productRate);
     }
 	public void Itemsmatching()
     {
