@@ -263,126 +263,126 @@ public class MovementUSA : MonoBehaviour
     {
         if (gameObject.CompareTag("C"))
         {
-            productRate = dbuf.getCoffeePrice() * 1;
+            productRate = dbuf.getCoffeePrice();
 
             audioRef.PlayOneShot(cupLift);
             gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
         }
         else if (gameObject.CompareTag("P") || gameObject.CompareTag("PanCake"))
         {
-            productRate = dbuf.getPanCakeBatterPrice() * 1;
+            productRate = dbuf.getPanCakeBatterPrice();
         }
         else if (gameObject.CompareTag("D"))
         {
-            productRate = dbuf.getDonutPrice() * 1;
+            productRate = dbuf.getDonutPrice();
         }
         else if (gameObject.CompareTag("E"))
         {
-            productRate = dbuf.getEggPrice() * 1;
+            productRate = dbuf.getEggPrice();
         }
         else if (gameObject.CompareTag("P"))
         {
-            productRate = dbuf.getDonutPrice() * 1;
+            productRate = dbuf.getDonutPrice();
         }
         else if (gameObject.CompareTag("B"))
         {
-            productRate = dbuf.getBlueberryPrice() * 1;
+            productRate = dbuf.getBlueberryPrice();
         }
         else if (gameObject.CompareTag("S"))
         {
-            productRate = dbuf.getStrawberryPrice() * 1;
+            productRate = dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("U"))
         {
-            productRate = dbuf.getButterPrice() * 1;
+            productRate = dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("T"))
         {
-            productRate = dbuf.getTomatoPrice() * 1;
+            productRate = dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("BS"))
         {
-            productRate = (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1);
+            productRate = dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("SU"))
         {
-            productRate = (dbuf.getStrawberryPrice() * 1) + (dbuf.getButterPrice() * 1);
+            productRate = dbuf.getStrawberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("BU"))
         {
-            productRate = (dbuf.getBlueberryPrice() * 1) + (dbuf.getButterPrice() * 1);
+            productRate = dbuf.getBlueberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("BSU"))
         {
-            productRate = (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getButterPrice() * 1);
+            productRate = dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("ST"))
         {
-            productRate = (dbuf.getStrawberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getStrawberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("BT"))
         {
-            productRate = (dbuf.getBlueberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getBlueberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("BST"))
         {
-            productRate = (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("PB"))
         {
-            productRate = (dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getBlueberryPrice() * 1);
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getBlueberryPrice();
         }
         else if (gameObject.CompareTag("PS"))
         {
-            productRate = (dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getStrawberryPrice() * 1);
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("PU"))
         {
-            productRate = (dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getButterPrice() * 1);
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("PBS"))
         {
-            productRate = ((dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1));
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("PBU"))
         {
-            productRate = ((dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getButterPrice() * 1));
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getBlueberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("PSU"))
         {
-            productRate = ((dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getButterPrice() * 1));
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getStrawberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("PBSU"))
         {
-            productRate = ((dbuf.getPanCakeBatterPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getButterPrice() * 1));
+            productRate = dbuf.getPanCakeBatterPrice() + dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice() + dbuf.getButterPrice();
         }
         else if (gameObject.CompareTag("EB"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getBlueberryPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getBlueberryPrice();
         }
         else if (gameObject.CompareTag("ES"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getStrawberryPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("ET"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("EBS"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice();
         }
         else if (gameObject.CompareTag("EST"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getStrawberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("EBT"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getBlueberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("EBST"))
         {
-            productRate = (dbuf.getEggPrice() * 1) + (dbuf.getBlueberryPrice() * 1) + (dbuf.getStrawberryPrice() * 1) + (dbuf.getTomatoPrice() * 1);
+            productRate = dbuf.getEggPrice() + dbuf.getBlueberryPrice() + dbuf.getStrawberryPrice() + dbuf.getTomatoPrice();
         }
         else if (gameObject.CompareTag("PanCake") || gameObject.CompareTag("LastPanCake"))
         {
