@@ -1061,9 +1061,7 @@ public class MovementIndian : MonoBehaviour {
 		}
 	
 	void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState, int price){
-		GameObject parent = deliveryItem.transform.root.gameObject;
-		GameObject parentGo = parent.gameObject;
-		CustomerController cc = parentGo.GetComponent<CustomerController>();
+		CustomerController cc = deliveryItem.transform.root.GetComponent<CustomerController>();
 		if(cc.healthbar.counter>0){
 			if(cc.customerNeeds == 1){
 								PlayerPrefs.SetInt ("Temp" + cc.mySeatIndex, PlayerPrefs.GetInt ("Temp" + cc.mySeatIndex) + price);

@@ -1385,9 +1385,7 @@ public class MovementSushi : MonoBehaviour {
     }
 	void orderDelivery(GameObject deliveryItem,Vector3[] itemPositions,bool[] itemState,int price)
     {	
-		GameObject tmpObj = deliveryItem.transform.root.gameObject;
-		GameObject td = tmpObj.gameObject;
-		CustomerController customerController = td.GetComponent<CustomerController>();
+		CustomerController customerController = deliveryItem.transform.root.GetComponent<CustomerController>();
 
 		if (customerController.healthbar.counter > 0)
         {

@@ -1367,9 +1367,7 @@ public class MovementUSA : MonoBehaviour
     }
     void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState, int price)
     {
-        GameObject customer = deliveryItem.transform.root.gameObject;
-        GameObject newCustomer = customer.gameObject;
-        CustomerController customerController = newCustomer.GetComponent<CustomerController>();
+        CustomerController customerController = deliveryItem.transform.root.GetComponent<CustomerController>();
         if (customerController.healthbar.counter > 0)
         {
             for (int i = 0; i < itemPositions.Length; i++)
