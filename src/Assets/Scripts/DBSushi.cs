@@ -283,7 +283,7 @@ public class DBSushi : MonoBehaviour {
 			tt1 = rdr7.GetInt32(0);	
 		}
 		rdr7.Close();
-		rdr5 = null;
+		rdr7 = null;
 		Init();
 	}
 	void Init()

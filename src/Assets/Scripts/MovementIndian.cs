@@ -38,7 +38,7 @@ public class MovementIndian : MonoBehaviour {
 	private int dummyObjIndex;
 	
 	void OnEnable() {
-		dbif = GameObject.Find("DBMS").gameObject.GetComponent<DBIndian>();
+		dbif = GameObject.Find("DBMS").GetComponent<DBIndian>();
 		dustBinCloseObj = GameObject.Find ("Dustbin");
 
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;

@@ -43,7 +43,7 @@ public class MovementSushi : MonoBehaviour {
     private void OnEnable()
     {
 		soupIndex = 0;
-		dbsf=GameObject.Find("DBMS").gameObject.GetComponent<DBSushi>();
+		dbsf=GameObject.Find("DBMS").GetComponent<DBSushi>();
 		dustBinCloseObj = GameObject.Find ("Dustbin");
 
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;

@@ -37,7 +37,7 @@ public class MovementUSA : MonoBehaviour
 
     private void OnEnable()
     {
-        dbuf = GameObject.Find("DBMS").gameObject.GetComponent<DBUSA>();
+        dbuf = GameObject.Find("DBMS").GetComponent<DBUSA>();
         dustBinCloseObj = GameObject.Find("Dustbin");
         initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
         coldr = gameObject.GetComponent<BoxCollider>();
