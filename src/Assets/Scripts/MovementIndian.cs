@@ -38,7 +38,7 @@ public class MovementIndian : MonoBehaviour {
 	private int dummyObjIndex;
 	
 	void OnEnable() {
-		dbif = GameObject.Find("DBMS").gameObject.GetComponent<DBIndian>();
+		dbif = GameObject.Find("DBMS").GetComponent<DBIndian>();
 		dustBinCloseObj = GameObject.Find ("Dustbin");
 
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -709,6 +709,8 @@ public class MovementIndian : MonoBehaviour {
 			trash(ItemPlacingIndian.platePosition, ItemPlacingIndian.tmpPlatePosition, gameObject, productRate);
 		}else if(gameObject.CompareTag ("I") || gameObject.CompareTag ("IH") || gameObject.CompareTag ("IS") || gameObject.CompareTag ("IHS")){
 			trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+		}else if(gameObject.CompareTag("C")){
+			trash(new Vector3[0], new bool[0], gameObject, productRate);
 		}
 	}
 	
@@ -1059,9 +1061,7 @@ public class MovementIndian : MonoBehaviour {
 		}
 	
 	void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState, int price){
-		GameObject parent = deliveryItem.transform.root.gameObject;
-		GameObject parentGo = parent.gameObject;
-		CustomerController cc = parentGo.GetComponent<CustomerController>();
+		CustomerController cc = deliveryItem.transform.root.GetComponent<CustomerController>();
 		if(cc.healthbar.counter>0){
 			if(cc.customerNeeds == 1){
 								PlayerPrefs.SetInt ("Temp" + cc.mySeatIndex, PlayerPrefs.GetInt ("Temp" + cc.mySeatIndex) + price);

@@ -43,7 +43,7 @@ public class MovementSushi : MonoBehaviour {
     private void OnEnable()
     {
 		soupIndex = 0;
-		dbsf=GameObject.Find("DBMS").gameObject.GetComponent<DBSushi>();
+		dbsf=GameObject.Find("DBMS").GetComponent<DBSushi>();
 		dustBinCloseObj = GameObject.Find ("Dustbin");
 
 		initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -645,6 +645,8 @@ public class MovementSushi : MonoBehaviour {
 			trash(SushiInstantMachine.noodlesAvailablePosition,SushiInstantMachine.noodlesBoolPosition,gameObject,productRate);
         else if (gameObject.CompareTag("WXY") || gameObject.CompareTag("WZY"))
 			trash(ItemPlacingSushi.woodenAvailablePosition,null,gameObject,productRate);
+        else if (gameObject.CompareTag("J"))
+			trash(PopCornMachine.availablePosition,PopCornMachine.boolPosition,gameObject,productRate);
     }
 	public void Itemsmatching()
     {
@@ -1383,9 +1385,7 @@ public class MovementSushi : MonoBehaviour {
     }
 	void orderDelivery(GameObject deliveryItem,Vector3[] itemPositions,bool[] itemState,int price)
     {	
-		GameObject tmpObj = deliveryItem.transform.root.gameObject;
-		GameObject td = tmpObj.gameObject;
-		CustomerController customerController = td.GetComponent<CustomerController>();
+		CustomerController customerController = deliveryItem.transform.root.GetComponent<CustomerController>();
 
 		if (customerController.healthbar.counter > 0)
         {
@@ -1461,6 +1461,7 @@ public class MovementSushi : MonoBehaviour {
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<BoxCollider>().enabled=false;
 			ItemPlacingSushi.instance.woodenMat.GetComponent<BoxCollider>().enabled=true;
 			ItemPlacingSushi.instance.woodenMat.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
+			transform.localPosition = initialPos;
 		}
 		else if (gameObject.CompareTag("Fish") || gameObject.CompareTag("U") || gameObject.CompareTag("P")||gameObject.CompareTag("Veg")|| gameObject.CompareTag("E")|| gameObject.CompareTag("G")|| gameObject.CompareTag("L"))
 			DisablingSprite ();
