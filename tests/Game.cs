@@ -162,6 +162,16 @@ namespace Tests {
 			Assert.Equal(new[] { dish }, MainGameController.instance.itemsServed);
 			Assert.Equal(wanted - 1, Orders().Count(o => o == dish));
 		}
+		/// Throws away the ready drink (filled by its machine) while no seated customer waits for one: it costs its price
+		/// and goes, and its glass is filled again.
+		public static void AssertDrinkThrownAway(string drink, int price, string glass = "fullGlass(Clone)") {
+			Assert.True(Until(() => Orders().Length > 0 && GameObject.Find(glass) != null, 30));
+			Assert.DoesNotContain(drink, Orders());
+			PlayerPrefs.SetInt("Earnings", 50);
+			AssertThrownFor(price, glass + " ThrowToDustbin");
+			Assert.Null(GameObject.Find(glass));
+			Assert.True(Until(() => GameObject.Find(glass) != null, 15));
+		}
 		/// Throws an item in the dustbin with the scene's call on it ("NAME METHOD"): it costs its price, taken from the
 		/// earnings within that wait.
 		public static void AssertThrownFor(int price, string call, int wait = 1) {

@@ -84,12 +84,7 @@ namespace Tests {
 		public void ACoffeeThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
 			Download("IndianFood", "indianLock");
 			Play(1, "indianLock");
-			Assert.True(Until(() => Orders().Length > 0 && GameObject.Find("fullGlass(Clone)") != null, 30));
-			Assert.DoesNotContain("C", Orders());
-			PlayerPrefs.SetInt("Earnings", 50);
-			AssertThrownFor(DBIndian.instance.getCoffeePrice(), "fullGlass(Clone) ThrowToDustbin");
-			Assert.Null(GameObject.Find("fullGlass(Clone)"));
-			Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
+			AssertDrinkThrownAway("C", DBIndian.instance.getCoffeePrice());
 			Assert.Empty(Host.Errors);
 		}
 	}

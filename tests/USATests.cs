@@ -73,12 +73,7 @@ namespace Tests {
 		public void ACoffeeThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
 			StartUnlocked("USAFood");
 			Play(1, "usaLock");
-			Assert.True(Until(() => Orders().Length > 0 && GameObject.Find("fullGlass(Clone)") != null, 30));
-			Assert.DoesNotContain("C", Orders());
-			PlayerPrefs.SetInt("Earnings", 50);
-			AssertThrownFor(DBUSA.instance.getCoffeePrice(), "fullGlass(Clone) ThrowToDustbin");
-			Assert.Null(GameObject.Find("fullGlass(Clone)"));
-			Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
+			AssertDrinkThrownAway("C", DBUSA.instance.getCoffeePrice());
 			Assert.Empty(Host.Errors);
 		}
 	}
