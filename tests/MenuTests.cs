@@ -99,6 +99,9 @@ namespace Tests {
 			Game.Run("press purchaseDiamond750");
 			Assert.Equal(750, PlayerPrefs.GetInt("CFTotalDiamonds"));
 			Assert.Equal(0, PlayerPrefs.GetInt("CFTotalCoins"));
+			Prime31.GoogleIAB.SetPaidForTest("com.jaltedex.cookinggame.50coins");
+			Game.Run("press purchaseCoin50");
+			Assert.Equal(50, PlayerPrefs.GetInt("CFTotalCoins"));
 		}
 
 		[Fact]

@@ -676,6 +676,9 @@ public class InApp_NoAds : MonoBehaviour
 
                 break;
 
+            case "com.jaltedex.cookinggame.50coins":
+                AddCoinDiamonds("Coin", 50, 0);
+                break;
             case "com.jaltedex.cookinggame.2500coins":
                 AddCoinDiamonds("Coin", 2500, 1);
                 break;
