@@ -24,6 +24,16 @@ namespace Tests {
 			Assert.Contains("active", Game.Run("show seaFoodLock/0"));
 			Assert.Contains("inactive", Game.Run("show chineseFoodLock/0"));
 			Assert.StartsWith("rightMark0: active", Game.Run("show rightMark0"));
+			// FastFood's marker turns to play once a FastFood kitchen opens past level 1.
+			Assert.StartsWith("0: inactive", Game.Run("show fastFoodLock/0"));
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Game.Run("call DBMS setMainLevel 2");
+			Game.Run("scene 2");
+			Game.Run("wait 1");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			Assert.StartsWith("0: active", Game.Run("show fastFoodLock/0"));
 			Assert.Empty(Host.Errors);
 		}
 

@@ -43,13 +43,6 @@ public class DatabaseUI : MonoBehaviour
 		yield return 0;
 		diamonds = PlayerPrefs.GetInt("CFTotalDiamonds");
 		tempCoins = PlayerPrefs.GetInt("CFTotalCoins");
-		if(db!=null){			 
-			if (SceneManager.GetActiveScene().buildIndex == 2 && mainLevel > 1 && PlayerPrefs.GetInt("CFFastFoodUnlocked") == 0)
-			{
-				PlayerPrefs.SetInt("CFFastFoodUnlocked",1);
-				setPref ();
-			}
-		}
 		if(db!=null){	
 			reader3 = db.fetchFromDatabase("'Main_Table'",new string[]{"Level_Unlocked","Diamonds","Coins"},null);
 			while(reader3.Read()){
@@ -58,6 +51,13 @@ public class DatabaseUI : MonoBehaviour
 			}
 			reader3.Close();
 			reader3 = null;
+		}
+		if(db!=null){			 
+			if (SceneManager.GetActiveScene().buildIndex == 2 && mainLevel > 1 && PlayerPrefs.GetInt("CFFastFoodUnlocked") == 0)
+			{
+				PlayerPrefs.SetInt("CFFastFoodUnlocked",1);
+				setPref ();
+			}
 		}
 		MainUIScript.instance.UpdateScore(PlayerPrefs.GetInt("CFTotalCoins"),PlayerPrefs.GetInt("CFTotalDiamonds"));
 		
