@@ -494,8 +494,10 @@ public class Offers : MonoBehaviour
 
 					CheckPushVersion ();
 
-					th1 = new Thread (CheckAndDownloadSuperSaleOfferImage);
-					th1.Start ();
+					if (superSaleOfferStatus) {
+						th1 = new Thread (CheckAndDownloadSuperSaleOfferImage);
+						th1.Start ();
+					}
 
 					print (" jsonDownloaded ************************************************ " + jsonDownloaded);
 				}
