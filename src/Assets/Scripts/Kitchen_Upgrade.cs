@@ -72,10 +72,10 @@ public class Kitchen_Upgrade : MonoBehaviour {
             dbms = DBMS.GetComponent<DatabaseUI>();
         }
         if(db==null)
-                     db = (ConnectDB)this.gameObject.GetComponent<ConnectDB>();
+                     db = this.gameObject.GetComponent<ConnectDB>();
 		//getting mainui 
 		if(mui==null)
-			mui = (MainUIScript)this.mainUI.GetComponent<MainUIScript>();
+			mui = this.mainUI.GetComponent<MainUIScript>();
         //---------
 
         if (audio1 == null)
@@ -87,16 +87,16 @@ public class Kitchen_Upgrade : MonoBehaviour {
         //for coinsanim script
         if (hirarchyPanelImageSprite == null)
         {
-            hirarchyPanelImageSprite = (Image)this.hirarchyPanelImage.GetComponent<Image> ();
+            hirarchyPanelImageSprite = this.hirarchyPanelImage.GetComponent<Image> ();
 		}
 		if (hirarchyCoinsText == null) {
-			hirarchyCoinsText = (Text)this.hirarchyCoins.GetComponent<Text> ();
+			hirarchyCoinsText = this.hirarchyCoins.GetComponent<Text> ();
 		}
 		if (hirarchyDiamondsText == null) {
-			hirarchyDiamondsText = (Text)this.hirarchyDiamonds.GetComponent<Text> ();
+			hirarchyDiamondsText = this.hirarchyDiamonds.GetComponent<Text> ();
 		}
 		if (hirarchyItemNameText == null) {
-			hirarchyItemNameText = (Text)this.hirarchyItemName.GetComponent<Text> ();
+			hirarchyItemNameText = this.hirarchyItemName.GetComponent<Text> ();
 		}
 		//-----------------------
 
@@ -154,7 +154,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
                         tmpPanelBack.transform.GetChild(5).gameObject.SetActive(true);
                     }
 
-                tmpPanelBack.transform.GetChild(0).GetComponent<Localize>().Term = tmp.ToString();
+                tmpPanelBack.transform.GetChild(0).GetComponent<Localize>().Term = tmp;
                 for (int j = 0; j < 3; j++)
                 {
                     tmpPanelBack.transform.GetChild(j + 1).GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-inactive_icon");
@@ -238,8 +238,8 @@ public class Kitchen_Upgrade : MonoBehaviour {
         if (tmpUnlockLevel > dbms.getMainLevel())
         {
             unlockingLevel.text = tmpUnlockLevel.ToString() ;
-            lockedItemName.text = name.ToString();
-            lockedItemName.gameObject.GetComponent<Localize>().Term = name.ToString();
+            lockedItemName.text = name;
+            lockedItemName.gameObject.GetComponent<Localize>().Term = name;
             parent.transform.GetChild(num).GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_3");
             parent.transform.GetChild(num).GetComponent<LayoutElement>().preferredWidth = 403;
             parent.transform.GetChild(num).GetChild(0).GetComponent<Text>().color = new Color(0.26f, 0.27f, 0.25f, 1f);

@@ -1037,7 +1037,7 @@ public class Offers : MonoBehaviour
 		yield return new WaitForSeconds(0);
 		while (tipText.gameObject.activeInHierarchy)
 		{
-			tipText.text = (tips [UnityEngine.Random.Range (0, tips.Length)]).ToString ();
+			tipText.text = tips [UnityEngine.Random.Range (0, tips.Length)];
 			tipText.gameObject.GetComponent<I2.Loc.Localize> ().Term = tipText.text;
 			yield return new WaitForSeconds(2.5f);
 		}

@@ -45,7 +45,7 @@ public class ConnectDB : MonoBehaviour {
 				File.WriteAllBytes(DatabaseName, load1.bytes);
 			}
 			string path=     "URI=file:" +DatabaseName;
-			dbconn = (IDbConnection) new SqliteConnection(path);//Establishing a DB Connection;
+			dbconn = new SqliteConnection(path);//Establishing a DB Connection;
 			
 		}else if(Application.platform == RuntimePlatform.IPhonePlayer){
 			
@@ -65,10 +65,10 @@ public class ConnectDB : MonoBehaviour {
 			}
 			
 			
-			dbconn = (IDbConnection) new SqliteConnection("Data Source="+conn);
+			dbconn = new SqliteConnection("Data Source="+conn);
 		}else{
 			conn = "URI=file:"+Application.dataPath + "/"+shopNames[index];
-			dbconn = (IDbConnection) new SqliteConnection(conn);
+			dbconn = new SqliteConnection(conn);
 		}
 		
 		dbconn.Open(); //Open connection to the database.

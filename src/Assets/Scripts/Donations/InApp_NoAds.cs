@@ -799,8 +799,7 @@ public class InApp_NoAds : MonoBehaviour
 
         GoogleIAB.consumeProduct(purchase.productId);
 
-        var temp = PlayerPrefs.GetString(purchase.productId + ".currency");
-        string currency = temp.ToString();
+        string currency = PlayerPrefs.GetString(purchase.productId + ".currency");
 
         var parameters = new Dictionary<string, object>();
         parameters["Title"] = PlayerPrefs.GetString(purchase.productId + ".title");
