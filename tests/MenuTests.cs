@@ -154,6 +154,16 @@ namespace Tests {
 			Game.Run("press achievements/0/2/2");
 			Assert.Equal(coins, PlayerPrefs.GetInt("CFTotalCoins"));
 			Assert.StartsWith("3: active", Game.Run("show achievements/0/3"));
+			// FastFood's 6 and 7 count the same dish (BML): claiming one leaves the other to claim.
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Achievement_Table'", new[] { "Item_Served=Item_Count_To_Achieve" }, "Achievement_Id IN ('6','7')");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			coins += int.Parse(Game.Run("show achievements/5/2/0").Split('"')[1]) + int.Parse(Game.Run("show achievements/6/2/0").Split('"')[1]);
+			Game.Run("press achievements/5/2/2");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			Game.Run("press achievements/6/2/2");
+			Assert.Equal(coins, PlayerPrefs.GetInt("CFTotalCoins"));
 		}
 
 		[Fact]

@@ -90,7 +90,7 @@ public class New_Achievement_Script : MonoBehaviour
                 achievement_menu.transform.GetChild(0).gameObject.GetComponent<I2.Loc.Localize>().Term = achievementsNames[shopNo - 1] + j.ToString();
 
                 achievement_menu.transform.GetChild(2).transform.GetChild(0).gameObject.GetComponent<Text>().text = achievementContent[3];                         //assign earned description
-                achievement_menu.transform.GetChild(2).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementContent[7];                         //assign earned description
+                achievement_menu.transform.GetChild(2).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementContent[6];                         //assign earned description
             }
             else if (int.Parse(achievementContent[0]) == 1)
             {

@@ -189,7 +189,7 @@ public class DatabaseUI : MonoBehaviour
 	}
 	public void setAchievementStatus(string id){
 		if(db!=null){
-			db.updateFieldstoDatabse("'Achievement_Table'",new string[]{"Status="+1},"Item_Name='"+(id ?? "").Replace("'","''")+"'");
+			db.updateFieldstoDatabse("'Achievement_Table'",new string[]{"Status="+1},"Achievement_Id='"+(id ?? "").Replace("'","''")+"'");
 		}
 	}
 }
