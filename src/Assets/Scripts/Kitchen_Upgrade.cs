@@ -8,7 +8,7 @@ using I2.Loc;
 public class Kitchen_Upgrade : MonoBehaviour {
 	//private usage
 	private ConnectDB db;
-	private DatabaseUI dbms;
+	private DatabaseUI dbUI;
 	public Text coinsScore;
 	public Text diamondsScore;
 	public GameObject DBMS ;
@@ -18,7 +18,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
 	
 
 	int buttons, shopNo;
-	int tempCoins, tempDiamonds,temp2;
+	int tempCoins, tempDiamonds,itemToggle;
 	int zero = 0, coin, diamond, tmpDiamond, tmpCoin, price0, price1, time0, time1, portion0, portion1;
 	string updatedItem; int updatedToggle;
 	string item, code, imageName;
@@ -67,9 +67,9 @@ public class Kitchen_Upgrade : MonoBehaviour {
     }
 
     void OnEnable () {
-        if (dbms == null)
+        if (dbUI == null)
         {
-            dbms = DBMS.GetComponent<DatabaseUI>();
+            dbUI = DBMS.GetComponent<DatabaseUI>();
         }
         if(db==null)
                      db = this.gameObject.GetComponent<ConnectDB>();
@@ -82,7 +82,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
         {
             audio1 = this.GetComponent<AudioSource>();
         }
-        audio1.volume = dbms.getSound();
+        audio1.volume = dbUI.getSound();
 
         //for coinsanim script
         if (hirarchyPanelImageSprite == null)
@@ -142,14 +142,14 @@ public class Kitchen_Upgrade : MonoBehaviour {
                 number = dr.GetInt16(3);
                 tmpUnlockLevel = dr.GetInt16(4);
 
-                if (tmpUnlockLevel <= dbms.getMainLevel())
+                if (tmpUnlockLevel <= dbUI.getMainLevel())
                 {
                     tmpPanelBack.transform.GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_2");
-                } else if (tmpUnlockLevel > dbms.getMainLevel()){
+                } else if (tmpUnlockLevel > dbUI.getMainLevel()){
                     tmpPanelBack.transform.GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_3");
                 }
                 tmpPanelBack.transform.GetChild(0).GetComponent<Text>().text = tmp;
-                    if (tmpUnlockLevel == dbms.getMainLevel()&&toggle==0)
+                    if (tmpUnlockLevel == dbUI.getMainLevel()&&toggle==0)
                 {
                         tmpPanelBack.transform.GetChild(5).gameObject.SetActive(true);
                     }
@@ -209,14 +209,14 @@ public class Kitchen_Upgrade : MonoBehaviour {
             dr1.Close();
             dr1 = null;
             
-            if (unlockLevel <= dbms.getMainLevel())
+            if (unlockLevel <= dbUI.getMainLevel())
             {
                 parent.transform.GetChild(i).GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_2");
                 parent.transform.GetChild(i).GetComponent<LayoutElement>().preferredWidth = 376;
                 if (toggle==3) {
                     parent.transform.GetChild(i).transform.GetChild(4).gameObject.SetActive(true);
                 }
-            } else if (unlockLevel > dbms.getMainLevel())
+            } else if (unlockLevel > dbUI.getMainLevel())
             {
                 parent.transform.GetChild(i).GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_3");
                 parent.transform.GetChild(i).GetComponent<LayoutElement>().preferredWidth = 376;
@@ -227,7 +227,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
                 }
             }
         }
-        if (tmpUnlockLevel <= dbms.getMainLevel())
+        if (tmpUnlockLevel <= dbUI.getMainLevel())
         {
             parent.transform.GetChild(num).GetComponent<Image>().sprite = AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite>("k-grid_1");
             parent.transform.GetChild(num).GetComponent<LayoutElement>().preferredWidth = 403;
@@ -235,7 +235,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
             unlockedPanel.SetActive(true);
 
         }
-        if (tmpUnlockLevel > dbms.getMainLevel())
+        if (tmpUnlockLevel > dbUI.getMainLevel())
         {
             unlockingLevel.text = tmpUnlockLevel.ToString() ;
             lockedItemName.text = name;
@@ -487,7 +487,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
             dr11 = db.fetchFromDatabase("'Upgrade_Table'", new string[] { "Toggle", "Number" }, "FullName='" + escapeQuotes(tmpItemName) + "'");
         while (dr11.Read())
         {
-            temp2 = dr11.GetInt32(0);
+            itemToggle = dr11.GetInt32(0);
             tmpItemNum = dr11.GetInt16(1);
         }
         dr11.Close();
@@ -502,7 +502,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
 		if (tmpCoin >= tempCoins && tmpDiamond >= tempDiamonds) {
 
             //reducing the pricing from diamond and coins shop
-            if (temp2 < 3)
+            if (itemToggle < 3)
             {
                 if (tmpDiamond >= tempDiamonds)
                 {
@@ -520,658 +520,658 @@ public class Kitchen_Upgrade : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("StateSelected") == 1) {
                 shopName = "Fastfood";
                 if (tmpItemName == "Cola Dispenser") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "ColaMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "ColaMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
 
 				} else if (tmpItemName == "Cola") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Cola=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Cola=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Burger Fry Pan") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "BurgerPan=", "'BP0'","'BP1'","'BP2'","'BP3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "BurgerPan=", "'BP0'","'BP1'","'BP2'","'BP3'");
 
 				} else if (tmpItemName == "Burger Patties") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "Meat=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "Meat=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Burger Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "BurgerTable=", "'BT0'","'BT1'","'BT2'","'BT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "BurgerTable=", "'BT0'","'BT1'","'BT2'","'BT3'");
 
 				} else if (tmpItemName == "Burger Buns") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Burger=", "'B0'","'B1'","'B2'","'B3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Burger=", "'B0'","'B1'","'B2'","'B3'");
 
 				} else if (tmpItemName == "Omlette Grill Pan") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "HotDogPan=", "'HP0'","'HP1'","'HP2'","'HP3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "HotDogPan=", "'HP0'","'HP1'","'HP2'","'HP3'");
 
 				} else if (tmpItemName == "Bread Omlette Table Top") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "HotDogTable=", "'HT0'","'HT1'","'HT2'","'HT3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "HotDogTable=", "'HT0'","'HT1'","'HT2'","'HT3'");
 
 				} else if (tmpItemName == "Bread") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "HotDogBun=", "'H0'","'H1'","'H2'","'H3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "HotDogBun=", "'H0'","'H1'","'H2'","'H3'");
 
 				} else if (tmpItemName == "Eggs") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "HotDogChicken=", "'D0'","'D1'","'D2'","'D3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "HotDogChicken=", "'D0'","'D1'","'D2'","'D3'");
 
 				} else if (tmpItemName == "Noodles") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Noodles=", "'N0'","'N1'","'N2'","'N3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Noodles=", "'N0'","'N1'","'N2'","'N3'");
 
 				} else if (tmpItemName == "Noodles Table Top") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "NoodlesTable=", "'NT0'","'NT1'","'NT2'","'NT3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "NoodlesTable=", "'NT0'","'NT1'","'NT2'","'NT3'");
 
 				} else if (tmpItemName == "Sauce") {
-					updatingMachinesToDatabase (temp2, 12, tmpItemName, "Sauce=", "'S0'","'S1'","'S2'","'S3'");
+					updatingMachinesToDatabase (itemToggle, 12, tmpItemName, "Sauce=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingPlateToDatabase (temp2, "LeafPlate=","'LP1'","'LP2'","'LP3'");
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
+					updatingPlateToDatabase (itemToggle, "LeafPlate=","'LP1'","'LP2'","'LP3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Tomato") {
-					updatingPlateToDatabase (temp2, "TomatoPlate=","'TP1'","'TP2'","'TP3'");
-					updatingItemsToDatabase (temp2, 14, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
+					updatingPlateToDatabase (itemToggle, "TomatoPlate=","'TP1'","'TP2'","'TP3'");
+					updatingItemsToDatabase (itemToggle, 14, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "PopCorn Fryer") {
-					updatingMachinesToDatabase (temp2, 15, tmpItemName, "PopCornMachine=", "'PM0'","'PM1'","'PM2'","'PM3'");
+					updatingMachinesToDatabase (itemToggle, 15, tmpItemName, "PopCornMachine=", "'PM0'","'PM1'","'PM2'","'PM3'");
 
 				} else if (tmpItemName == "PopCorn") {
-					updatingItemsToDatabase (temp2, 16, tmpItemName, "PopCorn=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 16, tmpItemName, "PopCorn=", "'P0'","'P1'","'P2'","'P3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 2) {
                 shopName = "Seafood";
                 if (tmpItemName == "Juice Dispenser") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "JuiceDispenser=", "'JD0'","'JD1'","'JD2'","'JD3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "JuiceDispenser=", "'JD0'","'JD1'","'JD2'","'JD3'");
 
 				} else if (tmpItemName == "Mango Juice") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Fish Pot") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "FishPot=", "'FP0'","'FP1'","'FP2'","'FP3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "FishPot=", "'FP0'","'FP1'","'FP2'","'FP3'");
 
 				} else if (tmpItemName == "Fish") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Lemon") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Parsley") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Parsley=", "'K0'","'K1'","'K2'","'K3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Parsley=", "'K0'","'K1'","'K2'","'K3'");
 
 				} else if (tmpItemName == "Prawn Pot") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "PrawnPot=", "'PP0'","'PP1'","'PP2'","'PP3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "PrawnPot=", "'PP0'","'PP1'","'PP2'","'PP3'");
 
 				} else if (tmpItemName == "Prawn") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Prawn=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Prawn=", "'P0'","'P1'","'P2'","'P3'");
 
 				} else if (tmpItemName == "Soup Stove") {
-					updatingMachinesToDatabase (temp2, 9, tmpItemName, "SoupStove=", "'SS0'","'SS1'","'SS2'","'SS3'");
+					updatingMachinesToDatabase (itemToggle, 9, tmpItemName, "SoupStove=", "'SS0'","'SS1'","'SS2'","'SS3'");
 
 				} else if (tmpItemName == "Soup") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Soup=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Soup=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Crab Pot") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "CrabPot=", "'CP0'","'CP1'","'CP2'","'CP3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "CrabPot=", "'CP0'","'CP1'","'CP2'","'CP3'");
 
 				} else if (tmpItemName == "Crab") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Crab=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Crab=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Sauce") {
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "Sauce=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "Sauce=", "'U0'","'U1'","'U2'","'U3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 3) {
                 shopName = "Chinesefood";
                 if (tmpItemName == "Tea Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "TeaMachine=", "'TM0'","'TM1'","'TM2'","'TM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "TeaMachine=", "'TM0'","'TM1'","'TM2'","'TM3'");
 
 				} else if (tmpItemName == "Tea") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Tea=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Tea=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "Chicken") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Chicken Fry Pan") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "ChickenPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "ChickenPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Vegetable Salad") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Onion=", "'O0'","'O1'","'O2'","'O3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Onion=", "'O0'","'O1'","'O2'","'O3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "SpringRoll") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "SpringRoll=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "SpringRoll=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "SpringRoll Fry Pan") {
-					updatingMachinesToDatabase (temp2, 8, tmpItemName, "SpringRollPan=", "'SP0'","'SP1'","'SP2'","'SP3'");
+					updatingMachinesToDatabase (itemToggle, 8, tmpItemName, "SpringRollPan=", "'SP0'","'SP1'","'SP2'","'SP3'");
 
 				} else if (tmpItemName == "Sauce") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Sauce=", "'A0'","'A1'","'A2'","'A3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Sauce=", "'A0'","'A1'","'A2'","'A3'");
 
 				} else if (tmpItemName == "Momos") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Momos=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Momos=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Momos Fry Pan") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "MomosPan=", "'MP0'","'MP1'","'MP2'","'MP3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "MomosPan=", "'MP0'","'MP1'","'MP2'","'MP3'");
 
 				} else if (tmpItemName == "Soup") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Soup=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Soup=", "'U0'","'U1'","'U2'","'U3'");
 
 				} else if (tmpItemName == "Soup Stove") {
-					updatingMachinesToDatabase (temp2, 13, tmpItemName, "SoupStove=", "'SS0'","'SS1'","'SS2'","'SS3'");
+					updatingMachinesToDatabase (itemToggle, 13, tmpItemName, "SoupStove=", "'SS0'","'SS1'","'SS2'","'SS3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 4) {
                 shopName = "Barbecuefood";
                 if (tmpItemName == "Ice Cream Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "IceCreamMachine=", "'IM0'","'IM1'","'IM2'","'IM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "IceCreamMachine=", "'IM0'","'IM1'","'IM2'","'IM3'");
 
 				} else if (tmpItemName == "Ice Cream") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "IceCream=", "'I0'","'I1'","'I2'","'I3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "IceCream=", "'I0'","'I1'","'I2'","'I3'");
 
 				} else if (tmpItemName == "Fish") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
 
 				} else if (tmpItemName == "Fish Frying Grill") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "FishPan=", "'FP0'","'FP1'","'FP2'","'FP3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "FishPan=", "'FP0'","'FP1'","'FP2'","'FP3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Leaf=", "'K0'","'K1'","'K2'","'K3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Leaf=", "'K0'","'K1'","'K2'","'K3'");
 
 				} else if (tmpItemName == "Lemon") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Veggies") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "Veggies=", "'V0'","'V1'","'V2'","'V3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Veggies=", "'V0'","'V1'","'V2'","'V3'");
 
 				} else if (tmpItemName == "Veggies Frying Grill") {
-					updatingMachinesToDatabase (temp2, 8, tmpItemName, "VeggiesPan=", "'VP0'","'VP1'","'VP2'","'VP3'");
+					updatingMachinesToDatabase (itemToggle, 8, tmpItemName, "VeggiesPan=", "'VP0'","'VP1'","'VP2'","'VP3'");
 
 				} else if (tmpItemName == "Sauce") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Sauce=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Sauce=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Chicken") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Chicken Frying Grill") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "ChickenPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "ChickenPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
 
 				} else if (tmpItemName == "Juice") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Juice Machine") {
-					updatingMachinesToDatabase (temp2, 13, tmpItemName, "JuiceMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
+					updatingMachinesToDatabase (itemToggle, 13, tmpItemName, "JuiceMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 5) {
                 shopName = "Pizzafood";
                 if (tmpItemName == "Cola Dispenser") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "ColaDispenser=", "'CM0'","'CM1'","'CM2'","'CM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "ColaDispenser=", "'CM0'","'CM1'","'CM2'","'CM3'");
 
                 } else if (tmpItemName == "Cola") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Cola=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Cola=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Pizza Grill") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "PizzaGrill=", "'PG0'","'PG1'","'PG2'","'PG3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "PizzaGrill=", "'PG0'","'PG1'","'PG2'","'PG3'");
 
 				} else if (tmpItemName == "Pizza Base") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "PizzaBase=", "'B0'","'B1'","'B2'","'B3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "PizzaBase=", "'B0'","'B1'","'B2'","'B3'");
 
 				} else if (tmpItemName == "Pizza Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "PizzaTableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "PizzaTableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Chocolate Cheese") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "ChocolateCheese=", "'H0'","'H1'","'H2'","'H3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "ChocolateCheese=", "'H0'","'H1'","'H2'","'H3'");
 
 				} else if (tmpItemName == "Strawberry") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Kiwi") {
-                    updatingItemsToDatabase (temp2, 7, tmpItemName, "Olives=","'O0'","'O1'","'O2'","'O3'");
+                    updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Olives=","'O0'","'O1'","'O2'","'O3'");
 
 				} else if (tmpItemName == "Yellow Cheese") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "YellowCheese=", "'Y0'","'Y1'","'Y2'","'Y3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "YellowCheese=", "'Y0'","'Y1'","'Y2'","'Y3'");
 
 				} else if (tmpItemName == "Mushroom") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Mushroom=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Mushroom=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "White Cheese") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "WhiteCheese=", "'W0'","'W1'","'W2'","'W3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "WhiteCheese=", "'W0'","'W1'","'W2'","'W3'");
 
 				} else if (tmpItemName == "Pepperoni") {
-					updatingItemsToDatabase (temp2, 11, tmpItemName, "Pepperoni=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 11, tmpItemName, "Pepperoni=", "'P0'","'P1'","'P2'","'P3'");
 
 				} else if (tmpItemName == "French Fryer") {
-					updatingMachinesToDatabase (temp2, 12, tmpItemName, "FrenchFryer=", "'FF0'","'FF1'","'FF2'","'FF3'");
+					updatingMachinesToDatabase (itemToggle, 12, tmpItemName, "FrenchFryer=", "'FF0'","'FF1'","'FF2'","'FF3'");
 
 				} else if (tmpItemName == "French Fries") {
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "FrenchFries=", "'F0'","'F1'","'F2'","'F3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "FrenchFries=", "'F0'","'F1'","'F2'","'F3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 6) {
                 shopName = "Indianfood";
                 if (tmpItemName == "Coffee Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "CoffeeMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "CoffeeMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
 
 				} else if (tmpItemName == "Coffee") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Coffee=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Coffee=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Dosa Pan") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "DosaPan=", "'DP0'","'DP1'","'DP2'","'DP3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "DosaPan=", "'DP0'","'DP1'","'DP2'","'DP3'");
 
                 } else if (tmpItemName == "Dosa Batter") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "DosaBatter=", "'D0'","'D1'","'D2'","'D3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "DosaBatter=", "'D0'","'D1'","'D2'","'D3'");
 
 				} else if (tmpItemName == "Table Top") {
-                    updatingMachinesToDatabase (temp2, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+                    updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Chutney") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Chutney=", "'H0'","'H1'","'H2'","'H3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Chutney=", "'H0'","'H1'","'H2'","'H3'");
 
 				} else if (tmpItemName == "Sambar") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Sambar=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Sambar=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Poori Pan") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "PooriPan=", "'PP0'","'PP1'","'PP2'","'PP3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "PooriPan=", "'PP0'","'PP1'","'PP2'","'PP3'");
 
 				} else if (tmpItemName == "Poori Dough") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Poori=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Poori=", "'P0'","'P1'","'P2'","'P3'");
 
 				} else if (tmpItemName == "Curry") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Curry=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Curry=", "'U0'","'U1'","'U2'","'U3'");
 
 				} else if (tmpItemName == "Potato Masala") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Masala=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Masala=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Egg") {
-					updatingItemsToDatabase (temp2, 11, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
+					updatingItemsToDatabase (itemToggle, 11, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
 
 				} else if (tmpItemName == "Onion") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Onion=", "'O0'","'O1'","'O2'","'O3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Onion=", "'O0'","'O1'","'O2'","'O3'");
 
 				} else if (tmpItemName == "Idly Machine") {
-					updatingMachinesToDatabase (temp2, 13, tmpItemName, "IdlyMachine=", "'IM0'","'IM1'","'IM2'","'IM3'");
+					updatingMachinesToDatabase (itemToggle, 13, tmpItemName, "IdlyMachine=", "'IM0'","'IM1'","'IM2'","'IM3'");
 
 				} else if (tmpItemName == "Idly") {
-					updatingItemsToDatabase (temp2, 14, tmpItemName, "Idly=", "'I0'","'I1'","'I2'","'I3'");
+					updatingItemsToDatabase (itemToggle, 14, tmpItemName, "Idly=", "'I0'","'I1'","'I2'","'I3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 7) {
                 shopName = "USAfood";
                 if (tmpItemName == "Coffee Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "CoffeeMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "CoffeeMachine=", "'CM0'","'CM1'","'CM2'","'CM3'");
 
 				} else if (tmpItemName == "Coffee") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Coffee=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Coffee=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "PanCake Pan") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "PanCakePan=", "'PP0'","'PP1'","'PP2'","'PP3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "PanCakePan=", "'PP0'","'PP1'","'PP2'","'PP3'");
 
 				} else if (tmpItemName == "PanCake") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "PanCake=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "PanCake=", "'P0'","'P1'","'P2'","'P3'");
 
 				} else if (tmpItemName == "Blueberry") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Blueberry=", "'B0'","'B1'","'B2'","'B3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Blueberry=", "'B0'","'B1'","'B2'","'B3'");
 
                 } else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 5, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 5, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Butter") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Butter=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Butter=", "'U0'","'U1'","'U2'","'U3'");
 
 				} else if (tmpItemName == "Strawberry") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Scrumbled Egg Pan") {
-					updatingMachinesToDatabase (temp2, 8, tmpItemName, "EggPan=", "'EP0'","'EP1'","'EP2'","'EP3'");
+					updatingMachinesToDatabase (itemToggle, 8, tmpItemName, "EggPan=", "'EP0'","'EP1'","'EP2'","'EP3'");
 
 				} else if (tmpItemName == "Scrumbled Egg") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
 
 				} else if (tmpItemName == "Kiwi") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "Donut Machine") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "DonutMachine=", "'DM0'","'DM1'","'DM2'","'DM3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "DonutMachine=", "'DM0'","'DM1'","'DM2'","'DM3'");
 
 				} else if (tmpItemName == "Donut") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Donut=", "'D0'","'D1'","'D2'","'D3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Donut=", "'D0'","'D1'","'D2'","'D3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 8) {
                 shopName = "Sushifood";
                 if (tmpItemName == "Milk Shake Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "MilkShakeMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "MilkShakeMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
 
 				} else if (tmpItemName == "Fruits") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Fruits=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Fruits=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Rice Cooker") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "RiceCooker=", "'RC0'","'RC1'","'RC2'","'RC3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "RiceCooker=", "'RC0'","'RC1'","'RC2'","'RC3'");
 
 				} else if (tmpItemName == "Rice") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "Rice=", "'R0'","'R1'","'R2'","'R3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "Rice=", "'R0'","'R1'","'R2'","'R3'");
 
 				} else if (tmpItemName == "Seaweed") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Seaweed=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Seaweed=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Fish") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
 
                 } else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Soy Sauce") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "SoySauce=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "SoySauce=", "'U0'","'U1'","'U2'","'U3'");
 
 				} else if (tmpItemName == "Soup Machine") {
-					updatingMachinesToDatabase (temp2, 8, tmpItemName, "SoupMachine=", "'SM0'","'SM1'","'SM2'","'SM3'");
+					updatingMachinesToDatabase (itemToggle, 8, tmpItemName, "SoupMachine=", "'SM0'","'SM1'","'SM2'","'SM3'");
 
 				} else if (tmpItemName == "Miso Soup") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "MisoSoup=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "MisoSoup=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Noodles Machine") {
-					updatingMachinesToDatabase (temp2, 10, tmpItemName, "NoodlesMachine=", "'NM0'","'NM1'","'NM2'","'NM3'");
+					updatingMachinesToDatabase (itemToggle, 10, tmpItemName, "NoodlesMachine=", "'NM0'","'NM1'","'NM2'","'NM3'");
 
 				} else if (tmpItemName == "Noodles") {
-					updatingItemsToDatabase (temp2, 11, tmpItemName, "Noodles=", "'N0'","'N1'","'N2'","'N3'");
+					updatingItemsToDatabase (itemToggle, 11, tmpItemName, "Noodles=", "'N0'","'N1'","'N2'","'N3'");
 
 				} else if (tmpItemName == "Pork") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Pork=", "'P0'","'P1'","'P2'","'P3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Pork=", "'P0'","'P1'","'P2'","'P3'");
 
 				} else if (tmpItemName == "Sushi Fillings") {
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "Vegetables=", "'V0'","'V1'","'V2'","'V3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "Vegetables=", "'V0'","'V1'","'V2'","'V3'");
 
 				} else if (tmpItemName == "Egg") {
-					updatingItemsToDatabase (temp2, 14, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
+					updatingItemsToDatabase (itemToggle, 14, tmpItemName, "Egg=", "'E0'","'E1'","'E2'","'E3'");
 
 				} else if (tmpItemName == "Ginger") {
-					updatingItemsToDatabase (temp2, 15, tmpItemName, "Ginger=", "'G0'","'G1'","'G2'","'G3'");
+					updatingItemsToDatabase (itemToggle, 15, tmpItemName, "Ginger=", "'G0'","'G1'","'G2'","'G3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 16, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 16, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 9) {
                 shopName = "Chocolatefood";
                 if (tmpItemName == "Juice") {
-					updatingItemsToDatabase (temp2, 0, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 0, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Juice Machine") {
-					updatingMachinesToDatabase (temp2, 1, tmpItemName, "JuiceMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
+					updatingMachinesToDatabase (itemToggle, 1, tmpItemName, "JuiceMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
 
 				} else if (tmpItemName == "Butter") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Butter=", "'B0'","'B1'","'B2'","'B3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Butter=", "'B0'","'B1'","'B2'","'B3'");
 
 				} else if (tmpItemName == "Sugar") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "Sugar=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "Sugar=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Choco Powder") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "ChocoPowder=", "'H0'","'H1'","'H2'","'H3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "ChocoPowder=", "'H0'","'H1'","'H2'","'H3'");
 
 				} else if (tmpItemName == "Chocolate Pan") {
-					updatingMachinesToDatabase (temp2, 5, tmpItemName, "ChocolatePan=", "'HP0'","'HP1'","'HP2'","'HP3'");
+					updatingMachinesToDatabase (itemToggle, 5, tmpItemName, "ChocolatePan=", "'HP0'","'HP1'","'HP2'","'HP3'");
 
 				} else if (tmpItemName == "Freezer") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "Freezer=", "'FR0'","'FR1'","'FR2'","'FR3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "Freezer=", "'FR0'","'FR1'","'FR2'","'FR3'");
 
                 } else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Strawberry") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Strawberry=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Strawberry=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "Gelatin") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Gelatin=", "'G0'","'G1'","'G2'","'G3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Gelatin=", "'G0'","'G1'","'G2'","'G3'");
 
 				} else if (tmpItemName == "Colors") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Colors=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Colors=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Candy Pan") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "CandyPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "CandyPan=", "'CP0'","'CP1'","'CP2'","'CP3'");
 
 				} else if (tmpItemName == "Kiwi") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Kiwi=", "'K0'","'K1'","'K2'","'K3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Kiwi=", "'K0'","'K1'","'K2'","'K3'");
 
 				} else if (tmpItemName == "Cotton Candy") {
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "CottonCandy=", "'N0'","'N1'","'N2'","'N3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "CottonCandy=", "'N0'","'N1'","'N2'","'N3'");
 
 				} else if (tmpItemName == "Cotton Candy Machine") {
-					updatingMachinesToDatabase (temp2, 14, tmpItemName, "CottonCandyMachine=", "'NM0'","'NM1'","'NM2'","'NM3'");
+					updatingMachinesToDatabase (itemToggle, 14, tmpItemName, "CottonCandyMachine=", "'NM0'","'NM1'","'NM2'","'NM3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 10) {
                 shopName = "Tribalfood";
                 if (tmpItemName == "Butter Milk Pot") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "ButterMilkPot=", "'BP0'","'BP1'","'BP2'","'BP3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "ButterMilkPot=", "'BP0'","'BP1'","'BP2'","'BP3'");
 
 				} else if (tmpItemName == "Butter Milk") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "ButterMilk=", "'B0'","'B1'","'B2'","'B3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "ButterMilk=", "'B0'","'B1'","'B2'","'B3'");
 
 				} else if (tmpItemName == "Fish") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Fish=", "'F0'","'F1'","'F2'","'F3'");
 
 				} else if (tmpItemName == "Fish Grill") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "FishGrill=", "'FG0'","'FG1'","'FG2'","'FG3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "FishGrill=", "'FG0'","'FG1'","'FG2'","'FG3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Lemon") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Lemon=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Coconut Bunch") {
-					updatingMachinesToDatabase (temp2, 6, tmpItemName, "CoconutBunch=", "'OB0'","'OB1'","'OB2'","'OB3'");
+					updatingMachinesToDatabase (itemToggle, 6, tmpItemName, "CoconutBunch=", "'OB0'","'OB1'","'OB2'","'OB3'");
 
 				} else if (tmpItemName == "Coconut") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "Coconut=", "'O0'","'O1'","'O2'","'O3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Coconut=", "'O0'","'O1'","'O2'","'O3'");
 
 				} else if (tmpItemName == "Chicken") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Chicken=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Chicken Grill") {
-					updatingMachinesToDatabase (temp2, 9, tmpItemName, "ChickenGrill=", "'CG0'","'CG1'","'CG2'","'CG3'");
+					updatingMachinesToDatabase (itemToggle, 9, tmpItemName, "ChickenGrill=", "'CG0'","'CG1'","'CG2'","'CG3'");
 
 				} else if (tmpItemName == "Green Chilli") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "GreenChilli=", "'G0'","'G1'","'G2'","'G3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "GreenChilli=", "'G0'","'G1'","'G2'","'G3'");
 
 				} else if (tmpItemName == "Bamboo Rice") {
-					updatingItemsToDatabase (temp2, 11, tmpItemName, "BambooRice=", "'R0'","'R1'","'R2'","'R3'");
+					updatingItemsToDatabase (itemToggle, 11, tmpItemName, "BambooRice=", "'R0'","'R1'","'R2'","'R3'");
 
 				} else if (tmpItemName == "Bamboo Rice Pot") {
-					updatingMachinesToDatabase (temp2, 12, tmpItemName, "BambooRicePot=", "'RP0'","'RP1'","'RP2'","'RP3'");
+					updatingMachinesToDatabase (itemToggle, 12, tmpItemName, "BambooRicePot=", "'RP0'","'RP1'","'RP2'","'RP3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 11) {
                 shopName = "Saladfood";
                 if (tmpItemName == "Juice Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "JuiceMachine=", "'J0'","'J1'","'J2'","'J3'");
-					if (temp2 == 0) {
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "JuiceMachine=", "'J0'","'J1'","'J2'","'J3'");
+					if (itemToggle == 0) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'J0'","'J1')" } , " 1  =  1 ");
 						}
-						temp2++;
-					} else if (temp2 == 1) {
+						itemToggle++;
+					} else if (itemToggle == 1) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'J1'","'J2')" } , " 1  =  1 ");
 						}
-						temp2++;
-					} else if (temp2 == 2) {
+						itemToggle++;
+					} else if (itemToggle == 2) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'J2'","'J3')" } , " 1  =  1 ");
 						}
-						temp2++;
+						itemToggle++;
 					}
-					db.updateFieldstoDatabse (" Upgrade_Table ", new string[]{ "Toggle=" + temp2} , "FullName='" + escapeQuotes(tmpItemName) + "'");
+					db.updateFieldstoDatabse (" Upgrade_Table ", new string[]{ "Toggle=" + itemToggle} , "FullName='" + escapeQuotes(tmpItemName) + "'");
 
 				} else if (tmpItemName == "Mango") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Mango=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Mango=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Strawberry") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Strawberry=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Tomato") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Cheese") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Cheese=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Cheese=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "Capsicum") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "Capsicum=", "'A0'","'A1'","'A2'","'A3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Capsicum=", "'A0'","'A1'","'A2'","'A3'");
 
 				} else if (tmpItemName == "Kiwi") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Kiwi=", "'K0'","'K1'","'K2'","'K3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Kiwi=", "'K0'","'K1'","'K2'","'K3'");
 
 				} else if (tmpItemName == "Cucumber") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Cucumber=", "'U0'","'U1'","'U2'","'U3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Cucumber=", "'U0'","'U1'","'U2'","'U3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 12) {
                 shopName = "Snowfood";
                 if (tmpItemName == "Tea Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "TeaMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "TeaMachine=", "'JM0'","'JM1'","'JM2'","'JM3'");
 
 				} else if (tmpItemName == "Tea") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Tea=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Tea=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Meat") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "Meat=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "Meat=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Meat Grill") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "MeatGrill=", "'MG0'","'MG1'","'MG2'","'MG3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "MeatGrill=", "'MG0'","'MG1'","'MG2'","'MG3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Leaf=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Tomato") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Tomato=", "'T0'","'T1'","'T2'","'T3'");
 
 				} else if (tmpItemName == "Soup Bowl") {
-					updatingItemsToDatabase (temp2, 7, tmpItemName, "Soup=", "'S0'","'S1'","'S2'","'S3'");
+					updatingItemsToDatabase (itemToggle, 7, tmpItemName, "Soup=", "'S0'","'S1'","'S2'","'S3'");
 
 				} else if (tmpItemName == "Soup Vessel") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "SoupVessel=", "'SV0'","'SV1'","'SV2'","'SV3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "SoupVessel=", "'SV0'","'SV1'","'SV2'","'SV3'");
 
 				} else if (tmpItemName == "Lemon") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Lemon=", "'N0'","'N1'","'N2'","'N3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Lemon=", "'N0'","'N1'","'N2'","'N3'");
 
 				} else if (tmpItemName == "Sweater") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Sweater=", "'W0'","'W1'","'W2'","'W3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Sweater=", "'W0'","'W1'","'W2'","'W3'");
 
 				} else if (tmpItemName == "Sewing Machine") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "SewingMachine=", "'SM0'","'SM1'","'SM2'","'SM3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "SewingMachine=", "'SM0'","'SM1'","'SM2'","'SM3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 13) {
                 shopName = "Beachfood";
                 if (tmpItemName == "Juice Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "JuiceMachine=", "'JV0'","'JV1'","'JV2'","'JV3'");
-					if (temp2 == 1) {
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "JuiceMachine=", "'JV0'","'JV1'","'JV2'","'JV3'");
+					if (itemToggle == 1) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'JV1'","'JV2')" } , " 1  =  1 ");
 						}
-						temp2++;
-					} else if (temp2 == 2) {
+						itemToggle++;
+					} else if (itemToggle == 2) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'JV2'","'JV3')" } , " 1  =  1 ");
 						}
-						temp2++;
+						itemToggle++;
 					}
-					db.updateFieldstoDatabse (" Upgrade_Table ", new string[]{ "Toggle=" + temp2 }, "FullName='" + escapeQuotes(tmpItemName) + "'");
+					db.updateFieldstoDatabse (" Upgrade_Table ", new string[]{ "Toggle=" + itemToggle }, "FullName='" + escapeQuotes(tmpItemName) + "'");
 
 				} else if (tmpItemName == "Juice") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Juice=", "'J0'","'J1'","'J2'","'J3'");
 
 				} else if (tmpItemName == "Lobster Grill") {
-					updatingMachinesToDatabase (temp2, 2, tmpItemName, "LobsterGrill=", "'LG0'","'LG1'","'LG2'","'LG3'");
+					updatingMachinesToDatabase (itemToggle, 2, tmpItemName, "LobsterGrill=", "'LG0'","'LG1'","'LG2'","'LG3'");
 
 				} else if (tmpItemName == "Lobster") {
-					updatingItemsToDatabase (temp2, 3, tmpItemName, "Lobster=", "'L0'","'L1'","'L2'","'L3'");
+					updatingItemsToDatabase (itemToggle, 3, tmpItemName, "Lobster=", "'L0'","'L1'","'L2'","'L3'");
 
 				} else if (tmpItemName == "Table Top") {
-					updatingMachinesToDatabase (temp2, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
+					updatingMachinesToDatabase (itemToggle, 4, tmpItemName, "TableTop=", "'TT0'","'TT1'","'TT2'","'TT3'");
 
 				} else if (tmpItemName == "Leaf") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "Leaf=", "'E0'","'E1'","'E2'","'E3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "Leaf=", "'E0'","'E1'","'E2'","'E3'");
 
 				} else if (tmpItemName == "Lemon") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "Lemon=", "'M0'","'M1'","'M2'","'M3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "Lemon=", "'M0'","'M1'","'M2'","'M3'");
 
 				} else if (tmpItemName == "Octopus Grill") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "OctopusGrill=", "'OG0'","'OG1'","'OG2'","'OG3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "OctopusGrill=", "'OG0'","'OG1'","'OG2'","'OG3'");
 
 				} else if (tmpItemName == "Octopus") {
-					updatingItemsToDatabase (temp2, 8, tmpItemName, "Octopus=", "'O0'","'O1'","'O2'","'O3'");
+					updatingItemsToDatabase (itemToggle, 8, tmpItemName, "Octopus=", "'O0'","'O1'","'O2'","'O3'");
 
 				} else if (tmpItemName == "Balls") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Balls=", "'A0'","'A1'","'A2'","'A3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Balls=", "'A0'","'A1'","'A2'","'A3'");
 
 				} else if (tmpItemName == "Tomato") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Tomato=", "'B0'","'B1'","'B2'","'B3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Tomato=", "'B0'","'B1'","'B2'","'B3'");
 
 				} else if (tmpItemName == "Corn Grill") {
-					updatingMachinesToDatabase (temp2, 11, tmpItemName, "CornGrill=", "'CG0'","'CG1'","'CG2'","'CG3'");
+					updatingMachinesToDatabase (itemToggle, 11, tmpItemName, "CornGrill=", "'CG0'","'CG1'","'CG2'","'CG3'");
 
 				} else if (tmpItemName == "Corn") {
-					updatingItemsToDatabase (temp2, 12, tmpItemName, "Corn=", "'C0'","'C1'","'C2'","'C3'");
+					updatingItemsToDatabase (itemToggle, 12, tmpItemName, "Corn=", "'C0'","'C1'","'C2'","'C3'");
 
 				} else if (tmpItemName == "T-Shirts") {
-					updatingItemsToDatabase (temp2, 13, tmpItemName, "Tshirts=", "'T0'","'T1'","'T2'","'T3'");
+					updatingItemsToDatabase (itemToggle, 13, tmpItemName, "Tshirts=", "'T0'","'T1'","'T2'","'T3'");
 
 				}
 			} else if (PlayerPrefs.GetInt ("StateSelected") == 14) {
                 shopName = "IceCreamfood";
                 if (tmpItemName == "Coffee Machine") {
-					updatingMachinesToDatabase (temp2, 0, tmpItemName, "CoffeeMachine=", "'JM0'", "'JM1'", "'JM2'", "'JM3'");
+					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "CoffeeMachine=", "'JM0'", "'JM1'", "'JM2'", "'JM3'");
 
 				} else if (tmpItemName == "Coffee") {
-					updatingItemsToDatabase (temp2, 1, tmpItemName, "Coffee=", "'J0'", "'J1'", "'J2'", "'J3'");
+					updatingItemsToDatabase (itemToggle, 1, tmpItemName, "Coffee=", "'J0'", "'J1'", "'J2'", "'J3'");
 
 				} else if (tmpItemName == "Strawberry Cream") {
-					updatingItemsToDatabase (temp2, 2, tmpItemName, "PinkCream=", "'P0'", "'P1'", "'P2'", "'P3'");
+					updatingItemsToDatabase (itemToggle, 2, tmpItemName, "PinkCream=", "'P0'", "'P1'", "'P2'", "'P3'");
 
 				} else if (tmpItemName == "Glass Cup Table Top") {
-					updatingMachinesToDatabase (temp2, 3, tmpItemName, "GlassCupTableTop=", "'GT0'", "'GT1'", "'GT2'", "'GT3'");
+					updatingMachinesToDatabase (itemToggle, 3, tmpItemName, "GlassCupTableTop=", "'GT0'", "'GT1'", "'GT2'", "'GT3'");
 
 				} else if (tmpItemName == "Fruits") {
-					updatingItemsToDatabase (temp2, 4, tmpItemName, "Fruits=", "'F0'", "'F1'", "'F2'", "'F3'");
+					updatingItemsToDatabase (itemToggle, 4, tmpItemName, "Fruits=", "'F0'", "'F1'", "'F2'", "'F3'");
 
 				} else if (tmpItemName == "Hot Chocolate Machine") {
-					updatingItemsToDatabase (temp2, 5, tmpItemName, "HotChocolateMachine=", "'H0'", "'H1'", "'H2'", "'H3'");
+					updatingItemsToDatabase (itemToggle, 5, tmpItemName, "HotChocolateMachine=", "'H0'", "'H1'", "'H2'", "'H3'");
 
 				} else if (tmpItemName == "Pista Cream") {
-					updatingItemsToDatabase (temp2, 6, tmpItemName, "GreenCream=", "'G0'", "'G1'", "'G2'", "'G3'");
+					updatingItemsToDatabase (itemToggle, 6, tmpItemName, "GreenCream=", "'G0'", "'G1'", "'G2'", "'G3'");
 
 				} else if (tmpItemName == "Paper Cup Table Top") {
-					updatingMachinesToDatabase (temp2, 7, tmpItemName, "PaperCupTableTop=", "'PT0'", "'PT1'", "'PT2'", "'PT3'");
+					updatingMachinesToDatabase (itemToggle, 7, tmpItemName, "PaperCupTableTop=", "'PT0'", "'PT1'", "'PT2'", "'PT3'");
 
 				} else if (tmpItemName == "Cone Machine") {
-					updatingMachinesToDatabase (temp2, 8, tmpItemName, "ConeMachine=", "'CM0'", "'CM1'", "'CM2'", "'CM3'");
+					updatingMachinesToDatabase (itemToggle, 8, tmpItemName, "ConeMachine=", "'CM0'", "'CM1'", "'CM2'", "'CM3'");
 
 				} else if (tmpItemName == "Cone") {
-					updatingItemsToDatabase (temp2, 9, tmpItemName, "Cone=", "'C0'", "'C1'", "'C2'", "'C3'");
+					updatingItemsToDatabase (itemToggle, 9, tmpItemName, "Cone=", "'C0'", "'C1'", "'C2'", "'C3'");
 
 				} else if (tmpItemName == "Sprinkles") {
-					updatingItemsToDatabase (temp2, 10, tmpItemName, "Sprinkles=", "'S0'", "'S1'", "'S2'", "'S3'");
+					updatingItemsToDatabase (itemToggle, 10, tmpItemName, "Sprinkles=", "'S0'", "'S1'", "'S2'", "'S3'");
 
 				}
 			}
 
-            AnalyticsKitchenUpgrade(shopName, tmpItemName, temp2 + 1);
+            AnalyticsKitchenUpgrade(shopName, tmpItemName, itemToggle + 1);
 
         } else if (tmpCoin < tempCoins || tmpDiamond < tempDiamonds)
         {
@@ -1213,7 +1213,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
 
 			db.updateFieldstoDatabse (" Upgrade_Table " , new string[]{ "Toggle=" + cond } , "FullName='" + escapeQuotes(temp) + "'");
 
-            if (temp2>= 2)
+            if (itemToggle>= 2)
             {
                 parent.transform.GetChild(childNum).transform.GetChild(4).gameObject.SetActive(true);
             }
@@ -1257,7 +1257,7 @@ public class Kitchen_Upgrade : MonoBehaviour {
 			db.updateFieldstoDatabse (" Upgrade_Table " , new string[]{ "Toggle=" + cond } , "FullName='" + escapeQuotes(temp) + "'");
 
 
-            if (temp2 >= 2)
+            if (itemToggle >= 2)
             {
                 parent.transform.GetChild(childNum).transform.GetChild(4).gameObject.SetActive(true);
             }

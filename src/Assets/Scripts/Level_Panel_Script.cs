@@ -8,7 +8,7 @@ public class Level_Panel_Script : MonoBehaviour {
 
 	public GameObject dbms;
 	ConnectDB db;
-	DatabaseUI db0;
+	DatabaseUI dbUI;
 	private int levelUnlocked;
 	private int tmp;
 	public GameObject levelScreen;
@@ -37,7 +37,7 @@ public class Level_Panel_Script : MonoBehaviour {
     {
         yield return 0;
 
-        db0 = dbms.GetComponent<DatabaseUI>();
+        dbUI = dbms.GetComponent<DatabaseUI>();
         db = dbms.GetComponent<ConnectDB>();
         audio1 = gameObject.GetComponent<AudioSource>();
         for (int i = 0; i < 40; i++)
@@ -66,16 +66,16 @@ public class Level_Panel_Script : MonoBehaviour {
 			create.transform.GetChild (1).transform.GetChild(0).gameObject.GetComponent<Text>().enabled = false;
 
 			int tmp1 = i + 1;
-			if (tmp1 % 5 == 0 && db0.getStar(i+1) == 0) {
+			if (tmp1 % 5 == 0 && dbUI.getStar(i+1) == 0) {
 				parent.transform.GetChild (i).transform.GetChild (2).gameObject.GetComponent<Image> ().sprite =  AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite> ("lb-gift-coin");
 				parent.transform.GetChild (i).transform.GetChild (2).gameObject.SetActive(true);
 			}
-			if (tmp1 % 10 == 0 && db0.getStar(i+1) == 0) {
+			if (tmp1 % 10 == 0 && dbUI.getStar(i+1) == 0) {
 				parent.transform.GetChild (i).transform.GetChild (2).gameObject.GetComponent<Image> ().sprite =  AssetBundleManager.bundleManagerInstance.uiBundle.LoadAsset<Sprite> ("lb-gift-diamond");
 				parent.transform.GetChild (i).transform.GetChild (2).gameObject.SetActive(true);
 			}
 		}
-        audio1.volume = db0.getSound();
+        audio1.volume = dbUI.getSound();
         Init2();
 
     }
@@ -83,14 +83,14 @@ public class Level_Panel_Script : MonoBehaviour {
 	public void unlockedLevel()
 	{
 		Offers.instance.coinDiamondButtons.SetActive (false);
-		loadLevel(db0.getMainLevel().ToString());
-		if(db0.getMainLevel()>40)
+		loadLevel(dbUI.getMainLevel().ToString());
+		if(dbUI.getMainLevel()>40)
 		{
 			tmp = 40;
 		}
 		else
 		{
-			tmp = db0.getMainLevel();
+			tmp = dbUI.getMainLevel();
 			StartCoroutine(loadLevel()); 
 		}		
 	}
@@ -103,12 +103,12 @@ public class Level_Panel_Script : MonoBehaviour {
 
     void Init2()
     {
-        if (db0.getMainLevel() > 40)
+        if (dbUI.getMainLevel() > 40)
         {
             tmp = 40;
         } else
         {
-            tmp = db0.getMainLevel();
+            tmp = dbUI.getMainLevel();
         }
 
 		for(int i = 0; i<tmp; i++)
@@ -124,7 +124,7 @@ public class Level_Panel_Script : MonoBehaviour {
 
         for (int i = 0; i < tmp; i++)
         {
-            switch (db0.getStar(i + 1))
+            switch (dbUI.getStar(i + 1))
             {
                 case 1:
 					parent.transform.GetChild(i).transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Image>().enabled = true;
@@ -163,9 +163,9 @@ public class Level_Panel_Script : MonoBehaviour {
 			dr.Close ();
 			dr = null;
 		}
-		if(db0 != null)
+		if(dbUI != null)
 		{
-			db0.mainLevel = levelUnlocked;
+			dbUI.mainLevel = levelUnlocked;
 		}
 	}
 		
@@ -174,7 +174,7 @@ public class Level_Panel_Script : MonoBehaviour {
 		int tmp = int.Parse(level);
 
 		if (tmp <= 40){
-			db0.setLevel (tmp, db0.getLevelNo());
+			dbUI.setLevel (tmp, dbUI.getLevelNo());
 			StartCoroutine (loadLevel()); 
 		}
 		else if (tmp > 40) {
@@ -209,7 +209,7 @@ public class Level_Panel_Script : MonoBehaviour {
 
     public void playButton()
     {
-        db0.setLevel(db0.getMainLevel(), db0.getLevelNo());
+        dbUI.setLevel(dbUI.getMainLevel(), dbUI.getLevelNo());
         StartCoroutine(loadLevel());
     }
 

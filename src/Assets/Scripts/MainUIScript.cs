@@ -15,7 +15,7 @@ public class MainUIScript : MonoBehaviour {
 	public GameObject DBMS;
 
 	private ConnectDB db;
-	private DatabaseUI db0;
+	private DatabaseUI dbUI;
 
 	private int coins;
 
@@ -62,7 +62,7 @@ public class MainUIScript : MonoBehaviour {
 		instance = this;
 
 		db = DBMS.GetComponent<ConnectDB> ();
-		db0 = DBMS.GetComponent<DatabaseUI> ();
+		dbUI = DBMS.GetComponent<DatabaseUI> ();
 
 		ku = kitchenMask.GetComponent<Kitchen_Upgrade> ();
 
@@ -271,9 +271,9 @@ public class MainUIScript : MonoBehaviour {
 }
 
 public void ShowKitchen(int shopNo){
-		if(db0.getLevelUnlocked()==1){
+		if(dbUI.getLevelUnlocked()==1){
 			OnClickShowFunction(levelScreen);
-		} else if(db0.getLevelUnlocked()>=2){
+		} else if(dbUI.getLevelUnlocked()>=2){
 			OnClickShowFunction(kitchenScreen);
 		}
 }
@@ -439,7 +439,7 @@ public void ShowKitchen(int shopNo){
 	#endregion
 
 	public void levelBackButton(){
-		if(db0.getLevelUnlocked()==1){
+		if(dbUI.getLevelUnlocked()==1){
 			if (SceneManager.GetActiveScene ().buildIndex == 0) {
 				OnClickHideFunction (levelScreen);
 			} else {
