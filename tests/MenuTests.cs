@@ -215,6 +215,7 @@ namespace Tests {
 			Game.Run("slide musicSlider 0.25");
 			Assert.Equal(0.25f, GameObject.Find("AssetDownloader").GetComponent<AudioSource>().volume);
 			Game.Run("slide soundSlider 0");
+			Assert.Equal(0.25f, Camera.main.GetComponent<AudioSource>().volume);
 			Game.Run("press updatingMusic_Sound");
 			Assert.Equal(0.25f, PlayerPrefs.GetFloat("CFMusic"));
 			Assert.Equal(0f, PlayerPrefs.GetFloat("CFSound"));

@@ -64,6 +64,9 @@ public class Menu : MonoBehaviour {
 		}
 
 		bgAudioSource.volume = PlayerPrefs.GetFloat("CFMusic");
+		if (SceneManager.GetActiveScene ().buildIndex == 0) {
+			Camera.main.gameObject.GetComponent<AudioSource> ().volume = bgAudioSource.volume;
+		}
 	}
 
 	public void updatingMusic_Sound(){
