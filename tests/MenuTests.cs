@@ -21,7 +21,7 @@ namespace Tests {
 			Game.Run("scene 0");
 			Game.Run("wait 1");
 			Assert.Contains("text=\"250\"", Game.Run("show Offers/coinText"));
-			Assert.Contains("active", Game.Run("show seaFoodLock/0"));
+			Assert.StartsWith("0: active", Game.Run("show seaFoodLock/0"));
 			Assert.Contains("inactive", Game.Run("show chineseFoodLock/0"));
 			Assert.StartsWith("rightMark0: active", Game.Run("show rightMark0"));
 			// FastFood's marker turns to play once a FastFood kitchen opens past level 1.
