@@ -21,9 +21,19 @@ namespace Tests {
 			Game.Run("scene 0");
 			Game.Run("wait 1");
 			Assert.Contains("text=\"250\"", Game.Run("show Offers/coinText"));
-			Assert.Contains("active", Game.Run("show seaFoodLock/0"));
+			Assert.StartsWith("0: active", Game.Run("show seaFoodLock/0"));
 			Assert.Contains("inactive", Game.Run("show chineseFoodLock/0"));
 			Assert.StartsWith("rightMark0: active", Game.Run("show rightMark0"));
+			// FastFood's marker turns to play once a FastFood kitchen opens past level 1.
+			Assert.StartsWith("0: inactive", Game.Run("show fastFoodLock/0"));
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			Game.Run("call DBMS setMainLevel 2");
+			Game.Run("scene 2");
+			Game.Run("wait 1");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			Assert.StartsWith("0: active", Game.Run("show fastFoodLock/0"));
 			Assert.Empty(Host.Errors);
 		}
 
@@ -99,6 +109,9 @@ namespace Tests {
 			Game.Run("press purchaseDiamond750");
 			Assert.Equal(750, PlayerPrefs.GetInt("CFTotalDiamonds"));
 			Assert.Equal(0, PlayerPrefs.GetInt("CFTotalCoins"));
+			Prime31.GoogleIAB.SetPaidForTest("com.jaltedex.cookinggame.50coins");
+			Game.Run("press purchaseCoin50");
+			Assert.Equal(50, PlayerPrefs.GetInt("CFTotalCoins"));
 		}
 
 		[Fact]
@@ -141,6 +154,16 @@ namespace Tests {
 			Game.Run("press achievements/0/2/2");
 			Assert.Equal(coins, PlayerPrefs.GetInt("CFTotalCoins"));
 			Assert.StartsWith("3: active", Game.Run("show achievements/0/3"));
+			// FastFood's 6 and 7 count the same dish (BML): claiming one leaves the other to claim.
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Achievement_Table'", new[] { "Item_Served=Item_Count_To_Achieve" }, "Achievement_Id IN ('6','7')");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			coins += int.Parse(Game.Run("show achievements/5/2/0").Split('"')[1]) + int.Parse(Game.Run("show achievements/6/2/0").Split('"')[1]);
+			Game.Run("press achievements/5/2/2");
+			Game.Run("scene 0");
+			Game.Run("wait 1");
+			Game.Run("press achievements/6/2/2");
+			Assert.Equal(coins, PlayerPrefs.GetInt("CFTotalCoins"));
 		}
 
 		[Fact]
@@ -192,6 +215,7 @@ namespace Tests {
 			Game.Run("slide musicSlider 0.25");
 			Assert.Equal(0.25f, GameObject.Find("AssetDownloader").GetComponent<AudioSource>().volume);
 			Game.Run("slide soundSlider 0");
+			Assert.Equal(0.25f, Camera.main.GetComponent<AudioSource>().volume);
 			Game.Run("press updatingMusic_Sound");
 			Assert.Equal(0.25f, PlayerPrefs.GetFloat("CFMusic"));
 			Assert.Equal(0f, PlayerPrefs.GetFloat("CFSound"));

@@ -676,6 +676,9 @@ public class InApp_NoAds : MonoBehaviour
 
                 break;
 
+            case "com.jaltedex.cookinggame.50coins":
+                AddCoinDiamonds("Coin", 50, 0);
+                break;
             case "com.jaltedex.cookinggame.2500coins":
                 AddCoinDiamonds("Coin", 2500, 1);
                 break;
@@ -796,8 +799,7 @@ public class InApp_NoAds : MonoBehaviour
 
         GoogleIAB.consumeProduct(purchase.productId);
 
-        var temp = PlayerPrefs.GetString(purchase.productId + ".currency");
-        string currency = temp.ToString();
+        string currency = PlayerPrefs.GetString(purchase.productId + ".currency");
 
         var parameters = new Dictionary<string, object>();
         parameters["Title"] = PlayerPrefs.GetString(purchase.productId + ".title");
