@@ -106,6 +106,19 @@ namespace Tests {
 			AssertThrownFor(5, "B0 ThrowBurgerToDustbin", 2);
 		}
 
+		/// A burger thrown in the dustbin while two customers want one goes to one of them; the other still orders one.
+		[Fact]
+		public void ADishThrownWhileTwoCustomersWantItServesOneAndLeavesTheOthersOrder() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			Make("BM");
+			Assert.True(Until(() => Orders().Count(o => o == "BM") == 2, 60));
+			Game.Run("call B0 ThrowBurgerToDustbin");
+			Game.Run("wait 1");
+			Assert.Single(Orders(), "BM");
+		}
+
 		[Fact]
 		public void NoodlesWithAndWithoutSauceBurgersWithLeafAndTomatoAndPopcornAreServedForCoins() {
 			Game.Start();

@@ -688,8 +688,9 @@ public class Movement : MonoBehaviour
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+                    break;
                 }
-                else if (!gameObject.CompareTag("Plates"))
+                else if (i == MainGameController.activeProd.Count - 1 && !gameObject.CompareTag("Plates"))
                 {
                     if (GetComponent<Rigidbody>() != null)
                     {

@@ -551,7 +551,8 @@ public class MovementSeaFood : MonoBehaviour
 					UpdateSortingLayer();					
 					CalculateProductRate();
 					StartCoroutine(StartServing(i,MainGameController.activeProd[i]));
-				}else if(!gameObject.CompareTag("Plates")){
+					break;
+				}else if(i == MainGameController.activeProd.Count-1&&!gameObject.CompareTag("Plates")){
 					if(GetComponent<Rigidbody>()!=null){
 						Destroy(GetComponent<Rigidbody>());
 					}
