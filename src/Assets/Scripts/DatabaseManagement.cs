@@ -1053,8 +1053,8 @@ public class DatabaseManagement : MonoBehaviour
 
     public void ReadUpgradeStatus(int currentLevelNo, int totalUnlockedLevels, bool priority)
     {
-        bool flag = false;
-        int num = 0;
+        bool found = false;
+        int columnPosition = 0;
         GameOverUpdate.loopCompleted = false;
         GameOverUpdate.updateItemsLength = upgradeItems.Length - 1;
         for (int j = 0; j < upgradeItems.Length; j++)
@@ -1081,13 +1081,13 @@ public class DatabaseManagement : MonoBehaviour
             PlayerPrefs.SetInt("CFUpgradeItemNeededCoins", 0);
             PlayerPrefs.SetInt("CFUpgradeItemNeededDiamonds", 0);
             PlayerPrefs.SetString("CFUpgradeItemFullName", string.Empty);
-            string s = null;
-            string s2 = null;
-            string s3 = null;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            string activeItem = null;
+            string imageName = null;
+            string fullName = null;
+            int toggle = 0;
+            int itemUnlockLevel = 0;
+            int neededCoins = 0;
+            int neededDiamonds = 0;
             IDataReader fetchFromDatabase = db.fetchFromDatabase("'Upgrade_Table'", new string[4]
             {
                 "Active_Item",
@@ -1097,53 +1097,53 @@ public class DatabaseManagement : MonoBehaviour
             }, "Item='" + upgradeItems[j] + "'");
             while (fetchFromDatabase.Read())
             {
-                s = fetchFromDatabase.GetString(0);
-                num2 = fetchFromDatabase.GetInt32(1);
-                num3 = fetchFromDatabase.GetInt32(2);
-                s3 = fetchFromDatabase.GetString(3);
+                activeItem = fetchFromDatabase.GetString(0);
+                toggle = fetchFromDatabase.GetInt32(1);
+                itemUnlockLevel = fetchFromDatabase.GetInt32(2);
+                fullName = fetchFromDatabase.GetString(3);
             }
             fetchFromDatabase.Close();
             fetchFromDatabase = null;
-            if (num2 == num && num3 <= totalUnlockedLevels)
+            if (toggle == columnPosition && itemUnlockLevel <= totalUnlockedLevels)
             {
-                print(j + " !!!!!!!!!!!!!!! " + s3 + " ()()() " + (upgradeItems.Length - 1) + "  columnPosition = " + num);
+                print(j + " !!!!!!!!!!!!!!! " + fullName + " ()()() " + (upgradeItems.Length - 1) + "  columnPosition = " + columnPosition);
                 IDataReader fetchFromDatabase2 = db.fetchFromDatabase("'Items_Table'", new string[3]
                 {
                     "Coins_For_Upgrade",
                     "Diamonds_For_Upgrade",
                     "Image_Name"
-                }, "Ingredient_Id='" + s + "'");
+                }, "Ingredient_Id='" + activeItem + "'");
                 while (fetchFromDatabase2.Read())
                 {
-                    num4 = fetchFromDatabase2.GetInt32(0);
-                    num5 = fetchFromDatabase2.GetInt32(1);
-                    s2 = fetchFromDatabase2.GetString(2);
+                    neededCoins = fetchFromDatabase2.GetInt32(0);
+                    neededDiamonds = fetchFromDatabase2.GetInt32(1);
+                    imageName = fetchFromDatabase2.GetString(2);
                 }
                 fetchFromDatabase2.Close();
                 fetchFromDatabase2 = null;
-                if (PlayerPrefs.GetInt("CFTotalCoins") >= num4 && PlayerPrefs.GetInt("CFTotalDiamonds") >= num5 && !flag)
+                if (PlayerPrefs.GetInt("CFTotalCoins") >= neededCoins && PlayerPrefs.GetInt("CFTotalDiamonds") >= neededDiamonds && !found)
                 {
-                    flag = true;
+                    found = true;
                     GameOverUpdate.itemShownIndex = j;
                 }
                 if (GameOverUpdate.loopCompleted)
                 {
-                    if (flag)
+                    if (found)
                     {
-                        PlayerPrefs.SetString("CFUpgradeItemImageName", s2);
-                        PlayerPrefs.SetInt("CFUpgradeItemNeededCoins", num4);
-                        PlayerPrefs.SetInt("CFUpgradeItemNeededDiamonds", num5);
-                        PlayerPrefs.SetString("CFUpgradeItemFullName", s3);
-                        PlayerPrefs.SetInt("CFUpgradeToggleCount", num2);
+                        PlayerPrefs.SetString("CFUpgradeItemImageName", imageName);
+                        PlayerPrefs.SetInt("CFUpgradeItemNeededCoins", neededCoins);
+                        PlayerPrefs.SetInt("CFUpgradeItemNeededDiamonds", neededDiamonds);
+                        PlayerPrefs.SetString("CFUpgradeItemFullName", fullName);
+                        PlayerPrefs.SetInt("CFUpgradeToggleCount", toggle);
                         PlayerPrefs.SetInt("UPGRADEDINLEVEL", currentLevelNo);
                     }
                     else
                     {
-                        PlayerPrefs.SetString("CFUpgradeItemImageName", s2);
-                        PlayerPrefs.SetInt("CFUpgradeItemNeededCoins", num4);
-                        PlayerPrefs.SetInt("CFUpgradeItemNeededDiamonds", num5);
-                        PlayerPrefs.SetString("CFUpgradeItemFullName", s3);
-                        PlayerPrefs.SetInt("CFUpgradeToggleCount", num2);
+                        PlayerPrefs.SetString("CFUpgradeItemImageName", imageName);
+                        PlayerPrefs.SetInt("CFUpgradeItemNeededCoins", neededCoins);
+                        PlayerPrefs.SetInt("CFUpgradeItemNeededDiamonds", neededDiamonds);
+                        PlayerPrefs.SetString("CFUpgradeItemFullName", fullName);
+                        PlayerPrefs.SetInt("CFUpgradeToggleCount", toggle);
                         PlayerPrefs.SetInt("UPGRADEDINLEVEL", currentLevelNo);
                         GameOverUpdate.itemShownIndex = j + 1;
                         print(" Next item Shown Index " + GameOverUpdate.itemShownIndex);
@@ -1156,7 +1156,7 @@ public class DatabaseManagement : MonoBehaviour
                     j = -1;
                     GameOverUpdate.loopCompleted = true;
                     GameOverUpdate.itemUpgradedCountAtIndex = 0;
-                    if (num == 3)
+                    if (columnPosition == 3)
                     {
                         break;
                     }
@@ -1170,9 +1170,9 @@ public class DatabaseManagement : MonoBehaviour
                 {
                     print("Increasing column  [][][][][][][]");
                     j = -1;
-                    num++;
+                    columnPosition++;
                     GameOverUpdate.itemUpgradedCountAtIndex = 0;
-                    if (num == 3)
+                    if (columnPosition == 3)
                     {
                         break;
                     }
@@ -1190,7 +1190,7 @@ public class DatabaseManagement : MonoBehaviour
                     j = -1;
                     GameOverUpdate.loopCompleted = true;
                     GameOverUpdate.itemUpgradedCountAtIndex = 0;
-                    if (num == 3)
+                    if (columnPosition == 3)
                     {
                         break;
                     }
@@ -1205,7 +1205,7 @@ public class DatabaseManagement : MonoBehaviour
             }
             else
             {
-                print(j + " #################### " + s3 + " ==== " + GameOverUpdate.loopCompleted + " {}{}{} " + GameOverUpdate.itemUpgradedCountAtIndex);
+                print(j + " #################### " + fullName + " ==== " + GameOverUpdate.loopCompleted + " {}{}{} " + GameOverUpdate.itemUpgradedCountAtIndex);
                 GameOverUpdate.itemUpgradedCountAtIndex++;
                 if (GameOverUpdate.loopCompleted)
                 {

@@ -435,116 +435,116 @@ public class ItemPlacing : MonoBehaviour
 				continue;
 			}
 			curPlatePosition = productPositons[i];
-			string text = null;
+			string portionTag = null;
 			if (item == "B0" || item == "B1" || item == "B2" || item == "B3")
 			{
-				text = "Burger";
+				portionTag = "Burger";
 			}
 			else if (item == "FreshFill" || item == "FreshFill1" || item == "FreshFill2" || item == "FreshFill3")
 			{
-				text = "FreshFill";
+				portionTag = "FreshFill";
 			}
 			else if (item == "HotDogMeat" || item == "HotDogMeat1" || item == "HotDogMeat2" || item == "HotDogMeat3")
 			{
-				text = "HotDogMeat";
+				portionTag = "HotDogMeat";
 			}
 			else if (item == "H0" || item == "H1" || item == "H2" || item == "H3")
 			{
-				text = "H";
+				portionTag = "H";
 			}
 			else if (item == "N0" || item == "N1" || item == "N2" || item == "N3")
 			{
-				text = "N";
+				portionTag = "N";
 			}
-			GameObject gameObject = null;
+			GameObject portion = null;
 			for (int j = 0; j < obj.Length; j++)
 			{
 				if (!obj[j].activeInHierarchy)
 				{
-					gameObject = obj[i];
+					portion = obj[i];
 					break;
 				}
 			}
-			SpriteRenderer spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-			Movement movement = gameObject.GetComponent<Movement>();
-			gameObject.tag = text;
-			if (gameObject.tag == "HotDogMeat")
+			SpriteRenderer spriteRenderer = portion.GetComponent<SpriteRenderer>();
+			Movement movement = portion.GetComponent<Movement>();
+			portion.tag = portionTag;
+			if (portion.tag == "HotDogMeat")
 			{
 				spriteRenderer.sprite = null;
-				gameObject.transform.GetChild(5).gameObject.SetActive(false);
+				portion.transform.GetChild(5).gameObject.SetActive(false);
 			}
-			gameObject.SetActive(true);
-			gameObject.transform.parent = uiRoot.transform;
-			TweenPosition component = gameObject.GetComponent<TweenPosition>();
-			TweenScale component2 = gameObject.GetComponent<TweenScale>();
+			portion.SetActive(true);
+			portion.transform.parent = uiRoot.transform;
+			TweenPosition tp = portion.GetComponent<TweenPosition>();
+			TweenScale ts = portion.GetComponent<TweenScale>();
 			audio1.volume = db.getSound();
-			int num = 0;
+			int layerID = 0;
 			if (i == 0)
 			{
-				num = -1;
+				layerID = -1;
 			}
 			else if (i == 1)
 			{
-				num = -2;
+				layerID = -2;
 			}
 			else if (i == 2)
 			{
-				num = -3;
+				layerID = -3;
 			}
 			else
 			{
-				num = -3;
+				layerID = -3;
 			}
 			if (base.gameObject.CompareTag("FreshFill") || base.gameObject.CompareTag("HotDogMeat"))
 			{
-				spriteRenderer.sortingOrder = num;
-				movement.initialSortingOrder = num;
+				spriteRenderer.sortingOrder = layerID;
+				movement.initialSortingOrder = layerID;
 				movement.GoChild0.SetActive(true);
 				movement.GoChild1.SetActive(false);
 				movement.GoChild3.SetActive(true);
 			}
 			if (base.gameObject.CompareTag("BurgerPlate"))
 			{
-				component.from = PlatePositions[i];
-				component.to = PlatePositions[i];
-				component.duration = 0f;
-				component2.from = Vector3.zero;
-				component2.to = burgerPlateScale[i];
+				tp.from = PlatePositions[i];
+				tp.to = PlatePositions[i];
+				tp.duration = 0f;
+				ts.from = Vector3.zero;
+				ts.to = burgerPlateScale[i];
 				movement.initialPos = PlatePositions[i];
 			}
 			if (base.gameObject.CompareTag("HotDogPlate"))
 			{
-				component.from = HDPlatePositions[i];
-				component.to = HDPlatePositions[i];
-				component.duration = 0f;
-				component2.from = Vector3.zero;
-				component2.to = hotdogPlateScale[i];
+				tp.from = HDPlatePositions[i];
+				tp.to = HDPlatePositions[i];
+				tp.duration = 0f;
+				ts.from = Vector3.zero;
+				ts.to = hotdogPlateScale[i];
 				movement.initialPos = HDPlatePositions[i];
 			}
 			if (base.gameObject.CompareTag("NoodlesPlate"))
 			{
-				component.from = NoodlesPlatePositions[i];
-				component.to = NoodlesPlatePositions[i];
-				component.duration = 0f;
-				component2.from = Vector3.zero;
-				component2.to = noodlesPlateScale[i];
+				tp.from = NoodlesPlatePositions[i];
+				tp.to = NoodlesPlatePositions[i];
+				tp.duration = 0f;
+				ts.from = Vector3.zero;
+				ts.to = noodlesPlateScale[i];
 				movement.initialPos = NoodlesPlatePositions[i];
 			}
 			if (base.gameObject.CompareTag("FreshFill"))
 			{
-				component.from = MeatPlatePositions[i];
-				component.to = MeatPlatePositions[i];
-				component2.from = Vector3.zero;
-				component2.to = meatScale[i];
+				tp.from = MeatPlatePositions[i];
+				tp.to = MeatPlatePositions[i];
+				ts.from = Vector3.zero;
+				ts.to = meatScale[i];
 				movement.initialPos = MeatPlatePositions[i];
 			}
 			if (base.gameObject.CompareTag("HotDogMeat"))
 			{
-				StartCoroutine(PlayEggBrokeAnim(i, item, gameObject, curPlatePosition, movement.GoChild0, movement.GoChild1));
-				component.from = HotDogPlatePositions[i];
-				component.to = HotDogPlatePositions[i];
-				component2.from = Vector3.zero;
-				component2.to = hotDogScale[i];
+				StartCoroutine(PlayEggBrokeAnim(i, item, portion, curPlatePosition, movement.GoChild0, movement.GoChild1));
+				tp.from = HotDogPlatePositions[i];
+				tp.to = HotDogPlatePositions[i];
+				ts.from = Vector3.zero;
+				ts.to = hotDogScale[i];
 				movement.initialPos = HotDogPlatePositions[i];
 			}
 			if (!base.gameObject.CompareTag("HotDogMeat"))
@@ -553,8 +553,8 @@ public class ItemPlacing : MonoBehaviour
 			}
 			if (base.gameObject.CompareTag("FreshFill"))
 			{
-				gameObject.GetComponent<AudioSource>().PlayOneShot(beforeBurn);
-				manageMeat(curPlatePosition, gameObject, movement.GoChild0, movement.GoChild1);
+				portion.GetComponent<AudioSource>().PlayOneShot(beforeBurn);
+				manageMeat(curPlatePosition, portion, movement.GoChild0, movement.GoChild1);
 			}
 			availablePosition[i] = false;
 			break;

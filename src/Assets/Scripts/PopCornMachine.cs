@@ -65,12 +65,12 @@ public class PopCornMachine : MonoBehaviour {
 	float localAudioVolume;
 
 
-	SpriteRenderer popCronMachineSR;
+	SpriteRenderer popCornMachineSR;
 	ParticleSystem particle;
 
 	int portionAtOnce;
 	int machine;
-	int timee;
+	int preparationTime;
 	string item;
 
 	int index;
@@ -95,7 +95,7 @@ public class PopCornMachine : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.3f);
 
-		popCronMachineSR = popCornMachine.GetComponent<SpriteRenderer>();
+		popCornMachineSR = popCornMachine.GetComponent<SpriteRenderer>();
 		particle = popCornMachine.transform.GetChild(0).GetComponent<ParticleSystem>();
 
 		boolPosition = new bool[]{false, false, false};
@@ -115,11 +115,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[0].LoadAsset<Sprite> ("PM" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[db.getPopCornMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[db.getPopCornMachine()];
 	
 			portionAtOnce = db.getPopCornPortionAtOnce();
 			machine = db.getPopCornMachine();
-			timee = db.popCornPreparationTim;
+			preparationTime = db.popCornPreparationTim;
 			item = db.getPopCorn();
 
 			break;
@@ -135,11 +135,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[1].LoadAsset<Sprite> ("SS" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbsf.getSoupMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbsf.getSoupMachine()];
 			
 			portionAtOnce = dbsf.getSoupPortionAtOnce();
 			machine = dbsf.getSoupMachine();
-			timee = dbsf.soupPreparationTime;
+			preparationTime = dbsf.soupPreparationTime;
 			item = dbsf.getSoup();
 
 			break;
@@ -155,11 +155,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[2].LoadAsset<Sprite> ("SS" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbcf.getSoupMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbcf.getSoupMachine()];
 
 			portionAtOnce = dbcf.getSoupPortionAtOnce();
 			machine = dbcf.getSoupMachine();
-			timee = dbcf.soupPreparationTime;
+			preparationTime = dbcf.soupPreparationTime;
 			item = dbcf.getSoup();
 
 			break;
@@ -175,11 +175,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[3].LoadAsset<Sprite> ("JM" + i);
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbbf.getJuiceMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbbf.getJuiceMachine()];
 
 			portionAtOnce = dbbf.getJuicePortionAtOnce();
 			machine = dbbf.getJuiceMachine();
-			timee = dbbf.juicePreparationTime;
+			preparationTime = dbbf.juicePreparationTime;
 			item = dbbf.getJuice();
 
 			break;
@@ -195,11 +195,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[4].LoadAsset<Sprite> ("FF" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbpf.getFrenchFryer()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbpf.getFrenchFryer()];
 
 			portionAtOnce = dbpf.getFrenchFryerPortionAtOnce();
 			machine = dbpf.getFrenchFryer();
-			timee = dbpf.frenchFriesPreparationTime;
+			preparationTime = dbpf.frenchFriesPreparationTime;
 			item = dbpf.getFrenchFries();
 
 			break;
@@ -215,11 +215,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[5].LoadAsset<Sprite> ("IM" + i + "on");
 			}
 		
-			popCronMachineSR.sprite = emptyPopCornMachine[dbif.getIdlyMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbif.getIdlyMachine()];
 
 			portionAtOnce = dbif.getIdlyPortionAtOnce();
 			machine = dbif.getIdlyMachine();
-			timee = dbif.idlyMachinePreparationTime;
+			preparationTime = dbif.idlyMachinePreparationTime;
 			item = dbif.getIdly();
 
 			break;
@@ -235,11 +235,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[6].LoadAsset<Sprite> ("DM" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbuf.getDonutMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbuf.getDonutMachine()];
 
 			portionAtOnce = dbuf.getDonutPortionAtOnce();
 			machine = dbuf.getDonutMachine();
-			timee = dbuf.donutMachinePreparationTime;
+			preparationTime = dbuf.donutMachinePreparationTime;
 			item = dbuf.getDonut();
 
 			break;
@@ -255,11 +255,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[7].LoadAsset<Sprite> ("JM" + i);
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbsuf.getJuiceMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbsuf.getJuiceMachine()];
 
 			portionAtOnce = dbsuf.getJuiceMachinePortionAtOnce();
 			machine = dbsuf.getJuiceMachine();
-			timee = dbsuf.juicePreparationTime;
+			preparationTime = dbsuf.juicePreparationTime;
 			item = dbsuf.getJuice();
 
 			break;
@@ -276,14 +276,14 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[8].LoadAsset<Sprite> ("NM" + i);
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbchf.getCottonCandyMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbchf.getCottonCandyMachine()];
 			if (dbchf.getCottonCandyMachine () == 3) {
-				popCronMachineSR.gameObject.transform.GetChild (1).gameObject.SetActive (true);
+				popCornMachineSR.gameObject.transform.GetChild (1).gameObject.SetActive (true);
 			}
 
 			portionAtOnce = dbchf.getcottonCandyPortionAtOnce();
 			machine = dbchf.getCottonCandyMachine();
-			timee = dbchf.cottonCandyMachinePreparationTime;
+			preparationTime = dbchf.cottonCandyMachinePreparationTime;
 			item = dbchf.getCottonCandy();
 
 			break;
@@ -299,11 +299,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[12].LoadAsset<Sprite> ("CG" + i + "on");
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbbef.getCornMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbbef.getCornMachine()];
 
 			portionAtOnce = dbbef.getCornPortionAtOnce();
 			machine = dbbef.getCornMachine();
-			timee = dbbef.cornGrillPreparationTime;
+			preparationTime = dbbef.cornGrillPreparationTime;
 			item = dbbef.getCorn();
 
 			break;
@@ -319,11 +319,11 @@ public class PopCornMachine : MonoBehaviour {
 				filledPopCornMachine[i] = AssetBundleManager.bundleManagerInstance.bundle[13].LoadAsset<Sprite> ("CM" + i);
 			}
 
-			popCronMachineSR.sprite = emptyPopCornMachine[dbicf.getConeMachine()];
+			popCornMachineSR.sprite = emptyPopCornMachine[dbicf.getConeMachine()];
 
 			portionAtOnce = dbicf.getConePortionAtOnce();
 			machine = dbicf.getConeMachine();
-			timee = dbicf.coneMachinePreparationTime;
+			preparationTime = dbicf.coneMachinePreparationTime;
 			item = dbicf.getCone();
 
 			break;
@@ -348,7 +348,7 @@ public class PopCornMachine : MonoBehaviour {
 
 		audioRef.enabled = true;
 		if(popcornPreparing == false) {
-			popCronMachineSR.sprite = filledPopCornMachine[machine];
+			popCornMachineSR.sprite = filledPopCornMachine[machine];
 
 			if(db != null) {
 				if(PlayerPrefs.GetInt("PopCornServed") != 1 && NewHelpFastFood.instance.LevelUnlocked(18)) {
@@ -407,10 +407,10 @@ public class PopCornMachine : MonoBehaviour {
 
 	IEnumerator MilkShakeColorChanger(GameObject obj, GameObject childObj, Color color) {
 		float elapsedTime = 0;
-		while(elapsedTime < timee) {
+		while(elapsedTime < preparationTime) {
 			elapsedTime += Time.deltaTime;
-			obj.GetComponent<SpriteRenderer>().color = Color.Lerp(Color.white, color, elapsedTime/timee);
-			childObj.transform.localScale = Vector3.Lerp(new Vector3(0, 0, 0), new Vector3(1, 1, 1), elapsedTime/timee);
+			obj.GetComponent<SpriteRenderer>().color = Color.Lerp(Color.white, color, elapsedTime/preparationTime);
+			childObj.transform.localScale = Vector3.Lerp(new Vector3(0, 0, 0), new Vector3(1, 1, 1), elapsedTime/preparationTime);
 			yield return new WaitForEndOfFrame();
 		}
 		yield return 0;
@@ -441,18 +441,18 @@ public class PopCornMachine : MonoBehaviour {
 
 			time += Time.deltaTime;
 
-			if (dbbf != null && time >= timee - 1.5f) {
+			if (dbbf != null && time >= preparationTime - 1.5f) {
 				mixerAnimator.SetBool ("Grinding", false);
 				mixerAnimator.SetBool ("Fill", true);
-			} else if (dbchf != null && time >= timee - 0.2f) {
+			} else if (dbchf != null && time >= preparationTime - 0.2f) {
 				cottonCandyAnimator.gameObject.SetActive (false);
 			}
 
-			if (time >= timee) {
+			if (time >= preparationTime) {
 
 				for (int i = 0; i < boolPosition.Length; i++) {
 					if (boolPosition [i] == true) {
-						popCronMachineSR.sprite = emptyPopCornMachine[machine];
+						popCornMachineSR.sprite = emptyPopCornMachine[machine];
 
 						particle.Stop ();
 
@@ -561,7 +561,7 @@ public class PopCornMachine : MonoBehaviour {
 						}
 					}
 
-					popCronMachineSR.sprite = emptyPopCornMachine[machine];
+					popCornMachineSR.sprite = emptyPopCornMachine[machine];
 
 					particle.Stop ();
 

@@ -30,7 +30,7 @@ public class Sauce : MonoBehaviour {
 	private float colliderRadius;
 	private float colliderHeight;
 
-	private Dustbin plate;
+	private Dustbin dustbin;
 
 	private Vector3 center;
 	private Vector3 initialScale;
@@ -55,7 +55,7 @@ public class Sauce : MonoBehaviour {
 		instance=this;
 		db = dbms.GetComponent<DatabaseManagement> ();
 
-		plate =  FindObjectOfType(typeof(Dustbin)) as Dustbin;
+		dustbin =  FindObjectOfType(typeof(Dustbin)) as Dustbin;
 
 		audio1 = gameObject.GetComponent<AudioSource>();
 		audio1.volume = db.getSound ();
