@@ -238,7 +238,7 @@ public class ItemPlacing : MonoBehaviour
 
 	private void Update()
 	{
-		if ((double)db.getSound() != (double)localAudioVolume)
+		if (db.getSound() != localAudioVolume)
 		{
 			localAudioVolume = db.getSound();
 			audio1.volume = db.getSound();
@@ -579,7 +579,7 @@ public class ItemPlacing : MonoBehaviour
 			if (Time.timeScale == 1f)
 			{
 				tempBurnTime += Time.deltaTime;
-				if (tempBurnTime >= (float)tempTime2 || MainGameController.instantCook)
+				if (tempBurnTime >= tempTime2 || MainGameController.instantCook)
 				{
 					audio1.Stop();
 					child0.SetActive(false);
@@ -622,7 +622,7 @@ public class ItemPlacing : MonoBehaviour
 			if (Time.timeScale == 1f)
 			{
 				tempBurnTime += Time.deltaTime;
-				if (tempBurnTime >= (float)tempTime2 || MainGameController.instantCook)
+				if (tempBurnTime >= tempTime2 || MainGameController.instantCook)
 				{
 					basicMeat.GetComponent<AudioSource>().Stop();
 					child0.SetActive(false);

@@ -1163,21 +1163,11 @@ public class Movement : MonoBehaviour
 
     private void orderDelivery(GameObject deliveryItem, Vector3[] itemPositions, bool[] itemState, int price)//Deliverying procedure
     {
-        GameObject deliveryCutomer = deliveryItem.transform.root.gameObject;                            //customer selwctiom
-        GameObject delCust = deliveryCutomer.gameObject;                                                //customer gameObject
-        CustomerController custCntlr = delCust.GetComponent<CustomerController>();                      //Getting customercontroller of concerned customer
+        CustomerController custCntlr = deliveryItem.transform.root.GetComponent<CustomerController>();   //Getting customercontroller of concerned customer
 
         if (custCntlr.healthbar.counter > 0)                                                          //If customer wait timer >0
         {
-            if (custCntlr.customerNeeds == 1)                                                           //If no more items left to serve
-            {
-                PlayerPrefs.SetInt("Temp" + custCntlr.mySeatIndex, PlayerPrefs.GetInt("Temp" + custCntlr.mySeatIndex) + price);//Temprory saving concerned score
-            }
-            else if (custCntlr.customerNeeds == 2)                                                      //If no more items left to serve
-            {
-                PlayerPrefs.SetInt("Temp" + custCntlr.mySeatIndex, PlayerPrefs.GetInt("Temp" + custCntlr.mySeatIndex) + price);//Temprory saving concerned score
-            }
-            else if (custCntlr.customerNeeds == 3)                                                      //If no more items left to serve
+            if (custCntlr.customerNeeds >= 1 && custCntlr.customerNeeds <= 3)                           //One to three items left to serve
             {
                 PlayerPrefs.SetInt("Temp" + custCntlr.mySeatIndex, PlayerPrefs.GetInt("Temp" + custCntlr.mySeatIndex) + price);//Temprory saving concerned score
             }

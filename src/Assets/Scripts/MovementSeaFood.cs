@@ -1334,15 +1334,9 @@ public class MovementSeaFood : MonoBehaviour
 
 	void orderDelivery(GameObject deliveryItem,Vector3[] itemPositions,bool[] itemState,int price)
 	{
-		GameObject tempName = deliveryItem.transform.root.gameObject;
-		GameObject obj = tempName.gameObject;
-		CustomerController cstmrncontroller = obj.GetComponent<CustomerController> ();
+		CustomerController cstmrncontroller = deliveryItem.transform.root.GetComponent<CustomerController> ();
 		if(cstmrncontroller.healthbar.counter>0){
-			if(cstmrncontroller.customerNeeds == 1 ){
-				PlayerPrefs.SetInt ("Temp"+cstmrncontroller.mySeatIndex,PlayerPrefs.GetInt ("Temp"+cstmrncontroller.mySeatIndex)+price);
-			} else if(cstmrncontroller.customerNeeds == 2){
-				PlayerPrefs.SetInt ("Temp"+cstmrncontroller.mySeatIndex,PlayerPrefs.GetInt ("Temp"+cstmrncontroller.mySeatIndex)+price);
-			} else if(cstmrncontroller.customerNeeds == 3){
+			if(cstmrncontroller.customerNeeds >= 1 && cstmrncontroller.customerNeeds <= 3){
 				PlayerPrefs.SetInt ("Temp"+cstmrncontroller.mySeatIndex,PlayerPrefs.GetInt ("Temp"+cstmrncontroller.mySeatIndex)+price);
 			}
 			cstmrncontroller.customerNeeds = cstmrncontroller.customerNeeds - 1;
@@ -1490,8 +1484,6 @@ public class MovementSeaFood : MonoBehaviour
 		if(other.gameObject.name == "FishDetection" && gameObject.name == "Plate"){
 			zoomOutPlate();
 		}else if(other.gameObject.name == "PrawnDetection" && gameObject.name == "Plate"){
-			zoomOutPlate();
-		}else if(other.gameObject.name == "FishDetection" && gameObject.name == "Plate"){
 			zoomOutPlate();
 		}else if(other.gameObject.name == "CrabDetection" && gameObject.name == "Plate"){
 			zoomOutPlate();

@@ -417,13 +417,8 @@ public class PopCornMachine : MonoBehaviour {
 	}
 
 	void PreparingFood() {
-		if(boolPosition[0] == true || boolPosition[1] == true || boolPosition[2] == true) {
-			if(popcornPreparing == false)
-				StartCoroutine(popCornPreparing(instantFoodNames[index-2], item));
-		} else {
-			if(popcornPreparing == false)
-				StartCoroutine(popCornPreparing(instantFoodNames[index-2], item));
-		}
+		if(popcornPreparing == false)
+			StartCoroutine(popCornPreparing(instantFoodNames[index-2], item));
 	}
 
 	public void stoppingCoroutine() {
