@@ -690,7 +690,7 @@ public class Movement : MonoBehaviour
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
                     break;
                 }
-                else if (i == MainGameController.activeProd.Count - 1 && !gameObject.CompareTag("Plates"))
+                else if (!gameObject.CompareTag("Plates"))
                 {
                     if (GetComponent<Rigidbody>() != null)
                     {

@@ -552,7 +552,7 @@ public class MovementSeaFood : MonoBehaviour
 					CalculateProductRate();
 					StartCoroutine(StartServing(i,MainGameController.activeProd[i]));
 					break;
-				}else if(i == MainGameController.activeProd.Count-1&&!gameObject.CompareTag("Plates")){
+				}else if(!gameObject.CompareTag("Plates")){
 					if(GetComponent<Rigidbody>()!=null){
 						Destroy(GetComponent<Rigidbody>());
 					}
