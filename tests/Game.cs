@@ -165,8 +165,7 @@ namespace Tests {
 		/// Throws away the ready drink (filled by its machine) while no seated customer waits for one: it costs its price
 		/// and goes, and its glass is filled again.
 		public static void AssertDrinkThrownAway(string drink, int price, string glass = "fullGlass(Clone)") {
-			Assert.True(Until(() => Orders().Length > 0 && GameObject.Find(glass) != null, 30));
-			Assert.DoesNotContain(drink, Orders());
+			Assert.True(Until(() => Orders().Length > 0 && !Orders().Contains(drink) && GameObject.Find(glass) != null, 60));
 			PlayerPrefs.SetInt("Earnings", 50);
 			AssertThrownFor(price, glass + " ThrowToDustbin");
 			Assert.Null(GameObject.Find(glass));

@@ -106,12 +106,14 @@ namespace Tests {
 			AssertThrownFor(5, "B0 ThrowBurgerToDustbin", 2);
 		}
 
-		/// A burger thrown in the dustbin while two customers want one goes to one of them; the other still orders one.
+		/// A cola thrown in the dustbin while no one wants one costs its price. A burger thrown in the dustbin while two
+		/// customers want one goes to one of them; the other still orders one.
 		[Fact]
 		public void ADishThrownWhileTwoCustomersWantItServesOneAndLeavesTheOthersOrder() {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
+			AssertDrinkThrownAway("C", DatabaseManagement.instance.getColaPrice());
 			Make("BM");
 			Assert.True(Until(() => Orders().Count(o => o == "BM") == 2, 60));
 			Game.Run("call B0 ThrowBurgerToDustbin");

@@ -55,15 +55,14 @@ namespace Tests {
 		}
 
 		/// A fish plate thrown in the dustbin while two customers want one goes to one of them; the other still orders one.
+		/// A juice thrown while no one wants one costs its price.
 		[Fact]
 		public void ADishThrownWhileTwoCustomersWantItServesOneAndLeavesTheOthersOrder() {
 			Download("SeaFood", "seaFoodLock");
 			Play(1, "seaFoodLock");
 			Make("F");
-			Assert.True(Until(() => Orders().Count(o => o == "F") == 2, 60));
-			Game.Run("call Plate ThrowToDustbin");
-			Game.Run("wait 1");
-			Assert.Single(Orders(), "F");
+			AssertThrownPlateServesOne("F");
+			AssertDrinkThrownAway("J", DBSeaFood.instance.getJuicePrice());
 		}
 
 		/// Level 18 asks for crab with lemon, parsley and sauce, fish and prawn plain and with toppings, soup and juice.

@@ -852,6 +852,10 @@ public class Movement : MonoBehaviour
         {
             trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
         }
+        else if (gameObject.CompareTag("C"))
+        {
+            trash(new Vector3[0], new bool[0], gameObject, productRate);
+        }
     }
 
     public void Itemsmatching()                                                                         //Checking the freshly detected items/fill not plate items

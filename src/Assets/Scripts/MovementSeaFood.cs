@@ -950,6 +950,8 @@ public class MovementSeaFood : MonoBehaviour
 			trash(ItemPlacingSeaFood.platePosition,ItemPlacingSeaFood.tmpPlatePosition,gameObject,productRate);
 		} else if(gameObject.CompareTag("S")){
 			trash(PopCornMachine.availablePosition,PopCornMachine.boolPosition,gameObject,productRate);
+		} else if(gameObject.CompareTag("J")){
+			trash(new Vector3[0],new bool[0],gameObject,productRate);
 		}
 	}
 
