@@ -30,18 +30,22 @@ namespace Tests {
 			}
 			Assert.NotNull(Item("Plate", dish));
 		}
+		/// Starts the machine of a butter milk or coconut order if none of that drink is there (a machine that is at work
+		/// ignores the tap).
+		void StartDrink(string order) {
+			if (order == "B" && GameObject.Find("ButterMilk(Clone)") == null) {
+				helpShown |= GameObject.Find("butterMilkHelp") != null;
+				Game.Run("tap ButterMilkPot");
+			} else if (order == "O" && GameObject.Find("Coconut(Clone)") == null) Game.Run("tap CoconutBunch");
+		}
 		/// Serves the orders of the seated customers, each while its customer still waits: butter milk and coconut from
-		/// their machines (started first, so that they fill while the plates are made), the rest on a plate; a plate whose
-		/// customer left meanwhile goes to the dustbin.
+		/// their machines (started first, so that they fill while the plates are made, and again for a second order of
+		/// that drink), the rest on a plate; a plate whose customer left meanwhile goes to the dustbin.
 		void ServeAll() {
-			foreach (string order in Orders()) {
-				if (order == "B" && GameObject.Find("ButterMilk(Clone)") == null) {
-					helpShown |= GameObject.Find("butterMilkHelp") != null;
-					Game.Run("tap ButterMilkPot");
-				} else if (order == "O" && GameObject.Find("Coconut(Clone)") == null) Game.Run("tap CoconutBunch");
-			}
+			foreach (string order in Orders()) StartDrink(order);
 			foreach (string order in Orders()) {
 				if (!Orders().Contains(order)) continue;
+				StartDrink(order);
 				ServeOrder(order, order == "B" ? "ButterMilk(Clone)" : order == "O" ? "Coconut(Clone)" : null, Make);
 			}
 		}
@@ -52,6 +56,8 @@ namespace Tests {
 			Download("TribalFood", "tribalLock");
 			Play(1, "tribalLock");
 			Assert.Equal("11", Scene());
+			Make("F");
+			AssertThrownPlateServesOne("F");
 			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "B", "F" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
 			AssertWon(30);

@@ -597,6 +597,7 @@ public class MovementTribal : MonoBehaviour
 										CalculateProductRate ();
 				
 										StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+										break;
 								} else if (!gameObject.CompareTag ("Plates")) {
 					if (gameObject.GetComponent<Rigidbody> () != null)
 											Destroy (gameObject.GetComponent<Rigidbody> ());
