@@ -47,6 +47,8 @@ namespace Tests {
 			Download("SaladFood", "saladLock");
 			Play(1, "saladLock");
 			Assert.Equal("12", Scene());
+			Make("MS");
+			AssertThrownPlateServesOne("MS");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("saladLock");

@@ -674,6 +674,7 @@ public class MovementSalad : MonoBehaviour {
                     UpdateSortingLayer();
                     CalculateProductRate();
 					StartCoroutine(StartServing(i,MainGameController.activeProd[i]));
+					break;
                 }
                 else if (!gameObject.CompareTag("Plates"))
                 {
