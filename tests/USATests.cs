@@ -9,8 +9,23 @@ namespace Tests {
 	public class USATests {
 		static readonly string[] toppings = { "B AddBlueberryToPlates", "S AddStrawberryToPlates", "U AddButterToPlates", "T AddKiwiToPlates" };
 
-		/// Makes a dish and serves it: a plate with a cooked pancake or egg and the toppings of its tag, a donut from
-		/// the machine, or a coffee from the glasses. A plate whose customer has left meanwhile goes to the dustbin.
+		/// A plate with a cooked pancake or egg and the toppings of its tag.
+		static void Make(string dish) {
+			bool pancake = dish[0] == 'P';
+			string raw = pancake ? "FreshPanCake" : "FreshEgg";
+			Game.Run("tap PlateTray");
+			Game.Run(pancake ? "tap PanCakeTray" : "tap EggTray");
+			Assert.True(Until(() => Item(raw, pancake ? "PanCake" : "Egg") != null, 15));
+			Game.Run("call " + raw + (pancake ? " CheckPanCakePlacement" : " CheckEggPlacement"));
+			Game.Run("wait 0.5");
+			foreach (char topping in dish.Substring(1)) {
+				Game.Run("call " + toppings.First(t => t[0] == topping));
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Makes a dish and serves it: a plate (Make), a donut from the machine, or a coffee from the glasses. A plate
+		/// whose customer has left meanwhile goes to the dustbin.
 		static void Serve(string dish) {
 			if (!Orders().Contains(dish)) return;
 			if (dish == "C") {
@@ -21,18 +36,7 @@ namespace Tests {
 				Assert.True(Until(() => GameObject.Find("Donut(Clone)") != null, 15));
 				Game.Run("call Donut(Clone) ServeItem");
 			} else {
-				bool pancake = dish[0] == 'P';
-				string raw = pancake ? "FreshPanCake" : "FreshEgg";
-				Game.Run("tap PlateTray");
-				Game.Run(pancake ? "tap PanCakeTray" : "tap EggTray");
-				Assert.True(Until(() => Item(raw, pancake ? "PanCake" : "Egg") != null, 15));
-				Game.Run("call " + raw + (pancake ? " CheckPanCakePlacement" : " CheckEggPlacement"));
-				Game.Run("wait 0.5");
-				foreach (char topping in dish.Substring(1)) {
-					Game.Run("call " + toppings.First(t => t[0] == topping));
-					Game.Run("wait 0.5");
-				}
-				Assert.NotNull(Item("Plate", dish));
+				Make(dish);
 				Game.Run(Orders().Contains(dish) ? "call Plate ServeItem" : "call Plate ThrowToDustbin");
 			}
 			Game.Run("wait 0.5");
@@ -44,6 +48,8 @@ namespace Tests {
 			StartUnlocked("USAFood");
 			Play(1, "usaLock");
 			Assert.Equal(1, PlayerPrefs.GetInt("CFUSAFoodalreadyDownloaded"));
+			Make("PB");
+			AssertThrownPlateServesOne("PB");
 			PlayToTheEnd(ServeAll);
 			AssertWon(35);
 			AssertLevelTwoOpen("usaLock");

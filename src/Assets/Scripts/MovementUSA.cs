@@ -620,6 +620,7 @@ public class MovementUSA : MonoBehaviour
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+                    break;
                 }
                 else
                 {
