@@ -19,8 +19,8 @@ namespace Tests {
 		/// What a machine made can be taken once it can be touched (its collider on).
 		static bool Ready(string name, string tag) { GameObject item = Item(name, tag); return item != null && item.GetComponent<BoxCollider>().enabled; }
 
-		/// Makes a dish with the trays and machines and serves it to the customer who ordered it.
-		void Serve(string dish) {
+		/// Makes a dish with the trays and machines; returns the name of its object.
+		static string Make(string dish) {
 			string item;
 			if (dish == "J") {
 				Game.Run("tap MilkShakeMachine");
@@ -56,6 +56,11 @@ namespace Tests {
 				Assert.True(Until(() => Item("Plate", dish) != null, 2));
 				item = "Plate";
 			}
+			return item;
+		}
+		/// Makes a dish and serves it to the customer who ordered it.
+		void Serve(string dish) {
+			string item = Make(dish);
 			int before = MainGameController.instance.itemsServed.Count(t => t == dish);
 			Game.Run("call " + item + " ServeItem");
 			Assert.True(Until(() => MainGameController.instance.itemsServed.Count(t => t == dish) > before, 2));
@@ -71,6 +76,8 @@ namespace Tests {
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
 			Open();
 			Play(1, "sushiLock");
+			Make("RFS");
+			AssertThrownPlateServesOne("RFS");
 			PlayToTheEnd(ServeFirst);
 			Assert.Equal(new[] { "J", "RFS" }, served.Distinct().OrderBy(d => d));
 			AssertWon(40);

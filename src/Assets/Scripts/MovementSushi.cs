@@ -544,6 +544,7 @@ public class MovementSushi : MonoBehaviour {
 					CalculateProductRate ();
 
 					StartCoroutine(StartServing(i,MainGameController.activeProd[i]));
+					break;
 				} 
 				else
 				{
