@@ -81,5 +81,14 @@ namespace Tests {
 			Assert.Null(Item("Plate", "M"));
 			AssertNoErrorsIn("Salad");
 		}
+
+		/// A juice thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AJuiceThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("SaladFood", "saladLock");
+			Play(1, "saladLock");
+			AssertDrinkThrownAway("J", DBSalad.instance.getjuicePrice());
+			AssertNoErrorsIn("Salad");
+		}
 	}
 }

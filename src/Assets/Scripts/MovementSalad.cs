@@ -759,6 +759,8 @@ public class MovementSalad : MonoBehaviour {
 	{
 		if (gameObject.CompareTag("MC") || gameObject.CompareTag("SC") || gameObject.CompareTag("KC") || gameObject.CompareTag("MSC")|| gameObject.CompareTag("MKC") || gameObject.CompareTag("SKC") || gameObject.CompareTag("MSK") || gameObject.CompareTag("MS") || gameObject.CompareTag("MK") || gameObject.CompareTag("SK") || gameObject.CompareTag("MSKC") || gameObject.CompareTag("TU") || gameObject.CompareTag("TL") || gameObject.CompareTag("TA") || gameObject.CompareTag("UL") || gameObject.CompareTag("UA") || gameObject.CompareTag("LA") || gameObject.CompareTag("TUL") || gameObject.CompareTag("TUA") || gameObject.CompareTag("ULA") || gameObject.CompareTag("TLA") || gameObject.CompareTag("TULA") || gameObject.CompareTag("M") || gameObject.CompareTag("S") || gameObject.CompareTag("K") || gameObject.CompareTag("C") || gameObject.CompareTag("T")|| gameObject.CompareTag("U")|| gameObject.CompareTag("L")|| gameObject.CompareTag("A")) {
 			trash (ItemPlacingSalad.platePosition, ItemPlacingSalad.tmpPlatePosition, gameObject, productRate);
+		} else if (gameObject.CompareTag ("J")) {
+			trash (new Vector3 [0], new bool[0], gameObject, productRate);
 		}
 	}
 
