@@ -86,5 +86,14 @@ namespace Tests {
 			Assert.Subset(new HashSet<string>(MainGameController.instance.itemsServed), new HashSet<string> { "M", "ML", "MT", "MN", "MLT", "MLN", "MTN", "MLTN", "J", "S", "W" });
 			AssertNoErrorsIn("Snow");
 		}
+
+		/// A tea thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void ATeaThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("SnowFood", "snowLock");
+			Play(1, "snowLock");
+			AssertDrinkThrownAway("J", DBSnow.instance.getTeaPrice());
+			AssertNoErrorsIn("Snow");
+		}
 	}
 }

@@ -916,6 +916,10 @@ public class MovementSnow : MonoBehaviour
         {
             trash(SnowInstantMachine.sweaterAvailablePosition, SnowInstantMachine.sweaterBoolPosition, base.gameObject, productRate);
         }
+        else if (base.gameObject.CompareTag("J"))
+        {
+            trash(new Vector3[0], new bool[0], base.gameObject, productRate);
+        }
     }
 
     public void Itemsmatching()
