@@ -95,5 +95,14 @@ namespace Tests {
 			Assert.Null(Item("Cone", "WC"));
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A coffee thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void ACoffeeThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			StartUnlocked("IceCreamFood");
+			Play(1, "iceCreamLock");
+			AssertDrinkThrownAway("J", DBIceCream.instance.getCoffeePrice());
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -565,7 +565,7 @@ public class MovementIceCream : MonoBehaviour {
             trash(ItemPlacingIceCream.paperCupPosition, ItemPlacingIceCream.tmpPaperCupPosition, gameObject, productRate);
         } else if (gameObject.CompareTag("WC") || gameObject.CompareTag("XC") || gameObject.CompareTag("YC")) {
             trash(ConeMaker.availablePosition, ItemPlacingIceCream.iceCreamMachineBoolPosition, gameObject, productRate);
-        }else if (gameObject.CompareTag("C") || gameObject.name == "F" || gameObject.name == "S" || gameObject.name == "H" || gameObject.CompareTag("PinkCream") || gameObject.CompareTag("GreenCream")) {
+        }else if (gameObject.CompareTag("C") || gameObject.CompareTag("J") || gameObject.name == "F" || gameObject.name == "S" || gameObject.name == "H" || gameObject.CompareTag("PinkCream") || gameObject.CompareTag("GreenCream")) {
             trash(new Vector3[] {}, new bool[] {}, gameObject, productRate);
         }
     }
