@@ -47,6 +47,8 @@ namespace Tests {
 			Download("SaladFood", "saladLock");
 			Play(1, "saladLock");
 			Assert.Equal("12", Scene());
+			Make("MS");
+			AssertThrownPlateServesOne("MS");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("saladLock");
@@ -77,6 +79,15 @@ namespace Tests {
 			Make("M");
 			AssertThrownFor(8, "Plate ThrowToDustbin");
 			Assert.Null(Item("Plate", "M"));
+			AssertNoErrorsIn("Salad");
+		}
+
+		/// A juice thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AJuiceThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("SaladFood", "saladLock");
+			Play(1, "saladLock");
+			AssertDrinkThrownAway("J", DBSalad.instance.getjuicePrice());
 			AssertNoErrorsIn("Salad");
 		}
 	}
