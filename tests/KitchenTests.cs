@@ -96,6 +96,27 @@ namespace Tests {
 			AssertLevelTwoOpen("fastFoodLock");
 		}
 
+		/// A replay that ends with fewer stars leaves the level's best (Score_Table) as it was.
+		[Fact]
+		public void ALostReplayKeepsTheLevelsStars() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			PlayToTheEnd(ServeAll);
+			Game.Run("wait 3");
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			int stars = GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1);
+			Assert.True(stars >= 1);
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=1");
+			Play(1);
+			Assert.True(Until(Ended, 60));
+			Game.Run("wait 3");
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			Assert.Equal(stars, GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1));
+		}
+
 		[Fact]
 		public void AnItemThrownInTheDustbinCostsItsPrice() {
 			Game.Start();

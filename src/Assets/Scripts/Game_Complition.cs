@@ -723,8 +723,10 @@ public class Game_Complition : MonoBehaviour
 		{
 			reader = db.fetchFromDatabase(SCORE_TABLE, fetch, whereClause);
 		}
+		bool scored = false;
 		while(reader.Read())
 		{
+			scored = true;
 			maxServedCount = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Served.ToString()));
 			maxCountTips = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Tips.ToString()));
 			maxCountBalance = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Total_Coins.ToString()));
@@ -737,7 +739,7 @@ public class Game_Complition : MonoBehaviour
 		string[] values = new string[]{""
 				+ ln + "," + (totalCoins+PlayerPrefs.GetInt("CFTotalCoins")) + "," + (PlayerPrefs.GetInt ("Earnings")+PlayerPrefs.GetInt("Tips")) + "," + (PlayerPrefs.GetInt ("Tips")) + "," + no_Of_Customer_Served + "," + no_Of_Customer_Lost + "," + (stars)};
 
-		if(db!=null)
+		if(db!=null && !scored)
 		{
 			db.insertFieldstoDatabse(SCORE_TABLE,values);
 		}
