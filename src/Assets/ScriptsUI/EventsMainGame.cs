@@ -93,12 +93,9 @@ public class EventsMainGame : MonoBehaviour
             {
                 levelPanelBackButton.onClick.Invoke();
             }
-			else if(DatabaseManagement.instance!=null)
+			else if(DatabaseManagement.instance!=null && DatabaseManagement.instance.boostersHelpPanel.activeInHierarchy)
 			{
-				if(DatabaseManagement.instance.boostersHelpPanel.activeInHierarchy)
-				{
-					DatabaseManagement.instance.BoosterHelpCloseButton();
-				}
+				DatabaseManagement.instance.BoosterHelpCloseButton();
 			}
             else if (!(pauseWindow.activeInHierarchy))
             {
