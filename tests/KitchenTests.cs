@@ -185,6 +185,32 @@ namespace Tests {
 			Assert.Null(GameObject.Find("gameCompletionWindow"));
 		}
 
+		/// Each time the level's time runs out its end counts the dishes served into the achievements; more time (+30 s) and
+		/// its end count each dish once.
+		[Fact]
+		public void DishesServedBeforeMoreTimeAreCountedOnce() {
+			Game.Start(Web);
+			SkipTutorials();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			db.updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=30" }, "Level_No=1");
+			Play(1);
+			ServeTheFirst(ServeAll, 0);
+			string[] served = MainGameController.instance.itemsServed.ToArray();
+			Assert.True(Until(() => GameObject.Find("continueGame") != null, 60));
+			Game.Run("press IncreaseGameTime");
+			Assert.True(Until(() => GameObject.Find("continueGame") != null, 60));
+			Game.Run("press EndGame");
+			Assert.True(Ended());
+			foreach (string dish in served.Distinct()) {
+				var count = db.fetchFromDatabase("'Achievement_Table'", new[] { "Item_Served" }, "Item_Name='" + dish + "'");
+				Assert.True(count.Read());
+				Assert.Equal(served.Count(d => d == dish).ToString(), count.GetString(0));
+				count.Close();
+			}
+		}
+
 		[Fact]
 		public void PauseResumeRestartAndHome() {
 			Game.Start();

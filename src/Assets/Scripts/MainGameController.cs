@@ -1945,6 +1945,7 @@ public class MainGameController : MonoBehaviour
         {
             PlayerPrefs.SetInt("CFOutOfTimeCount", PlayerPrefs.GetInt("CFOutOfTimeCount") - 1);
             activeProd.Clear();
+            itemsServed.Clear();
 
             gameTime = 30;
             gameFinished = false;
