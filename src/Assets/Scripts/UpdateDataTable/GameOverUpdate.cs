@@ -10,7 +10,7 @@ using System.Text;
 
 public class GameOverUpdate : MonoBehaviour {
 	public static bool insufficient = false;
-	int tempCoins, tempDiamonds, temp2, tmpDiamond, tmpCoin;
+	int tempCoins, tempDiamonds, toggleCount, tmpDiamond, tmpCoin;
 
     ConnectDB db;
 	DatabaseUI dbms;
@@ -71,7 +71,7 @@ public class GameOverUpdate : MonoBehaviour {
 			dr11 = db.fetchFromDatabase ("'Upgrade_Table'",new string[]{"Toggle","Number" }, "FullName='"+fullName+"'");
 		}
 		while (dr11.Read()) {
-			temp2 =dr11.GetInt32(0);
+			toggleCount =dr11.GetInt32(0);
 			cond =dr11.GetInt16(1);
 		}
 		dr11.Close();
@@ -82,7 +82,7 @@ public class GameOverUpdate : MonoBehaviour {
 
         if (tmpCoin >= tempCoins && tmpDiamond >= tempDiamonds)
 		{
-			if (temp2 < 3)
+			if (toggleCount < 3)
 			{
                 //deduct diamond
                 if (tmpDiamond >= tempDiamonds)
@@ -126,208 +126,208 @@ public class GameOverUpdate : MonoBehaviour {
             if (PlayerPrefs.GetInt("StateSelected") == 1)
                 {
 					if (temp == "Cola Dispenser") {
-						updatingMachinesToDatabase(temp2,0,temp,"ColaMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"ColaMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
 					} else if (temp == "Burger Fry Pan") {
-						updatingMachinesToDatabase(temp2,2,temp,"BurgerPan=","'BP0'","'BP1'","'BP2'","'BP3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"BurgerPan=","'BP0'","'BP1'","'BP2'","'BP3'");
 					} else if (temp == "Burger Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"BurgerTable=","'BT0'","'BT1'","'BT2'","'BT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"BurgerTable=","'BT0'","'BT1'","'BT2'","'BT3'");
 					} else if (temp == "Omlette Grill Pan") {
-						updatingMachinesToDatabase(temp2,6,temp,"HotDogPan=","'HP0'","'HP1'","'HP2'","'HP3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"HotDogPan=","'HP0'","'HP1'","'HP2'","'HP3'");
 					} else if (temp == "Bread Omlette Table Top") {
-						updatingMachinesToDatabase(temp2,7,temp,"HotDogTable=","'HT0'","'HT1'","'HT2'","'HT3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"HotDogTable=","'HT0'","'HT1'","'HT2'","'HT3'");
 					} else if (temp == "Noodles Table Top") {
-						updatingMachinesToDatabase(temp2,11,temp,"NoodlesTable=","'NT0'","'NT1'","'NT2'","'NT3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"NoodlesTable=","'NT0'","'NT1'","'NT2'","'NT3'");
 					} else if (temp == "PopCorn Fryer") {
-						updatingMachinesToDatabase(temp2,15,temp,"PopCornMachine=","'PM0'","'PM1'","'PM2'","'PM3'");
+						updatingMachinesToDatabase(toggleCount,15,temp,"PopCornMachine=","'PM0'","'PM1'","'PM2'","'PM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 2) {
 					if (temp == "Juice Dispenser") {
-						updatingMachinesToDatabase(temp2,0,temp,"JuiceDispenser=","'JD0'","'JD1'","'JD2'","'JD3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"JuiceDispenser=","'JD0'","'JD1'","'JD2'","'JD3'");
 					} else if (temp == "Fish Pot") {
-						updatingMachinesToDatabase(temp2,2,temp,"FishPot=","'FP0'","'FP1'","'FP2'","'FP3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"FishPot=","'FP0'","'FP1'","'FP2'","'FP3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Prawn Pot") {
-						updatingMachinesToDatabase(temp2,7,temp,"PrawnPot=","'PP0'","'PP1'","'PP2'","'PP3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"PrawnPot=","'PP0'","'PP1'","'PP2'","'PP3'");
 					} else if (temp == "Soup Stove") {
-						updatingMachinesToDatabase(temp2,9,temp,"SoupStove=","'SS0'","'SS1'","'SS2'","'SS3'");
+						updatingMachinesToDatabase(toggleCount,9,temp,"SoupStove=","'SS0'","'SS1'","'SS2'","'SS3'");
 					} else if (temp == "Crab Pot") {
-						updatingMachinesToDatabase(temp2,11,temp,"CrabPot=","'CP0'","'CP1'","'CP2'","'CP3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"CrabPot=","'CP0'","'CP1'","'CP2'","'CP3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 3) {
 					if (temp == "Tea Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"TeaMachine=","'TM0'","'TM1'","'TM2'","'TM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"TeaMachine=","'TM0'","'TM1'","'TM2'","'TM3'");
 					} else if (temp == "Chicken Fry Pan") {
-						updatingMachinesToDatabase(temp2,3,temp,"ChickenPan=","'CP0'","'CP1'","'CP2'","'CP3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"ChickenPan=","'CP0'","'CP1'","'CP2'","'CP3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "SpringRoll Fry Pan") {
-						updatingMachinesToDatabase(temp2,8,temp,"SpringRollPan=","'SP0'","'SP1'","'SP2'","'SP3'");
+						updatingMachinesToDatabase(toggleCount,8,temp,"SpringRollPan=","'SP0'","'SP1'","'SP2'","'SP3'");
 					} else if (temp == "Momos Fry Pan") {
-						updatingMachinesToDatabase(temp2,11,temp,"MomosPan=","'MP0'","'MP1'","'MP2'","'MP3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"MomosPan=","'MP0'","'MP1'","'MP2'","'MP3'");
 					} else if (temp == "Soup Stove") {
-						updatingMachinesToDatabase(temp2,13,temp,"SoupStove=","'SS0'","'SS1'","'SS2'","'SS3'");
+						updatingMachinesToDatabase(toggleCount,13,temp,"SoupStove=","'SS0'","'SS1'","'SS2'","'SS3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 4) {
 					if (temp == "Ice Cream Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"IceCreamMachine=","'IM0'","'IM1'","'IM2'","'IM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"IceCreamMachine=","'IM0'","'IM1'","'IM2'","'IM3'");
 					} else if (temp == "Fish Frying Grill") {
-						updatingMachinesToDatabase(temp2,3,temp,"FishPan=","'FP0'","'FP1'","'FP2'","'FP3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"FishPan=","'FP0'","'FP1'","'FP2'","'FP3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Veggies Frying Grill") {
-						updatingMachinesToDatabase(temp2,8,temp,"VeggiesPan=","'VP0'","'VP1'","'VP2'","'VP3'");
+						updatingMachinesToDatabase(toggleCount,8,temp,"VeggiesPan=","'VP0'","'VP1'","'VP2'","'VP3'");
 					} else if (temp == "Chicken Frying Grill") {
-						updatingMachinesToDatabase(temp2,11,temp,"ChickenPan=","'CP0'","'CP1'","'CP2'","'CP3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"ChickenPan=","'CP0'","'CP1'","'CP2'","'CP3'");
 					} else if (temp == "Juice Machine") {
-						updatingMachinesToDatabase(temp2,13,temp,"JuiceMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
+						updatingMachinesToDatabase(toggleCount,13,temp,"JuiceMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 5) {
 					if (temp == "Cola Dispenser") {
-						updatingMachinesToDatabase(temp2,0,temp,"ColaDispenser=","'CM0'","'CM1'","'CM2'","'CM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"ColaDispenser=","'CM0'","'CM1'","'CM2'","'CM3'");
 					} else if (temp == "Pizza Grill") {
-						updatingMachinesToDatabase(temp2,2,temp,"PizzaGrill=","'PG0'","'PG1'","'PG2'","'PG3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"PizzaGrill=","'PG0'","'PG1'","'PG2'","'PG3'");
 					} else if (temp == "Pizza Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"PizzaTableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"PizzaTableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "French Fryer") {
-						updatingMachinesToDatabase(temp2,12,temp,"FrenchFryer=","'FF0'","'FF1'","'FF2'","'FF3'");
+						updatingMachinesToDatabase(toggleCount,12,temp,"FrenchFryer=","'FF0'","'FF1'","'FF2'","'FF3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 6) {
 					if (temp == "Coffee Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"CoffeeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"CoffeeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
 					} else if (temp == "Dosa Pan") {
-						updatingMachinesToDatabase(temp2,2,temp,"DosaPan=","'DP0'","'DP1'","'DP2'","'DP3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"DosaPan=","'DP0'","'DP1'","'DP2'","'DP3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Poori Pan") {
-						updatingMachinesToDatabase(temp2,7,temp,"PooriPan=","'PP0'","'PP1'","'PP2'","'PP3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"PooriPan=","'PP0'","'PP1'","'PP2'","'PP3'");
 					} else if (temp == "Idly Machine") {
-						updatingMachinesToDatabase(temp2,13,temp,"IdlyMachine=","'IM0'","'IM1'","'IM2'","'IM3'");
+						updatingMachinesToDatabase(toggleCount,13,temp,"IdlyMachine=","'IM0'","'IM1'","'IM2'","'IM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 7) {
 					if (temp == "Coffee Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"CoffeeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"CoffeeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
 					} else if (temp == "PanCake Pan") {
-						updatingMachinesToDatabase(temp2,2,temp,"PanCakePan=","'PP0'","'PP1'","'PP2'","'PP3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"PanCakePan=","'PP0'","'PP1'","'PP2'","'PP3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,5,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,5,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Scrumbled Egg Pan") {
-						updatingMachinesToDatabase(temp2,8,temp,"EggPan=","'EP0'","'EP1'","'EP2'","'EP3'");
+						updatingMachinesToDatabase(toggleCount,8,temp,"EggPan=","'EP0'","'EP1'","'EP2'","'EP3'");
 					} else if (temp == "Donut Machine") {
-						updatingMachinesToDatabase(temp2,11,temp,"DonutMachine=","'DM0'","'DM1'","'DM2'","'DM3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"DonutMachine=","'DM0'","'DM1'","'DM2'","'DM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 8) {
 					if (temp == "Milk Shake Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"MilkShakeMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"MilkShakeMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
 					} else if (temp == "Rice Cooker") {
-						updatingMachinesToDatabase(temp2,2,temp,"RiceCooker=","'RC0'","'RC1'","'RC2'","'RC3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"RiceCooker=","'RC0'","'RC1'","'RC2'","'RC3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Soup Machine") {
-						updatingMachinesToDatabase(temp2,8,temp,"SoupMachine=","'SM0'","'SM1'","'SM2'","'SM3'");
+						updatingMachinesToDatabase(toggleCount,8,temp,"SoupMachine=","'SM0'","'SM1'","'SM2'","'SM3'");
 					} else if (temp == "Noodles Machine") {
-						updatingMachinesToDatabase(temp2,10,temp,"NoodlesMachine=","'NM0'","'NM1'","'NM2'","'NM3'");
+						updatingMachinesToDatabase(toggleCount,10,temp,"NoodlesMachine=","'NM0'","'NM1'","'NM2'","'NM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 9) {
 					if (temp == "Juice Machine") {
-						updatingMachinesToDatabase(temp2,1,temp,"JuiceMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
+						updatingMachinesToDatabase(toggleCount,1,temp,"JuiceMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
 					} else if (temp == "Chocolate Pan") {
-						updatingMachinesToDatabase(temp2,5,temp,"ChocolatePan=","'HP0'","'HP1'","'HP2'","'HP3'");
+						updatingMachinesToDatabase(toggleCount,5,temp,"ChocolatePan=","'HP0'","'HP1'","'HP2'","'HP3'");
 					} else if (temp == "Freezer") {
-						updatingMachinesToDatabase(temp2,6,temp,"Freezer=","'FR0'","'FR1'","'FR2'","'FR3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"Freezer=","'FR0'","'FR1'","'FR2'","'FR3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,7,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Candy Pan") {
-						updatingMachinesToDatabase(temp2,11,temp,"CandyPan=","'CP0'","'CP1'","'CP2'","'CP3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"CandyPan=","'CP0'","'CP1'","'CP2'","'CP3'");
 					} else if (temp == "Cotton Candy Machine") {
-						updatingMachinesToDatabase(temp2,14,temp,"CottonCandyMachine=","'NM0'","'NM1'","'NM2'","'NM3'");
+						updatingMachinesToDatabase(toggleCount,14,temp,"CottonCandyMachine=","'NM0'","'NM1'","'NM2'","'NM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 10) {
 					if (temp == "Butter Milk Pot") {
-						updatingMachinesToDatabase(temp2,0,temp,"ButterMilkPot=","'BP0'","'BP1'","'BP2'","'BP3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"ButterMilkPot=","'BP0'","'BP1'","'BP2'","'BP3'");
 					} else if (temp == "Fish Grill") {
-						updatingMachinesToDatabase(temp2,3,temp,"FishGrill=","'FG0'","'FG1'","'FG2'","'FG3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"FishGrill=","'FG0'","'FG1'","'FG2'","'FG3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Coconut Bunch") {
-						updatingMachinesToDatabase(temp2,6,temp,"CoconutBunch=","'OB0'","'OB1'","'OB2'","'OB3'");
+						updatingMachinesToDatabase(toggleCount,6,temp,"CoconutBunch=","'OB0'","'OB1'","'OB2'","'OB3'");
 					} else if (temp == "Chicken Grill") {
-						updatingMachinesToDatabase(temp2,9,temp,"ChickenGrill=","'CG0'","'CG1'","'CG2'","'CG3'");
+						updatingMachinesToDatabase(toggleCount,9,temp,"ChickenGrill=","'CG0'","'CG1'","'CG2'","'CG3'");
 					} else if (temp == "Green Chilli") {
-						updatingItemsToDatabase(temp2,10,temp,"GreenChilli=","'G0'","'G1'","'G2'","'G3'");
+						updatingItemsToDatabase(toggleCount,10,temp,"GreenChilli=","'G0'","'G1'","'G2'","'G3'");
 					} else if (temp == "Bamboo Rice Pot") {
-						updatingMachinesToDatabase(temp2,12,temp,"BambooRicePot=","'RP0'","'RP1'","'RP2'","'RP3'");
+						updatingMachinesToDatabase(toggleCount,12,temp,"BambooRicePot=","'RP0'","'RP1'","'RP2'","'RP3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 11) {
 					if (temp == "Juice Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"JuiceMachine=","'J0'","'J1'","'J2'","'J3'");
-						if (temp2 == 0) {
+						updatingMachinesToDatabase(toggleCount,0,temp,"JuiceMachine=","'J0'","'J1'","'J2'","'J3'");
+						if (toggleCount == 0) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'J0'","'J1')"}," 1  =  1 ");
 							}
-							temp2++;
-						} else if (temp2 == 1) {
+							toggleCount++;
+						} else if (toggleCount == 1) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'J1'","'J2')"}," 1  =  1 ");
 							}
-							temp2++;
-						} else if (temp2 == 2) {
+							toggleCount++;
+						} else if (toggleCount == 2) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'J2'","'J3')"}," 1  =  1 ");
 							}
-							temp2++;
+							toggleCount++;
 						}
-						db.updateFieldstoDatabse(" Upgrade_Table ", new string[]{"Toggle="+temp2}, "FullName='"+fullName+"'");
+						db.updateFieldstoDatabse(" Upgrade_Table ", new string[]{"Toggle="+toggleCount}, "FullName='"+fullName+"'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,3,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 12) {
 					if (temp == "Tea Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"TeaMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"TeaMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
 					} else if (temp == "Meat Grill") {
-						updatingMachinesToDatabase(temp2,3,temp,"MeatGrill=","'MG0'","'MG1'","'MG2'","'MG3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"MeatGrill=","'MG0'","'MG1'","'MG2'","'MG3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Soup Vessel") {
-						updatingItemsToDatabase(temp2,8,temp,"SoupVessel=","'SV0'","'SV1'","'SV2'","'SV3'");
+						updatingItemsToDatabase(toggleCount,8,temp,"SoupVessel=","'SV0'","'SV1'","'SV2'","'SV3'");
 					} else if (temp == "Sewing Machine") {
-						updatingMachinesToDatabase(temp2,11,temp,"SewingMachine=","'SM0'","'SM1'","'SM2'","'SM3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"SewingMachine=","'SM0'","'SM1'","'SM2'","'SM3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 13) {
 					if (temp == "Juice Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"JuiceMachine=","'JV0'","'JV1'","'JV2'","'JV3'");
-						if (temp2 == 1) {
+						updatingMachinesToDatabase(toggleCount,0,temp,"JuiceMachine=","'JV0'","'JV1'","'JV2'","'JV3'");
+						if (toggleCount == 1) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'JV1'","'JV2')"}," 1  =  1 ");
 							}
-							temp2++;
-						} else if (temp2 == 2) {
+							toggleCount++;
+						} else if (toggleCount == 2) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'JV2'","'JV3')"}," 1  =  1 ");
 							}
-							temp2++;
+							toggleCount++;
 						}
-						db.updateFieldstoDatabse(" Upgrade_Table ", new string[]{"Toggle="+temp2}, "FullName='"+fullName+"'");
+						db.updateFieldstoDatabse(" Upgrade_Table ", new string[]{"Toggle="+toggleCount}, "FullName='"+fullName+"'");
 					} else if (temp == "Lobster Grill") {
-						updatingMachinesToDatabase(temp2,2,temp,"LobsterGrill=","'LG0'","'LG1'","'LG2'","'LG3'");
+						updatingMachinesToDatabase(toggleCount,2,temp,"LobsterGrill=","'LG0'","'LG1'","'LG2'","'LG3'");
 					} else if (temp == "Table Top") {
-						updatingMachinesToDatabase(temp2,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
+						updatingMachinesToDatabase(toggleCount,4,temp,"TableTop=","'TT0'","'TT1'","'TT2'","'TT3'");
 					} else if (temp == "Octopus Grill") {
-						updatingMachinesToDatabase(temp2,7,temp,"OctopusGrill=","'OG0'","'OG1'","'OG2'","'OG3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"OctopusGrill=","'OG0'","'OG1'","'OG2'","'OG3'");
 					} else if (temp == "Corn Grill") {
-						updatingMachinesToDatabase(temp2,11,temp,"CornGrill=","'CG0'","'CG1'","'CG2'","'CG3'");
+						updatingMachinesToDatabase(toggleCount,11,temp,"CornGrill=","'CG0'","'CG1'","'CG2'","'CG3'");
 					} 
 				} else if (PlayerPrefs.GetInt("StateSelected") == 14) {
 					if (temp == "Coffee Machine") {
-						updatingMachinesToDatabase(temp2,0,temp,"CoffeeMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
+						updatingMachinesToDatabase(toggleCount,0,temp,"CoffeeMachine=","'JM0'","'JM1'","'JM2'","'JM3'");
 					} else if (temp == "Glass Cup Table Top") {
-						updatingMachinesToDatabase(temp2,3,temp,"GlassCupTableTop=","'GT0'","'GT1'","'GT2'","'GT3'");
+						updatingMachinesToDatabase(toggleCount,3,temp,"GlassCupTableTop=","'GT0'","'GT1'","'GT2'","'GT3'");
 					} else if (temp == "Hot Chocolate Machine") {
-						updatingItemsToDatabase(temp2,5,temp,"HotChocolateMachine=","'H0'","'H1'","'H2'","'H3'");
+						updatingItemsToDatabase(toggleCount,5,temp,"HotChocolateMachine=","'H0'","'H1'","'H2'","'H3'");
 					} else if (temp == "Paper Cup Table Top") {
-						updatingMachinesToDatabase(temp2,7,temp,"PaperCupTableTop=","'PT0'","'PT1'","'PT2'","'PT3'");
+						updatingMachinesToDatabase(toggleCount,7,temp,"PaperCupTableTop=","'PT0'","'PT1'","'PT2'","'PT3'");
 					} else if (temp == "Cone Machine") {
-						updatingMachinesToDatabase(temp2,8,temp,"ConeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
+						updatingMachinesToDatabase(toggleCount,8,temp,"ConeMachine=","'CM0'","'CM1'","'CM2'","'CM3'");
 					} 
 				}
 
