@@ -185,6 +185,23 @@ namespace Tests {
 			Assert.Null(GameObject.Find("gameCompletionWindow"));
 		}
 
+		/// The coin doubler's coins are saved with the result, also when the next level is opened at once.
+		[Fact]
+		public void TheCoinDoublerDoublesTheSavedCoins() {
+			Game.Start();
+			SkipTutorials();
+			PlayerPrefs.SetInt("CFBoostersHelp", 1);
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=3");
+			OpenAndPlay(3);
+			Game.Run("press CoinsDoublerButton");
+			ServeTheFirst(ServeAll, 0);
+			Assert.True(Until(Ended, 60));
+			Game.Run("press Reload");
+			Assert.Equal(2 * (PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips")), PlayerPrefs.GetInt("CFTotalCoins"));
+		}
+
 		/// Each time the level's time runs out its end counts the dishes served into the achievements; more time (+30 s) and
 		/// its end count each dish once.
 		[Fact]

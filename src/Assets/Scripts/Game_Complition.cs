@@ -651,6 +651,10 @@ public class Game_Complition : MonoBehaviour
 	public void GameComplete ()
 	{
 		PlayerPrefs.SetInt ("CFTotalCoins", totalCoins + PlayerPrefs.GetInt ("CFTotalCoins"));
+		if(MainGameController.coinsDoubler)
+		{
+			PlayerPrefs.SetInt("CFTotalCoins",PlayerPrefs.GetInt("CFTotalCoins") + (PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin)));
+		}
 		finalView (totalCoins, PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + bonusCoin, PlayerPrefs.GetInt ("Earnings"), PlayerPrefs.GetInt ("Tips"), no_Of_Customer_Lost, no_Of_Customer_Served);
 		StartCoroutine (ActivateStars ());
 		StartCoroutine (IncreaseCountEarnings ());
@@ -834,7 +838,6 @@ public class Game_Complition : MonoBehaviour
 	public IEnumerator IncreaseCoinsDoubler()
 	{
 		coinsDoubler.SetActive(true);
-		PlayerPrefs.SetInt("CFTotalCoins",PlayerPrefs.GetInt("CFTotalCoins") + (PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin)));
 		int start = PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin);
 		float duration = 1f; 
 		for(float timer = 0; timer < duration; timer += Time.deltaTime)
