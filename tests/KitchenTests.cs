@@ -96,6 +96,27 @@ namespace Tests {
 			AssertLevelTwoOpen("fastFoodLock");
 		}
 
+		/// A replay that ends with fewer stars leaves the level's best (Score_Table) as it was.
+		[Fact]
+		public void ALostReplayKeepsTheLevelsStars() {
+			Game.Start();
+			SkipTutorials();
+			Play(1);
+			PlayToTheEnd(ServeAll);
+			Game.Run("wait 3");
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			int stars = GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1);
+			Assert.True(stars >= 1);
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=1");
+			Play(1);
+			Assert.True(Until(Ended, 60));
+			Game.Run("wait 3");
+			Game.Run("press MenuClick");
+			Game.Run("wait 2");
+			Assert.Equal(stars, GameObject.Find("DBMS").GetComponent<DatabaseUI>().getStar(1));
+		}
+
 		[Fact]
 		public void AnItemThrownInTheDustbinCostsItsPrice() {
 			Game.Start();
@@ -179,11 +200,59 @@ namespace Tests {
 			Assert.Null(GameObject.Find("gameCompletionWindow"));
 		}
 
+		/// The coin doubler's coins are saved with the result, also when the next level is opened at once.
+		[Fact]
+		public void TheCoinDoublerDoublesTheSavedCoins() {
+			Game.Start();
+			SkipTutorials();
+			PlayerPrefs.SetInt("CFBoostersHelp", 1);
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=20" }, "Level_No=3");
+			OpenAndPlay(3);
+			Game.Run("press CoinsDoublerButton");
+			ServeTheFirst(ServeAll, 0);
+			Assert.True(Until(Ended, 60));
+			Game.Run("press Reload");
+			Assert.Equal(2 * (PlayerPrefs.GetInt("Earnings") + PlayerPrefs.GetInt("Tips")), PlayerPrefs.GetInt("CFTotalCoins"));
+		}
+
+		/// Each time the level's time runs out its end counts the dishes served into the achievements; more time (+30 s) and
+		/// its end count each dish once.
+		[Fact]
+		public void DishesServedBeforeMoreTimeAreCountedOnce() {
+			Game.Start(Web);
+			SkipTutorials();
+			Game.Run("press fastFoodLock");
+			Game.Run("wait 1");
+			ConnectDB db = GameObject.Find("DBMS").GetComponent<ConnectDB>();
+			db.updateFieldstoDatabse("'Level_Info'", new[] { "Level_Time=30" }, "Level_No=1");
+			Play(1);
+			ServeTheFirst(ServeAll, 0);
+			string[] served = MainGameController.instance.itemsServed.ToArray();
+			Assert.True(Until(() => GameObject.Find("continueGame") != null, 60));
+			Game.Run("press IncreaseGameTime");
+			Assert.True(Until(() => GameObject.Find("continueGame") != null, 60));
+			Game.Run("press EndGame");
+			Assert.True(Ended());
+			foreach (string dish in served.Distinct()) {
+				var count = db.fetchFromDatabase("'Achievement_Table'", new[] { "Item_Served" }, "Item_Name='" + dish + "'");
+				Assert.True(count.Read());
+				Assert.Equal(served.Count(d => d == dish).ToString(), count.GetString(0));
+				count.Close();
+			}
+		}
+
 		[Fact]
 		public void PauseResumeRestartAndHome() {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
+			// the back key opens the pause menu (the scene wires menuButton to it), also in FastFood, whose booster help it closes first
+			bool menu = false;
+			Object.FindObjectOfType<EventsMainGame>().menuButton.onClick.AddListener(() => menu = true);
+			Game.Run("key Escape");
+			Assert.True(menu);
 			Game.Run("press pauseGame");
 			Assert.Equal(0f, Time.timeScale);
 			Game.Run("press resume");

@@ -651,6 +651,10 @@ public class Game_Complition : MonoBehaviour
 	public void GameComplete ()
 	{
 		PlayerPrefs.SetInt ("CFTotalCoins", totalCoins + PlayerPrefs.GetInt ("CFTotalCoins"));
+		if(MainGameController.coinsDoubler)
+		{
+			PlayerPrefs.SetInt("CFTotalCoins",PlayerPrefs.GetInt("CFTotalCoins") + (PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin)));
+		}
 		finalView (totalCoins, PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + bonusCoin, PlayerPrefs.GetInt ("Earnings"), PlayerPrefs.GetInt ("Tips"), no_Of_Customer_Lost, no_Of_Customer_Served);
 		StartCoroutine (ActivateStars ());
 		StartCoroutine (IncreaseCountEarnings ());
@@ -723,8 +727,10 @@ public class Game_Complition : MonoBehaviour
 		{
 			reader = db.fetchFromDatabase(SCORE_TABLE, fetch, whereClause);
 		}
+		bool scored = false;
 		while(reader.Read())
 		{
+			scored = true;
 			maxServedCount = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Served.ToString()));
 			maxCountTips = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Tips.ToString()));
 			maxCountBalance = reader.GetInt32(reader.GetOrdinal(Game_Complition.Score_Table.Total_Coins.ToString()));
@@ -737,7 +743,7 @@ public class Game_Complition : MonoBehaviour
 		string[] values = new string[]{""
 				+ ln + "," + (totalCoins+PlayerPrefs.GetInt("CFTotalCoins")) + "," + (PlayerPrefs.GetInt ("Earnings")+PlayerPrefs.GetInt("Tips")) + "," + (PlayerPrefs.GetInt ("Tips")) + "," + no_Of_Customer_Served + "," + no_Of_Customer_Lost + "," + (stars)};
 
-		if(db!=null)
+		if(db!=null && !scored)
 		{
 			db.insertFieldstoDatabse(SCORE_TABLE,values);
 		}
@@ -832,7 +838,6 @@ public class Game_Complition : MonoBehaviour
 	public IEnumerator IncreaseCoinsDoubler()
 	{
 		coinsDoubler.SetActive(true);
-		PlayerPrefs.SetInt("CFTotalCoins",PlayerPrefs.GetInt("CFTotalCoins") + (PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin)));
 		int start = PlayerPrefs.GetInt ("Earnings") + PlayerPrefs.GetInt ("Tips") + (bonusCoin);
 		float duration = 1f; 
 		for(float timer = 0; timer < duration; timer += Time.deltaTime)
