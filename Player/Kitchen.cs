@@ -103,6 +103,7 @@ namespace Player {
 			Wire("EndGame", more, controller, "EndGame");
 			more.SetActive(false);
 			foreach (string click in new[] { "pauseGame", "resume", "restart", "mainScreen" }) Wire(click, ui, ui, click);
+			Set(ui, "menuButton", made.Last(g => g.name == "pauseGame"));
 
 			GameObject panel = Obj("TargetPanel", null, "Target_Panel_Moving");
 			panel.AddComponent<AudioSource>();

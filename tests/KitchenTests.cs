@@ -248,11 +248,10 @@ namespace Tests {
 			Game.Start();
 			SkipTutorials();
 			Play(1);
-			// the back key opens the pause menu (the scene wires menuButton to it), also in FastFood, whose booster help it closes first
-			bool menu = false;
-			Object.FindObjectOfType<EventsMainGame>().menuButton.onClick.AddListener(() => menu = true);
+			// the back key presses the pause button (the scene's menuButton), also in FastFood, whose booster help it closes first
 			Game.Run("key Escape");
-			Assert.True(menu);
+			Assert.Equal(0f, Time.timeScale);
+			Game.Run("press resume");
 			Game.Run("press pauseGame");
 			Assert.Equal(0f, Time.timeScale);
 			Game.Run("press resume");
