@@ -52,6 +52,14 @@ namespace Tests {
 			PlayToTheEnd(ServeAll);
 			Assert.Equal(new[] { "J", "L" }, MainGameController.instance.itemsServed.Distinct().OrderBy(o => o));
 			AssertWon(60);
+			// the result's upgrade offer: the juice machine's first upgrade takes (the juice's glass is JV1's)
+			Assert.Contains("text=\"Juice Machine\"", Game.Run("show UpgradeItemName"));
+			PlayerPrefs.SetInt("CFTotalCoins", 5000);
+			Game.Run("press UpgradeButton");
+			var juice = GameObject.Find("DBMS").GetComponent<ConnectDB>().fetchFromDatabase("'Ingredient_Table'", new[] { "Item1" }, "Item_Id='J'");
+			Assert.True(juice.Read());
+			Assert.Equal("JV1", juice.GetString(0));
+			juice.Close();
 			AssertLevelTwoOpen("beachLock");
 			AssertNoErrorsIn("Beach");
 		}

@@ -100,6 +100,23 @@ namespace Tests {
 			Assert.True(int.Parse(Game.Run("show hirarchyCoins").Split('"')[1]) > price);
 		}
 
+		/// Beach's juice machine, upgraded twice from the kitchen screen, is at its second upgrade, and so is the juice's glass.
+		[Fact]
+		public void BeachsJuiceMachineUpgradesTake() {
+			Download("BeachFood", "beachLock");
+			Game.Run("press kitchenButton");
+			Rich();
+			for (int i = 0; i < 2; i++) {
+				Game.Run("press kitchenItems/0");
+				Game.Run("press Upgrade");
+			}
+			var read = GameObject.Find("kitchenMask").GetComponent<ConnectDB>().fetchFromDatabase("'Ingredient_Table'", new[] { "Item1" }, "Item_Id='J'");
+			Assert.True(read.Read());
+			Assert.Equal("JV2", read.GetString(0));
+			read.Close();
+			Assert.Equal(30000 - 100 - 300, PlayerPrefs.GetInt("CFTotalCoins"));
+		}
+
 		[Fact]
 		public void BillingAnswersUnpaidAndAPaidPurchaseGivesItsReward() {
 			Game.Start();

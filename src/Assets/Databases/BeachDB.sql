@@ -96,7 +96,7 @@ INSERT INTO Order_Management VALUES
 
 -- Item1..Item4: the current item IDs of a tag; their concatenation is the order bubble's sprite
 -- (the juice glass is "JV" + machine + juice, MainGameController.cs:1301, and the juice machine upgrade
--- rewrites 'JV1'/'JV2' here, Kitchen_Upgrade.cs:1083-1091).
+-- rewrites 'JV0'/'JV1'/'JV2' here, Kitchen_Upgrade.cs:1083-1096).
 CREATE TABLE Ingredient_Table (Item_Id TEXT NOT NULL, Item1 TEXT NOT NULL DEFAULT '', Item2 TEXT NOT NULL DEFAULT '',
                                Item3 TEXT NOT NULL DEFAULT '', Item4 TEXT NOT NULL DEFAULT '');
 INSERT INTO Ingredient_Table VALUES ('L','L0','','',''),('O','O0','','',''),('J','JV0','J0','',''),('C','C0','','',''),

@@ -1080,7 +1080,12 @@ public class Kitchen_Upgrade : MonoBehaviour {
                 shopName = "Beachfood";
                 if (tmpItemName == "Juice Machine") {
 					updatingMachinesToDatabase (itemToggle, 0, tmpItemName, "JuiceMachine=", "'JV0'","'JV1'","'JV2'","'JV3'");
-					if (itemToggle == 1) {
+					if (itemToggle == 0) {
+						for (int i = 1; i <= 4; i++) {
+							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'JV0'","'JV1')" } , " 1  =  1 ");
+						}
+						itemToggle++;
+					} else if (itemToggle == 1) {
 						for (int i = 1; i <= 4; i++) {
 							db.updateFieldstoDatabse (" Ingredient_Table ", new string[]{ "Item" + i + "=replace(Item" + i + ",'JV1'","'JV2')" } , " 1  =  1 ");
 						}

@@ -296,7 +296,12 @@ public class GameOverUpdate : MonoBehaviour {
 				} else if (PlayerPrefs.GetInt("StateSelected") == 13) {
 					if (temp == "Juice Machine") {
 						updatingMachinesToDatabase(toggleCount,0,temp,"JuiceMachine=","'JV0'","'JV1'","'JV2'","'JV3'");
-						if (toggleCount == 1) {
+						if (toggleCount == 0) {
+							for (int i = 1; i <= 4; i++) {
+								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'JV0'","'JV1')"}," 1  =  1 ");
+							}
+							toggleCount++;
+						} else if (toggleCount == 1) {
 							for (int i = 1; i <= 4; i++) {
 								db.updateFieldstoDatabse(" Ingredient_Table ",new string[]{"Item"+i+"=replace(Item"+i+",'JV1'","'JV2')"}," 1  =  1 ");
 							}
