@@ -676,6 +676,7 @@ public class MovementChinese : MonoBehaviour
 				UpdateSortingLayer();
 				CalculateProductRate();
 				StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+				break;
 			}
 			else if(!gameObject.CompareTag("Plates"))
 			{

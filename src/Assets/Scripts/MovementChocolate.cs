@@ -615,6 +615,7 @@ public class MovementChocolate : MonoBehaviour
 					UpdateSortingLayer ();
 					CalculateProductRate ();
 					StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+					break;
 				} else if (!gameObject.CompareTag ("Plates")) {
 				
 					if (GetComponent<Rigidbody> () != null) {

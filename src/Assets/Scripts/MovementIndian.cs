@@ -423,6 +423,7 @@ public class MovementIndian : MonoBehaviour {
 					UpdateSortingLayer();
 					CalculateProductRate();
 					StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+					break;
 				}else if(!gameObject.CompareTag("Plates")){
 					if(GetComponent<Rigidbody>() != null){
 						Destroy(gameObject.GetComponent<Rigidbody>());

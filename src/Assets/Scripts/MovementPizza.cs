@@ -856,6 +856,7 @@ public class MovementPizza : MonoBehaviour {
 					CalculateProductRate ();
 
 					StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+					break;
 
 				} else if (!gameObject.CompareTag ("B")) {
 					if (gameObject.name == "Base") {

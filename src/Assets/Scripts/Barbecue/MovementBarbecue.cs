@@ -677,6 +677,7 @@ public class MovementBarbecue : MonoBehaviour
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+                    break;
                 }
                 else if (!gameObject.CompareTag("Plates"))
                 {
