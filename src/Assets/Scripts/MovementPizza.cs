@@ -851,6 +851,14 @@ public class MovementPizza : MonoBehaviour {
 
 				if (MainGameController.activeProd [i].tag == gameObject.tag) {
 
+					for (int j = 0; j < ItemPlacingPizza.basePosition.Length; j++) {
+						if (new Vector3 (Mathf.RoundToInt (initialPos.x), Mathf.RoundToInt (initialPos.y), Mathf.RoundToInt (initialPos.z)) ==
+							new Vector3 (Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].x), Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].y), Mathf.RoundToInt (ItemPlacingPizza.basePosition [0].z))) {
+							ItemPlacingPizza.plateSelected [j] = true;
+							ItemPlacingPizza.tmpBasePosition [j] = true;
+						}
+					}
+
 					Destroy (gameObject.GetComponent<Rigidbody> ());
 					UpdateSortingLayer ();
 					CalculateProductRate ();
