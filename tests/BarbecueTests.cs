@@ -56,6 +56,8 @@ namespace Tests {
 		public void LevelOnePlaysFromTheMapToAWonResult() {
 			Download("Barbeque", "barbequeLock");
 			Play(1, "barbequeLock");
+			Make("F", 1);
+			AssertThrownPlateServesOne("F");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("barbequeLock");

@@ -6,7 +6,22 @@ using static Tests.Game;
 namespace Tests {
 	/// A Chinese level played from the map, as a player does it through the Player's commands.
 	public class ChineseTests {
-		/// Makes and serves one order: tea and soup from their machines, a plate from a pot's item and its toppings.
+		/// A plate of a dish: a plate from its tray, the item from its pot onto it, then its toppings.
+		static void Make(string dish) {
+			string[] kind = dish[0] == 'C' ? new[] { "Chicken", "ChickenTray", "Chicken" } : dish[0] == 'S'
+				? new[] { "Springroll", "SpringrollTray", "SpringRoll" } : new[] { "Momos", "MomosTray", "Momos" };
+			Game.Run("tap PlateTray");
+			Game.Run("tap " + kind[1]);
+			Assert.True(Until(() => Item("Fresh" + kind[0], kind[0]) != null, 15));
+			Game.Run("call Fresh" + kind[0] + " Check" + kind[2] + "Placement");
+			Game.Run("wait 0.5");
+			foreach (char topping in dish.Substring(1)) {
+				Game.Run("call " + topping + (topping == 'L' ? " AddLeafToPlates" : topping == 'O' ? " AddOnionToPlates" : " AddSauceToPlates"));
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Makes and serves one order: tea and soup from their machines, a plate made.
 		static void Serve(string order) {
 			if (order == "T" || order == "U") {
 				string item = order == "T" ? "fullGlass(Clone)" : "Soup(Clone)";
@@ -14,18 +29,7 @@ namespace Tests {
 				Assert.True(Until(() => GameObject.Find(item) != null, 15));
 				Game.Run("call " + item + " ServeItem");
 			} else {
-				string[] kind = order[0] == 'C' ? new[] { "Chicken", "ChickenTray", "Chicken" } : order[0] == 'S'
-					? new[] { "Springroll", "SpringrollTray", "SpringRoll" } : new[] { "Momos", "MomosTray", "Momos" };
-				Game.Run("tap PlateTray");
-				Game.Run("tap " + kind[1]);
-				Assert.True(Until(() => Item("Fresh" + kind[0], kind[0]) != null, 15));
-				Game.Run("call Fresh" + kind[0] + " Check" + kind[2] + "Placement");
-				Game.Run("wait 0.5");
-				foreach (char topping in order.Substring(1)) {
-					Game.Run("call " + topping + (topping == 'L' ? " AddLeafToPlates" : topping == 'O' ? " AddOnionToPlates" : " AddSauceToPlates"));
-					Game.Run("wait 0.5");
-				}
-				Assert.NotNull(Item("Plate", order));
+				Make(order);
 				Game.Run("call Plate ServeItem");
 			}
 			Game.Run("wait 0.5");
@@ -35,6 +39,8 @@ namespace Tests {
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
 			StartUnlocked("ChineseFood");
 			Play(1, "chineseFoodLock");
+			Make("C");
+			AssertThrownPlateServesOne("C");
 			PlayToTheEnd(() => { foreach (string order in Orders()) Serve(order); });
 			AssertWon(30);
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 30);

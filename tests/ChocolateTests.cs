@@ -6,8 +6,24 @@ using static Tests.Game;
 namespace Tests {
 	/// A Chocolate level played from the map, as a player does it through the Player's commands.
 	public class ChocolateTests {
-		/// Makes and serves one order: juice and cotton candy from their machines; a chocolate (H) or candy (C) from its
-		/// tray's pan through the freezer onto a plate, then its strawberry (T) and kiwi (K).
+		/// A plate of a chocolate (H) or candy (C) from its tray's pan through the freezer, then its strawberry (T) and kiwi (K).
+		static void Make(string dish) {
+			bool chocolate = dish[0] == 'H';
+			string raw = chocolate ? "FreshChocolate" : "FreshCandy";
+			Game.Run("tap PlateTray");
+			Game.Run(chocolate ? "tap ButterTray" : "tap GelatinTray");
+			Assert.True(Until(() => Item(raw, chocolate ? "LH" : "LC") != null, 15));
+			Game.Run("call " + raw + " CheckFreezerPlacement");
+			Assert.True(Until(() => Item("FreezedItem", chocolate ? "FH" : "FC") != null, 15));
+			Game.Run("call FreezedItem CheckFrrezedItemPlacement");
+			Game.Run("wait 0.5");
+			foreach (char topping in dish.Substring(1)) {
+				Game.Run("call " + topping + (topping == 'T' ? " AddStrawberryToPlates" : " AddKiwiToPlates"));
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Makes and serves one order: juice and cotton candy from their machines, a plate made.
 		static void Serve(string order) {
 			if (order == "J" || order == "N") {
 				string item = order == "J" ? "fullGlass(Clone)" : "CottonCandy(Clone)";
@@ -15,20 +31,7 @@ namespace Tests {
 				Assert.True(Until(() => GameObject.Find(item) != null, 15));
 				Game.Run("call " + item + " ServeItem");
 			} else {
-				bool chocolate = order[0] == 'H';
-				string raw = chocolate ? "FreshChocolate" : "FreshCandy";
-				Game.Run("tap PlateTray");
-				Game.Run(chocolate ? "tap ButterTray" : "tap GelatinTray");
-				Assert.True(Until(() => Item(raw, chocolate ? "LH" : "LC") != null, 15));
-				Game.Run("call " + raw + " CheckFreezerPlacement");
-				Assert.True(Until(() => Item("FreezedItem", chocolate ? "FH" : "FC") != null, 15));
-				Game.Run("call FreezedItem CheckFrrezedItemPlacement");
-				Game.Run("wait 0.5");
-				foreach (char topping in order.Substring(1)) {
-					Game.Run("call " + topping + (topping == 'T' ? " AddStrawberryToPlates" : " AddKiwiToPlates"));
-					Game.Run("wait 0.5");
-				}
-				Assert.NotNull(Item("Plate", order));
+				Make(order);
 				Game.Run("call Plate ServeItem");
 			}
 			Game.Run("wait 0.5");
@@ -37,7 +40,8 @@ namespace Tests {
 		static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 		/// The first play of level 1 shows the chocolate tutorial step by step; the level is won (coins, stars in
-		/// Score_Table, level 2 open), and level 2 shows no tutorial.
+		/// Score_Table, level 2 open), and level 2 shows no tutorial (its HT plate thrown away goes to one of two customers
+		/// who want it: level 1's tutorial serves an H first).
 		[Fact]
 		public void LevelOneIsPlayedFromTheMapWithItsTutorialToAWonResult() {
 			StartUnlocked("ChocolateFood");
@@ -65,6 +69,8 @@ namespace Tests {
 			Assert.Equal("called DBChocolate.getLevelNo = 2", Game.Run("call DBMS getLevelNo"));
 			Assert.True(Until(() => Orders().Length > 0, 40));
 			Assert.False(Shown("chocoButterTapHelp"));
+			Make("HT");
+			AssertThrownPlateServesOne("HT");
 			Assert.Empty(Host.Errors);
 		}
 

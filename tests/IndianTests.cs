@@ -7,8 +7,27 @@ namespace Tests {
 	/// Indian levels played from the map, as a player does it through the Player's commands: dosas and pooris on the
 	/// table's plates with their fillings and bowls, the idly machine and the coffee glasses.
 	public class IndianTests {
-		/// Makes a dish on a new plate and serves it: a dosa (the batter, with M, E or O while it cooks) or a poori from
-		/// its pan, then chutney H, sambar S or curry U from their bowls; the idly from its machine; the coffee's glass.
+		/// A dosa (the batter, with M, E or O while it cooks) or a poori from its pan on a new plate, then chutney H, sambar S
+		/// or curry U from their bowls.
+		static void Make(string dish) {
+			Game.Run("tap PlateTray");
+			string item = dish[0] == 'D' ? "FreshDosa" : "FreshPoori", filling = new string(dish.Where(c => "MEO".Contains(c)).ToArray());
+			Game.Run(dish[0] == 'D' ? "tap BatterTray" : "tap PooriTray");
+			if (filling != "") {
+				Game.Run("wait 1");
+				Assert.NotNull(Item(item, "F"));
+				Game.Run("call " + filling + " AddIngredientsToDosa");
+			}
+			Assert.True(Until(() => Item(item, dish[0] == 'D' ? "B" + filling : "Poori") != null, 15));
+			Game.Run("call " + item + (dish[0] == 'D' ? " CheckDosaPlacement" : " CheckPooriPlacement"));
+			Game.Run("wait 0.5");
+			foreach (char side in dish.Where(c => "HSU".Contains(c))) {
+				Game.Run("call " + side + (side == 'H' ? " AddChutneyToPlates" : side == 'S' ? " AddSamberToPlates" : " AddCurryToPlates"));
+				Game.Run("wait 0.5");
+			}
+			Assert.NotNull(Item("Plate", dish));
+		}
+		/// Makes a dish and serves it: a plate made, the idly from its machine, the coffee's glass.
 		static void Serve(string dish) {
 			if (dish == "C") {
 				Assert.True(Until(() => GameObject.Find("fullGlass(Clone)") != null, 15));
@@ -18,22 +37,7 @@ namespace Tests {
 				Assert.True(Until(() => Item("Idly(Clone)", "IHS") != null, 15));
 				Game.Run("call Idly(Clone) ServeItem");
 			} else {
-				Game.Run("tap PlateTray");
-				string item = dish[0] == 'D' ? "FreshDosa" : "FreshPoori", filling = new string(dish.Where(c => "MEO".Contains(c)).ToArray());
-				Game.Run(dish[0] == 'D' ? "tap BatterTray" : "tap PooriTray");
-				if (filling != "") {
-					Game.Run("wait 1");
-					Assert.NotNull(Item(item, "F"));
-					Game.Run("call " + filling + " AddIngredientsToDosa");
-				}
-				Assert.True(Until(() => Item(item, dish[0] == 'D' ? "B" + filling : "Poori") != null, 15));
-				Game.Run("call " + item + (dish[0] == 'D' ? " CheckDosaPlacement" : " CheckPooriPlacement"));
-				Game.Run("wait 0.5");
-				foreach (char side in dish.Where(c => "HSU".Contains(c))) {
-					Game.Run("call " + side + (side == 'H' ? " AddChutneyToPlates" : side == 'S' ? " AddSamberToPlates" : " AddCurryToPlates"));
-					Game.Run("wait 0.5");
-				}
-				Assert.NotNull(Item("Plate", dish));
+				Make(dish);
 				Game.Run("call Plate ServeItem");
 			}
 			Game.Run("wait 0.5");
@@ -44,6 +48,8 @@ namespace Tests {
 		public void LevelOneIsPlayedFromTheMapToAWonResult() {
 			Download("IndianFood", "indianLock");
 			Play(1, "indianLock");
+			Make("DH");
+			AssertThrownPlateServesOne("DH");
 			PlayToTheEnd(ServeAll);
 			AssertWon(35);
 			Assert.True(PlayerPrefs.GetInt("Earnings") >= 35);

@@ -52,9 +52,17 @@ namespace Tests {
 
 		[Fact]
 		public void LevelOneIsWonFromTheMapAndSavesCoinsStarsAndLevelTwo() {
-			StartUnlocked("PizzaFood");
+			Download("PizzaFood", "pizzaLock");
 			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
-			Play(1, "pizzaLock");
+			// the oven bakes in 1 s: a pizza baked before the first customer sits down goes onto the table top
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=1" }, "Preparation_Time>1");
+			OpenAndPlay(1, "pizzaLock");
+			MakePizza("BHR");
+			Game.Run("call Base ServeItem");
+			Assert.True(Until(() => Item("Base", "BHR") != null, 5));
+			Assert.Empty(Orders());
+			Game.Run("call Base ServeItem");
+			AssertThrownPlateServesOne("BHR", "Base");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("pizzaLock");
