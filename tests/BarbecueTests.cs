@@ -64,6 +64,15 @@ namespace Tests {
 			Assert.Empty(Host.Errors);
 		}
 
+		/// An ice cream thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AnIceCreamThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("Barbeque", "barbequeLock");
+			Play(1, "barbequeLock");
+			AssertDrinkThrownAway("I", DBBarbecue.instance.getIceCreamPrice());
+			Assert.Empty(Host.Errors);
+		}
+
 		/// Level 16, the first with chicken, orders chicken plates plain and with lemon, leaf and sauce, fish and
 		/// veggies with toppings, ice cream and juice; a fish left on the grill burns and goes only to the dustbin.
 		[Fact]

@@ -70,5 +70,14 @@ namespace Tests {
 			Assert.Null(Item("FreshChicken", "LastChicken"));
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A tea thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void ATeaThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("ChineseFood", "chineseFoodLock");
+			Play(1, "chineseFoodLock");
+			AssertDrinkThrownAway("T", DBChinese.instance.getTeaPrice());
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -93,5 +93,15 @@ namespace Tests {
 			Assert.Null(Item("FreshChocolate", "LastChocolate"));
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A juice thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AJuiceThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("ChocolateFood", "chocolateLock");
+			PlayerPrefs.SetInt("ChocolateDemoCompleted", 1);
+			Play(1, "chocolateLock");
+			AssertDrinkThrownAway("J", DBChocolate.instance.getJuicePrice());
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -82,5 +82,15 @@ namespace Tests {
 			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > before, 10));
 			Assert.Empty(Host.Errors);
 		}
+
+		/// A cola thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AColaThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("PizzaFood", "pizzaLock");
+			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
+			Play(1, "pizzaLock");
+			AssertDrinkThrownAway("C", DBPizza.instance.getColaPrice());
+			Assert.Empty(Host.Errors);
+		}
 	}
 }

@@ -1127,6 +1127,10 @@ public class MovementChinese : MonoBehaviour
 		{
 			trash(PopCornMachine.availablePosition,PopCornMachine.boolPosition,gameObject,productRate);
 		}
+		else if (gameObject.CompareTag("T"))
+		{
+			trash(new Vector3[0],new bool[0],gameObject,productRate);
+		}
 	 }
 
 	public void Itemsmatching () 

@@ -1005,6 +1005,8 @@ public class MovementChocolate : MonoBehaviour
 			trash (ItemPlacingChocolate.gelatinPlatePosition, ItemPlacingChocolate.tmpGelatinPlatePosition, gameObject, productRate);
 		} else if (gameObject.CompareTag ("N")) {
 			trash (PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+		} else if (gameObject.CompareTag ("J")) {
+			trash (new Vector3[0], new bool[0], gameObject, productRate);
 		} else if (gameObject.CompareTag ("FC") || gameObject.CompareTag ("FH")) {
 			ResettingFreezedItem ();
 			trash (new Vector3[0], new bool[0], gameObject, productRate);

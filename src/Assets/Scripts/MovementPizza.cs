@@ -1151,6 +1151,10 @@ public class MovementPizza : MonoBehaviour {
 
 			trash (PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
 
+		} else if (gameObject.CompareTag ("C")) {
+
+			trash (new Vector3[0], new bool[0], gameObject, productRate);
+
 		} 
 	} 
 

@@ -1153,6 +1153,10 @@ public class MovementBarbecue : MonoBehaviour
         {
             trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
         }
+        else if (gameObject.CompareTag("I"))
+        {
+            trash(new Vector3[] { }, new bool[] { }, gameObject, productRate);
+        }
 }
 
     public void Itemsmatching()
