@@ -56,9 +56,20 @@ namespace Tests {
 		public void LevelOnePlaysFromTheMapToAWonResult() {
 			Download("Barbeque", "barbequeLock");
 			Play(1, "barbequeLock");
+			Make("F", 1);
+			AssertThrownPlateServesOne("F");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("barbequeLock");
+			Assert.Empty(Host.Errors);
+		}
+
+		/// An ice cream thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AnIceCreamThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("Barbeque", "barbequeLock");
+			Play(1, "barbequeLock");
+			AssertDrinkThrownAway("I", DBBarbecue.instance.getIceCreamPrice());
 			Assert.Empty(Host.Errors);
 		}
 

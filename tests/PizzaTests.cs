@@ -52,9 +52,17 @@ namespace Tests {
 
 		[Fact]
 		public void LevelOneIsWonFromTheMapAndSavesCoinsStarsAndLevelTwo() {
-			StartUnlocked("PizzaFood");
+			Download("PizzaFood", "pizzaLock");
 			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
-			Play(1, "pizzaLock");
+			// the oven bakes in 1 s: a pizza baked before the first customer sits down goes onto the table top
+			GameObject.Find("DBMS").GetComponent<ConnectDB>().updateFieldstoDatabse("'Items_Table'", new[] { "Preparation_Time=1" }, "Preparation_Time>1");
+			OpenAndPlay(1, "pizzaLock");
+			MakePizza("BHR");
+			Game.Run("call Base ServeItem");
+			Assert.True(Until(() => Item("Base", "BHR") != null, 5));
+			Assert.Empty(Orders());
+			Game.Run("call Base ServeItem");
+			AssertThrownPlateServesOne("BHR", "Base");
 			PlayToTheEnd(ServeAll);
 			AssertWon(40);
 			AssertLevelTwoOpen("pizzaLock");
@@ -72,6 +80,16 @@ namespace Tests {
 			AssertThrownFor(14, "Base ThrowToDustbin");
 			ServeEach(new[] { "BHSR", "BHOR", "BHSOR", "BYR", "BYOR", "BYMR", "BYMOR", "BWR", "BWPR", "F" }, ServeAll, 60);
 			Assert.True(Until(() => PlayerPrefs.GetInt("Earnings") > before, 10));
+			Assert.Empty(Host.Errors);
+		}
+
+		/// A cola thrown away while no customer waits for one costs its price and goes, and its glass is filled again.
+		[Fact]
+		public void AColaThrownAwayCostsItsPriceAndItsGlassIsFilledAgain() {
+			Download("PizzaFood", "pizzaLock");
+			PlayerPrefs.SetInt("PizzaDemoCompleted", 1);
+			Play(1, "pizzaLock");
+			AssertDrinkThrownAway("C", DBPizza.instance.getColaPrice());
 			Assert.Empty(Host.Errors);
 		}
 	}

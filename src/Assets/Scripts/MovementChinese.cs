@@ -676,6 +676,7 @@ public class MovementChinese : MonoBehaviour
 				UpdateSortingLayer();
 				CalculateProductRate();
 				StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+				break;
 			}
 			else if(!gameObject.CompareTag("Plates"))
 			{
@@ -1125,6 +1126,10 @@ public class MovementChinese : MonoBehaviour
 		else if (gameObject.CompareTag("U"))
 		{
 			trash(PopCornMachine.availablePosition,PopCornMachine.boolPosition,gameObject,productRate);
+		}
+		else if (gameObject.CompareTag("T"))
+		{
+			trash(new Vector3[0],new bool[0],gameObject,productRate);
 		}
 	 }
 

@@ -615,6 +615,7 @@ public class MovementChocolate : MonoBehaviour
 					UpdateSortingLayer ();
 					CalculateProductRate ();
 					StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+					break;
 				} else if (!gameObject.CompareTag ("Plates")) {
 				
 					if (GetComponent<Rigidbody> () != null) {
@@ -1004,6 +1005,8 @@ public class MovementChocolate : MonoBehaviour
 			trash (ItemPlacingChocolate.gelatinPlatePosition, ItemPlacingChocolate.tmpGelatinPlatePosition, gameObject, productRate);
 		} else if (gameObject.CompareTag ("N")) {
 			trash (PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+		} else if (gameObject.CompareTag ("J")) {
+			trash (new Vector3[0], new bool[0], gameObject, productRate);
 		} else if (gameObject.CompareTag ("FC") || gameObject.CompareTag ("FH")) {
 			ResettingFreezedItem ();
 			trash (new Vector3[0], new bool[0], gameObject, productRate);

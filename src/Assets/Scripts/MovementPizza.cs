@@ -851,11 +851,20 @@ public class MovementPizza : MonoBehaviour {
 
 				if (MainGameController.activeProd [i].tag == gameObject.tag) {
 
+					for (int j = 0; j < ItemPlacingPizza.basePosition.Length; j++) {
+						if (new Vector3 (Mathf.RoundToInt (initialPos.x), Mathf.RoundToInt (initialPos.y), Mathf.RoundToInt (initialPos.z)) ==
+							new Vector3 (Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].x), Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].y), Mathf.RoundToInt (ItemPlacingPizza.basePosition [0].z))) {
+							ItemPlacingPizza.plateSelected [j] = true;
+							ItemPlacingPizza.tmpBasePosition [j] = true;
+						}
+					}
+
 					Destroy (gameObject.GetComponent<Rigidbody> ());
 					UpdateSortingLayer ();
 					CalculateProductRate ();
 
 					StartCoroutine (StartServing (i, MainGameController.activeProd [i]));
+					break;
 
 				} else if (!gameObject.CompareTag ("B")) {
 					if (gameObject.name == "Base") {
@@ -1141,6 +1150,10 @@ public class MovementPizza : MonoBehaviour {
 		} else if (gameObject.CompareTag ("F")) {
 
 			trash (PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+
+		} else if (gameObject.CompareTag ("C")) {
+
+			trash (new Vector3[0], new bool[0], gameObject, productRate);
 
 		} 
 	} 

@@ -677,6 +677,7 @@ public class MovementBarbecue : MonoBehaviour
                     UpdateSortingLayer();
                     CalculateProductRate();
                     StartCoroutine(StartServing(i, MainGameController.activeProd[i]));
+                    break;
                 }
                 else if (!gameObject.CompareTag("Plates"))
                 {
@@ -1151,6 +1152,10 @@ public class MovementBarbecue : MonoBehaviour
         else if (gameObject.CompareTag("J"))
         {
             trash(PopCornMachine.availablePosition, PopCornMachine.boolPosition, gameObject, productRate);
+        }
+        else if (gameObject.CompareTag("I"))
+        {
+            trash(new Vector3[] { }, new bool[] { }, gameObject, productRate);
         }
 }
 
