@@ -44,7 +44,9 @@ namespace Player {
 		/// Runs one command line and returns what it prints.
 		public static string Run(string line) {
 			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0 || words[0].StartsWith("#")) return "";
+			// a note: a line that starts with '#', or the words from one that starts with '#' (NAME#N keeps its '#')
+			words = words.TakeWhile(w => !w.StartsWith("#")).ToArray();
+			if (words.Length == 0) return "";
 			// a player's input comes after the Start of what was turned on in the last frame, as in Unity
 			if (new[] { "tap", "press", "drag", "call", "slide" }.Contains(words[0])) Host.Starts();
 			try {
