@@ -698,13 +698,7 @@ public class MovementPizza : MonoBehaviour {
 
 				coldr.enabled = false;
 
-				for (int j = 0; j < ItemPlacingPizza.basePosition.Length; j++) {
-					if (new Vector3 (Mathf.RoundToInt (initialPos.x), Mathf.RoundToInt (initialPos.y), Mathf.RoundToInt (initialPos.z)) ==
-						new Vector3 (Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].x), Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].y), Mathf.RoundToInt (ItemPlacingPizza.basePosition [0].z))) {
-						ItemPlacingPizza.plateSelected [j] = true;
-						ItemPlacingPizza.tmpBasePosition [j] = true;
-					}
-				}
+				FreeTableSlot ();
 
 				Destroy (gameObject.GetComponent<Rigidbody> ());
 
@@ -844,6 +838,17 @@ public class MovementPizza : MonoBehaviour {
 		coldr.enabled = true;
 	}
 
+	// Frees the table top's slot that the base stood on
+	void FreeTableSlot() {
+		for (int j = 0; j < ItemPlacingPizza.basePosition.Length; j++) {
+			if (new Vector3 (Mathf.RoundToInt (initialPos.x), Mathf.RoundToInt (initialPos.y), Mathf.RoundToInt (initialPos.z)) ==
+				new Vector3 (Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].x), Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].y), Mathf.RoundToInt (ItemPlacingPizza.basePosition [0].z))) {
+				ItemPlacingPizza.plateSelected [j] = true;
+				ItemPlacingPizza.tmpBasePosition [j] = true;
+			}
+		}
+	}
+
 	public void ThrowToDustbin() {
 		if (MainGameController.activeProd.Count > 0) {
 
@@ -851,13 +856,7 @@ public class MovementPizza : MonoBehaviour {
 
 				if (MainGameController.activeProd [i].tag == gameObject.tag) {
 
-					for (int j = 0; j < ItemPlacingPizza.basePosition.Length; j++) {
-						if (new Vector3 (Mathf.RoundToInt (initialPos.x), Mathf.RoundToInt (initialPos.y), Mathf.RoundToInt (initialPos.z)) ==
-							new Vector3 (Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].x), Mathf.RoundToInt (ItemPlacingPizza.basePosition [j].y), Mathf.RoundToInt (ItemPlacingPizza.basePosition [0].z))) {
-							ItemPlacingPizza.plateSelected [j] = true;
-							ItemPlacingPizza.tmpBasePosition [j] = true;
-						}
-					}
+					FreeTableSlot ();
 
 					Destroy (gameObject.GetComponent<Rigidbody> ());
 					UpdateSortingLayer ();
