@@ -152,12 +152,13 @@ namespace Tests {
 			Run("wait 1");
 			Assert.Equal("pressed levels/1", Run("press levels/1"));
 		}
-		/// Throws away a plate (Pizza's is a Base) of that dish (made beforehand) once more than one seated customer wants it:
-		/// it goes to one of them (ThrowToDustbin serves an item that a customer ordered), and the others' orders of it stay.
-		public static void AssertThrownPlateServesOne(string dish, string plate = "Plate") {
+		/// Throws away a plate (Pizza's is a Base, FastFood's burger B0 with its own throw) of that dish (made beforehand) once
+		/// more than one seated customer wants it: it goes to one of them (ThrowToDustbin serves an item that a customer
+		/// ordered), and the others' orders of it stay.
+		public static void AssertThrownPlateServesOne(string dish, string plate = "Plate", string method = "ThrowToDustbin") {
 			Assert.True(Until(() => Orders().Count(o => o == dish) > 1 && Orders().Length > 2, 60));
 			int wanted = Orders().Count(o => o == dish);
-			Run("call " + plate + " ThrowToDustbin");
+			Run("call " + plate + " " + method);
 			Run("wait 1");
 			Assert.Equal(new[] { dish }, MainGameController.instance.itemsServed);
 			Assert.Equal(wanted - 1, Orders().Count(o => o == dish));

@@ -136,10 +136,7 @@ namespace Tests {
 			Play(1);
 			AssertDrinkThrownAway("C", DatabaseManagement.instance.getColaPrice());
 			Make("BM");
-			Assert.True(Until(() => Orders().Count(o => o == "BM") == 2, 60));
-			Game.Run("call B0 ThrowBurgerToDustbin");
-			Game.Run("wait 1");
-			Assert.Single(Orders(), "BM");
+			AssertThrownPlateServesOne("BM", "B0", "ThrowBurgerToDustbin");
 		}
 
 		[Fact]
